@@ -1,0 +1,26 @@
+using UnityEngine;
+/// <summary>
+/// This holds no data and handles no messages.
+/// </summary>
+public class PopKeyViewData : IMessageHandler, IUIData
+{
+    public PopKeyViewData ()
+	{
+
+	}
+
+    public void RegistMessageHandler()
+    {
+
+    }
+
+    public void UnRegistMessageHandler()
+    {
+
+    }
+
+    public void HandleMessage(object message, int id)
+    {
+
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Handles no server messages.
+/// </summary>
+public class SeasonGradeAwardPreViewData : IMessageHandler, IUIData
+{
+	public void RegistMessageHandler()
+	{
+	}
+
+	public void UnRegistMessageHandler()
+	{
+	}
+
+	public void HandleMessage(object message, int id)
+	{
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using Communication;
+using FrameBase;
+
+/// <summary>
+/// Carries no message handling; every handler is empty.
+/// </summary>
+public class TeamRankViewData : IMessageHandler, IUIData
+{
+    public TeamRankViewData()
+    { }
+    public void RegistMessageHandler()
+    {}
+    public void UnRegistMessageHandler()
+    {}
+    public void HandleMessage(object message, int id)
+    {}
+}
