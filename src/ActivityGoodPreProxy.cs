@@ -2,7 +2,6 @@ using System;
 using Protocol;
 using UnityEngine;
 using FrameBase;
-using GameCfg;
 
 /// <summary>
 /// One reward cell. Pressing its frame opens a goods tooltip until the press is released.

@@ -1,7 +1,6 @@
 using Protocol;
 using UnityEngine;
 using FrameBase;
-using GameCfg;
 
 /// <summary>
 /// Mission row in the activity panel. It shows rewards, progress and a button to claim or to jump

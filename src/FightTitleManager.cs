@@ -1,4 +1,3 @@
-using FrameBase.Manager.Ui;
 using System.Collections.Generic;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Config;
 
 /// <summary>
 /// Holds the player info popup widgets, looked up by name from the view skin.

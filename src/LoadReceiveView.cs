@@ -1,5 +1,4 @@
 using UnityEngine;
-using Config;
 
 /// <summary>
 /// Loading overlay with a background and a waiting text label.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using FrameBase;
-using GameDefine;
 using System;
 using Protocol;
 using UnityEngine.UI;

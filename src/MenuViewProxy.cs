@@ -2072,7 +2072,7 @@ public class MenuViewProxy : BaseViewProxy
     }
     private void SetQuesState()
     {
-        mMenuView.Question.SetActive(false);
+        mMenuView.Question.SetActive(GlobalMessageHandler.HaveQues);
     }
     #region 检测时间戳
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using FrameBase;
-using LITEJSON;
 /// <summary>
 /// Reward box popup with two modes: level-up (drops from above, spins, shrinks toward the menu on
 /// confirm) and final-box (grows from a screen point, flies back there on confirm).

@@ -4,7 +4,6 @@ using FrameBase;
 using DG.Tweening;
 using Communication;
 using Protocol;
-using SDK;
 
 /// <summary>
 /// Controller for the daily task panel: sorts missions for the task list, animates the

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Protocol;
-using GameStruct;
-using DataTable;
-using Message;
-using FrameSystemLink;
 using FrameBase;
 /// <summary>
 /// Controller for the leaderboard panel. It keeps one cached list and one own-rank record per

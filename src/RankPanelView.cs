@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Data;
 
 
 public class RankPanelView : BaseScriptView

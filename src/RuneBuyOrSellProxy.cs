@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FrameBase;
-using DressData;
 using UnityEngine;
 using Protocol;
 using Communication;

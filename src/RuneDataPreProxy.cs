@@ -1,5 +1,4 @@
 using FrameBase;
-using DressData;
 using UnityEngine;
 using Protocol;
 

@@ -1,9 +1,4 @@
 using FrameBase;
-using FrameBase.Manager.Action;
-using FrameBase.Manager.Sence;
-using FrameBase.Manager.Ui;
-using FrameBase.Sence;
-using FrameBase.Sence.Action;
 using System.Collections.Generic;
 using UnityEngine;
 

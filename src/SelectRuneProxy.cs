@@ -228,8 +228,9 @@ public class SelectRuneProxy : FrameBase.BaseViewProxy
             }
             mRuneItens[i].SetData(i);
         }
-        // Pushes the new names to the equip screen as well.
-        FabricationProxy.Instance.ChangeRunePageName();
+        // Pushes the new names to the older equip screen as well, when that one is open.
+        if (FabricationProxy.Instance != null)
+            FabricationProxy.Instance.ChangeRunePageName();
     }
 
     public override void OnClose()

@@ -255,7 +255,7 @@ public class ShopProxy : BaseViewProxy
 
 		// The background is sized in UI units. The screen pixel size is multiplied by the UI scale
 		// so it fills the screen at any resolution.
-		float AutoRatio = UIManager.Singleton.GetScalePre();
+		float AutoRatio = SingletonExtendMono<UIManager>.Instance.GetScalePre();
 
 
 		Vector3 bgVec = CommonUtil.V3Zero;
@@ -413,8 +413,8 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 		
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
-		UIManager.SingletonExtendMono.ShowUI<PayPanelProxy>(UI_SkinID.UI_PayPanel,UIAnchorType.Center,false,true,null);
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
+		SingletonExtendMono<UIManager>.Instance.ShowUI<PayPanelProxy>(UI_SkinID.UI_PayPanel,UIAnchorType.Center,false,true,null);
 	}
 
 	void OnClickAddAllCanSP(GameObject go)
@@ -553,7 +553,7 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowBtn=1;
 		ClickHave=false;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
@@ -567,7 +567,7 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowBtn=2;
 		ClickHave=false;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
@@ -581,7 +581,7 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowBtn=3;
 		ClickHave=false;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
@@ -595,7 +595,7 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowBtn=4;
 		ClickHave=false;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
@@ -609,7 +609,7 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowBtn=5;
 		ClickHave=false;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
@@ -623,7 +623,7 @@ public class ShopProxy : BaseViewProxy
 		if(!CanBtn)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowBtn=6;
 		ClickHave=false;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
@@ -641,7 +641,7 @@ public class ShopProxy : BaseViewProxy
 		if(NowShowBtn==1)
 			return;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		InitDress=null;
 		InitRank=-1;
 		NowShowBtn=1;
@@ -659,7 +659,7 @@ public class ShopProxy : BaseViewProxy
 		InitDress=null;
 		InitRank=-1;
 
-		AudioManager.Singleton.PlayUIAudio("ButtonMusic");
+		Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
 		NowShowBtn=2;
 		SetBtn(NowBtn,NowShowBtn,ClickHave);
 	}
@@ -990,9 +990,9 @@ public class ShopProxy : BaseViewProxy
 		{
 			// The preview snake is cleared before closing, so the next preview starts from an
 			// empty model.
-			UISnake.Singleton.Clear();
-			AudioManager.Singleton.PlayUIAudio("ButtonMusic");
-			UIManager.SingletonExtendMono.CloseUI(UI_SkinID.UI_Shop);
+			Singleton<UISnake>.Instance.Clear();
+			Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
+			SingletonExtendMono<UIManager>.Instance.CloseUI(UI_SkinID.UI_Shop);
 		}
 	}
 
@@ -1006,9 +1006,9 @@ public class ShopProxy : BaseViewProxy
 			return ;
 
 		if(ThisGood.dressing == 1)
-			NetMessageSendManager.Singleton.GetDressUse(ThisGood.id,false);
+			Singleton<NetMessageSendManager>.Instance.GetDressUse(ThisGood.id,false);
 		else
-			NetMessageSendManager.Singleton.GetDressUse(ThisGood.id,true);
+			Singleton<NetMessageSendManager>.Instance.GetDressUse(ThisGood.id,true);
 	}
 
 	/// <summary>
@@ -1272,8 +1272,8 @@ public class ShopProxy : BaseViewProxy
 			{
 				string itemType;
 				itemType=dress.skillId.Split(';')[rank];
-				mShopView._skillname.text=SkillManager.Singleton.GetAllName(itemType);
-				mShopView._skillDes.text=SkillManager.Singleton.GetDes(itemType);
+				mShopView._skillname.text=Singleton<SkillManager>.Instance.GetAllName(itemType);
+				mShopView._skillDes.text=Singleton<SkillManager>.Instance.GetDes(itemType);
 
 				// The tooltip background grows to fit the description, with 20 units of padding.
 				// It is then hidden until pressed.
@@ -1291,8 +1291,8 @@ public class ShopProxy : BaseViewProxy
 			{
 				string itemType;
 				itemType=dress.skillId.Split(';')[0];
-				mShopView._skillname.text=SkillManager.Singleton.GetAllName(itemType);
-				mShopView._skillDes.text=SkillManager.Singleton.GetDes(itemType);
+				mShopView._skillname.text=Singleton<SkillManager>.Instance.GetAllName(itemType);
+				mShopView._skillDes.text=Singleton<SkillManager>.Instance.GetDes(itemType);
 
 				mShopView._skillTipbg.height=mShopView._skillDes.height+20;
 				mShopView._skillTipbg.gameObject.SetActive(false);
@@ -1313,23 +1313,23 @@ public class ShopProxy : BaseViewProxy
 			if(GlobalBagManager.DressList[i].dressing==1)
 			{
 				string id=GlobalBagManager.DressList[i].dressId;
-				if(DressDataManager.Singleton.IsSkin(id))
+				if(Singleton<DressDataManager>.Instance.IsSkin(id))
 				{
 					Dress good;
-					good=DressDataManager.Singleton.GetDress(id) as Dress;
+					good=Singleton<DressDataManager>.Instance.GetDress(id) as Dress;
 					if(good.level>1)
 					{
-						PlayerInfoManager.Singleton.SnakeSkin=good.assert.Split(';')[GlobalBagManager.DressList[i].level-1];
+						Singleton<PlayerInfoManager>.Instance.SnakeSkin=good.assert.Split(';')[GlobalBagManager.DressList[i].level-1];
 					}
 					else
 					{
-						PlayerInfoManager.Singleton.SnakeSkin = good.assert;
+						Singleton<PlayerInfoManager>.Instance.SnakeSkin = good.assert;
 					}
 					return;
 				}
 			}
 		}
-		PlayerInfoManager.Singleton.SnakeSkin=string.Empty;
+		Singleton<PlayerInfoManager>.Instance.SnakeSkin=string.Empty;
 	}
 
 	/// <summary>
@@ -1363,186 +1363,186 @@ public class ShopProxy : BaseViewProxy
 				if(ShowLast)
 				{
 					if(data[0] == null)
-						UISnake.Singleton.Init(good.assert.Split(';')[Rank],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
+						Singleton<UISnake>.Instance.Init(good.assert.Split(';')[Rank],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
 					else
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
 				}
 				else
-					UISnake.Singleton.Init(good.assert.Split(';')[Rank],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
+					Singleton<UISnake>.Instance.Init(good.assert.Split(';')[Rank],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
 			}
 			else
 			{
 				if(ShowLast)
 				{
 					if(data[0] == null)
-						UISnake.Singleton.Init(good.assert,(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
+						Singleton<UISnake>.Instance.Init(good.assert,(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
 					else
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
 				}
 				else
-					UISnake.Singleton.Init(good.assert,(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
+					Singleton<UISnake>.Instance.Init(good.assert,(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8]);
 
 			}
 
 			mUISnakeData.mSnakeGoodData = good;
 			mUISnakeData.mSnakeGoodLevel = Rank;
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 		else if(good.type==6)
 		{
 			if(good.level>1)
 			{
-				UISnake.Singleton.InitBullet(good.assert.Split(';')[Rank]);
+				Singleton<UISnake>.Instance.InitBullet(good.assert.Split(';')[Rank]);
 			}
 			else
 			{
-				UISnake.Singleton.InitBullet(good.assert);
+				Singleton<UISnake>.Instance.InitBullet(good.assert);
 			}
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 		else if(good.type==2)
 		{
 			// Attachments need a body. With no skin tried on, the worn skin is used, which is
 			// string.Empty if none is worn.
 			if(data[0] == null)
-				data[0] = PlayerInfoManager.Singleton.SnakeSkin;
+				data[0] = Singleton<PlayerInfoManager>.Instance.SnakeSkin;
 
 			if(good.level>1)
 			{
 				if(ShowLast)
 				{
 					if(data[2].Equals(string.Empty))
-						UISnake.Singleton.Init((string)data[0],good.assert.Split(';')[Rank],(string)data[4],Rank,(string)data[6],(string)data[8],1);
+						Singleton<UISnake>.Instance.Init((string)data[0],good.assert.Split(';')[Rank],(string)data[4],Rank,(string)data[6],(string)data[8],1);
 					else
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
 				}
 				else
-					UISnake.Singleton.Init((string)data[0],good.assert.Split(';')[Rank],(string)data[4],Rank,(string)data[6],(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],good.assert.Split(';')[Rank],(string)data[4],Rank,(string)data[6],(string)data[8],1);
 			}
 			else
 			{
 				if(ShowLast)
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
 				}
 				else
 				{
-					UISnake.Singleton.Init((string)data[0],good.assert,(string)data[4],Rank,(string)data[6],(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],good.assert,(string)data[4],Rank,(string)data[6],(string)data[8],1);
 				}
 			}
 
 			mUISnakeData.mSnakeWingsData = good;
 			mUISnakeData.mSnakeWingsLevel = Rank;
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 		else if(good.type==3)
 		{
 			if(data[0] == null)
-				data[0] = PlayerInfoManager.Singleton.SnakeSkin;
+				data[0] = Singleton<PlayerInfoManager>.Instance.SnakeSkin;
 
 			if(good.level>1)
 			{
 				if(ShowLast)
 				{
 					if(data[4].Equals(string.Empty))
-						UISnake.Singleton.Init((string)data[0],(string)data[2],good.assert.Split(';')[Rank],(int)data[3],(string)data[6],(string)data[8],2);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],good.assert.Split(';')[Rank],(int)data[3],(string)data[6],(string)data[8],2);
 					else
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],2);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],2);
 				}
 				else
-					UISnake.Singleton.Init((string)data[0],(string)data[2],good.assert.Split(';')[Rank],(int)data[3],(string)data[6],(string)data[8],2);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],good.assert.Split(';')[Rank],(int)data[3],(string)data[6],(string)data[8],2);
 			}
 			else
 			{
 				if(ShowLast)
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],2);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],2);
 				}
 				else
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],good.assert,(int)data[3],(string)data[6],(string)data[8],2);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],good.assert,(int)data[3],(string)data[6],(string)data[8],2);
 				}
 			}
 
 			mUISnakeData.mSnakeSpeedData = good;
 			mUISnakeData.mSnakeSpeedLevel = Rank;
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 		else if(good.type==5)
 		{
 			if(good.level>1)
 			{
-				UISnake.Singleton.InitDieFood(good.assert.Split(';')[Rank]);
+				Singleton<UISnake>.Instance.InitDieFood(good.assert.Split(';')[Rank]);
 			}
 			else
 			{
-				UISnake.Singleton.InitDieFood(good.assert);
+				Singleton<UISnake>.Instance.InitDieFood(good.assert);
 			}
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 		else if(good.type==10)
 		{
 			if(data[0] == null)
-				data[0] = PlayerInfoManager.Singleton.SnakeSkin;
+				data[0] = Singleton<PlayerInfoManager>.Instance.SnakeSkin;
 
 			if(good.level>1)
 			{
 				if(ShowLast)
 				{
 					if(data[6].Equals(string.Empty))
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],good.assert.Split(';')[Rank],(string)data[8],1);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],good.assert.Split(';')[Rank],(string)data[8],1);
 					else
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
 				}
 				else
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],good.assert.Split(';')[Rank],(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],good.assert.Split(';')[Rank],(string)data[8],1);
 			}
 			else
 			{
 				if(ShowLast)
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
 				}
 				else
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],good.assert,(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],good.assert,(string)data[8],1);
 				}
 			}
 			mUISnakeData.mSnakeBodySpeedData = good;
 			mUISnakeData.mSnakeBodySpeedLevel = Rank;
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 		else if(good.type==8)
 		{
 			if(data[0] == null)
-				data[0] = PlayerInfoManager.Singleton.SnakeSkin;
+				data[0] = Singleton<PlayerInfoManager>.Instance.SnakeSkin;
 
 			if(good.level>1)
 			{
 				if(ShowLast)
 				{
 					if(data[8].Equals(string.Empty))
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],good.assert.Split(';')[Rank],1);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],good.assert.Split(';')[Rank],1);
 					else
-						UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
+						Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
 				}
 				else
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],good.assert.Split(';')[Rank],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],good.assert.Split(';')[Rank],1);
 			}
 			else
 			{
 				if(ShowLast)
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],(string)data[8],1);
 				}
 				else
 				{
-					UISnake.Singleton.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],good.assert,1);
+					Singleton<UISnake>.Instance.Init((string)data[0],(string)data[2],(string)data[4],(int)data[3],(string)data[6],good.assert,1);
 				}
 			}
 			mUISnakeData.mSnakePendantGoodData = good;
 			mUISnakeData.mSnakePendantGoodDataLevel = Rank;
-			mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+			mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 		}
 	}
 
@@ -1633,7 +1633,7 @@ public class ShopProxy : BaseViewProxy
 			}
 		}
 
-		EventManager.Singleton.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
+		Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
 
 		mShopView._name.text=mData.name;
 		bool flag=false;
@@ -1918,7 +1918,7 @@ public class ShopProxy : BaseViewProxy
 		}
 		mShopView._ObType3Lab.gameObject.SetActive(false);
 		mData=obj as Dress;
-		EventManager.Singleton.DispachEvent(GameEventDefine.Action_TransmitDress,mData);
+		Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_TransmitDress,mData);
 		mShopView._name.text=mData.name;
 		bool flag=false;
 		if(GlobalBagManager.DressList!=null)
@@ -2123,7 +2123,7 @@ public class ShopProxy : BaseViewProxy
 		
 		if(flag)
 		{
-			NetMessageSendManager.Singleton.SendDressUpLev(mData.id);
+			Singleton<NetMessageSendManager>.Instance.SendDressUpLev(mData.id);
 		}
 		else
 		{
@@ -2170,25 +2170,25 @@ public class ShopProxy : BaseViewProxy
 
 	void OpenPay()
 	{
-		UIManager.SingletonExtendMono.ShowUI<PayPanelProxy>(UI_SkinID.UI_PayPanel,UIAnchorType.Center,false,true,null);
+		SingletonExtendMono<UIManager>.Instance.ShowUI<PayPanelProxy>(UI_SkinID.UI_PayPanel,UIAnchorType.Center,false,true,null);
 	}
 
 	void OpenBox()
 	{
-		UIManager.SingletonExtendMono.ShowUI<WareHouseBoxProxy>(UI_SkinID.UI_WareHouseBox,UIAnchorType.Center,false,true,null);
+		SingletonExtendMono<UIManager>.Instance.ShowUI<WareHouseBoxProxy>(UI_SkinID.UI_WareHouseBox,UIAnchorType.Center,false,true,null);
 		PopNotProxy.Instance.OnClose();
 	}
 
 	void SendBuy()
 	{
 		PopNotProxy.Instance.OnClose();
-		NetMessageSendManager.Singleton.SendDressBuy(mData.id,1);
+		Singleton<NetMessageSendManager>.Instance.SendDressBuy(mData.id,1);
 	}
 
 	void SendDreesUp()
 	{
 		PopNotProxy.Instance.OnClose();
-		NetMessageSendManager.Singleton.SendDressUpLev(mData.id);
+		Singleton<NetMessageSendManager>.Instance.SendDressUpLev(mData.id);
 	}
 
 	/// <summary>
@@ -2203,7 +2203,7 @@ public class ShopProxy : BaseViewProxy
 			str=mData.obtainParam.Split('|');
 			if(str[0]=="1")
 			{
-				if(PlayerInfoManager.Singleton.Money<int.Parse(str[1]))
+				if(Singleton<PlayerInfoManager>.Instance.Money<int.Parse(str[1]))
 				{
 					PopNotProxy.Instance.SetData(TextData.Wating,TextData.Recharge,TextData.NoGold,OpenPay,null);
 					return;
@@ -2211,7 +2211,7 @@ public class ShopProxy : BaseViewProxy
 			}
 			else if(str[0]=="2")
 			{
-				if(PlayerInfoManager.Singleton.Diamond<int.Parse(str[1]))
+				if(Singleton<PlayerInfoManager>.Instance.Diamond<int.Parse(str[1]))
 				{
 					PopNotProxy.Instance.SetData(TextData.Wating,TextData.Recharge,"\n"+TextData.TipTextData,OpenPay,null);
 					return;
@@ -2219,7 +2219,7 @@ public class ShopProxy : BaseViewProxy
 			}
 			else if(str[0]=="6")
 			{
-				if(PlayerInfoManager.Singleton.Love<int.Parse(str[1]))
+				if(Singleton<PlayerInfoManager>.Instance.Love<int.Parse(str[1]))
 				{
 					PopNotProxy.Instance.SetOneData(TextData.Confirm,TextData.NoLove,null);
 					return;
@@ -2288,12 +2288,12 @@ public class ShopProxy : BaseViewProxy
 		mShopView._allCanSpNum.text=JudgeHaveSONum(TextData.AllCanSp)+string.Empty;
 		GcDressBuy good=obj as GcDressBuy;
 		ThisGood = good.info;
-		int id=DressDataManager.Singleton.GetDressIdType(good.info.dressId);
-		int Level=DressDataManager.Singleton.GetDressLv(good.info.dressId);
+		int id=Singleton<DressDataManager>.Instance.GetDressIdType(good.info.dressId);
+		int Level=Singleton<DressDataManager>.Instance.GetDressLv(good.info.dressId);
 		// && binds tighter than ||, so this reads as id == 1 || (id == 2 && Level > 1).
 		if(id==1||id==2&&Level>1)
 		{
-			PopShopProxy.Instance.SetTwoData(DressDataManager.Singleton.GetDressID(good.info.dressId),0,DressDataManager.Singleton.GetDressName(good.info.dressId),OnClickGetGoodsSureBtn,null);
+			PopShopProxy.Instance.SetTwoData(Singleton<DressDataManager>.Instance.GetDressID(good.info.dressId),0,Singleton<DressDataManager>.Instance.GetDressName(good.info.dressId),OnClickGetGoodsSureBtn,null);
 		}
 		else
 		{
@@ -2330,7 +2330,7 @@ public class ShopProxy : BaseViewProxy
 		}
 
 		ShopInfo(mData); //after buy,reset shopInfo
-		EventManager.Singleton.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
+		Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
 	}
 
 	void GetDressUpOver()
@@ -2367,14 +2367,14 @@ public class ShopProxy : BaseViewProxy
 			
 			if(good.changeDress.level>1)
 			{
-				PopShopProxy.Instance.SetOneData(DressDataManager.Singleton.GetDressID(good.changeDress.dressId),(int)good.changeDress.level,DressDataManager.Singleton.GetDressName(good.changeDress.dressId),GetDressUpOver);
+				PopShopProxy.Instance.SetOneData(Singleton<DressDataManager>.Instance.GetDressID(good.changeDress.dressId),(int)good.changeDress.level,Singleton<DressDataManager>.Instance.GetDressName(good.changeDress.dressId),GetDressUpOver);
 			}
 			else
 			{
-				int id=DressDataManager.Singleton.GetDressIdType(good.changeDress.dressId);
+				int id=Singleton<DressDataManager>.Instance.GetDressIdType(good.changeDress.dressId);
 				if(id==1||id==2)
 				{
-					PopShopProxy.Instance.SetTwoData(DressDataManager.Singleton.GetDressID(good.changeDress.dressId),0,DressDataManager.Singleton.GetDressName(good.changeDress.dressId),OnClickGetGoodsSureBtn,null);
+					PopShopProxy.Instance.SetTwoData(Singleton<DressDataManager>.Instance.GetDressID(good.changeDress.dressId),0,Singleton<DressDataManager>.Instance.GetDressName(good.changeDress.dressId),OnClickGetGoodsSureBtn,null);
 				}
 				else
 				{
@@ -2395,7 +2395,7 @@ public class ShopProxy : BaseViewProxy
 			}
 
 			ShopInfo(mData); //after buy,reset shopInfo
-			EventManager.Singleton.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
+			Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
 		}
 		else
 		{
@@ -2507,22 +2507,22 @@ public class ShopProxy : BaseViewProxy
 		mPopGoodInfoProxy.OnClose();
 		mexchangespProxy.OnClose();
 
-		mShopView.DiamondLab.text=PlayerInfoManager.Singleton.Diamond+string.Empty;
-		mShopView._loveLab.text=PlayerInfoManager.Singleton.Love.ToString();
+		mShopView.DiamondLab.text=Singleton<PlayerInfoManager>.Instance.Diamond+string.Empty;
+		mShopView._loveLab.text=Singleton<PlayerInfoManager>.Instance.Love.ToString();
 		mShopView._ObType3Lab.gameObject.SetActive(false);
 
 		// Listeners are added on every open, and OnClose removes them.
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_GetBuyShop,GetBuyShop);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_ShopPopBuyPanel,ShopPopBuyPanel);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_GetBuyShop,GetBuyShop);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_ShopPopBuyPanel,ShopPopBuyPanel);
 		
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_ShopInfo,ShopInfo);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_DressUpLevel,DressUpLevel);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_UpdateMoneyDiamond,UpdateMoneyDiamond1);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_ShopBag,MyShopList);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_ItemUniversalChip,ItemUniversalChip);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_OpenExchangeBG,OpenExchangeBG);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_DressUse,DressUse);
-		EventManager.Singleton.AddEventListener(GameEventDefine.Action_ReRenderPos,SetRenderPos);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_ShopInfo,ShopInfo);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_DressUpLevel,DressUpLevel);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_UpdateMoneyDiamond,UpdateMoneyDiamond1);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_ShopBag,MyShopList);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_ItemUniversalChip,ItemUniversalChip);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_OpenExchangeBG,OpenExchangeBG);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_DressUse,DressUse);
+		Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_ReRenderPos,SetRenderPos);
 
 		TimeEventManger.Instance.AddTimeEvent(1f,SetBtn);
 
@@ -2537,8 +2537,8 @@ public class ShopProxy : BaseViewProxy
 		InitRank=-1;
 
 		mUISnakeData.Clear();
-		PlayerInfoManager.Singleton.SnakeSkin=string.Empty;
-		NetMessageSendManager.Singleton.SendNullMessage<CgBagDressList>(1403);
+		Singleton<PlayerInfoManager>.Instance.SnakeSkin=string.Empty;
+		Singleton<NetMessageSendManager>.Instance.SendNullMessage<CgBagDressList>(1403);
 
 		if(isFirst)
 		{
@@ -2557,7 +2557,7 @@ public class ShopProxy : BaseViewProxy
 		SetTween();
 		base.OnOpen ();
 
-		GameManager.SingletonExtendMono.StartCoroutine(SetBGQueue());
+		SingletonExtendMono<GameManager>.Instance.StartCoroutine(SetBGQueue());
 	}
 	
 	/// <summary>
@@ -2572,9 +2572,9 @@ public class ShopProxy : BaseViewProxy
 
 	void UpdateMoneyDiamond1(System.Object obj)
 	{
-		mShopView.DiamondLab.text=PlayerInfoManager.Singleton.Diamond+string.Empty;
+		mShopView.DiamondLab.text=Singleton<PlayerInfoManager>.Instance.Diamond+string.Empty;
 		// Love is shown here through ShowNumText formatting, while OnOpen writes the raw number.
-		mShopView._loveLab.text=ShowNumText.Intance.ByNumToString(PlayerInfoManager.Singleton.Love);
+		mShopView._loveLab.text=ShowNumText.Intance.ByNumToString(Singleton<PlayerInfoManager>.Instance.Love);
 	}
 
 	void OpenExchangeBG(System.Object obj)
@@ -2608,19 +2608,19 @@ public class ShopProxy : BaseViewProxy
 	public override void OnClose()
 	{
 		TweenClose();
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_GetBuyShop,GetBuyShop);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_ShopPopBuyPanel,ShopPopBuyPanel);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_ReRenderPos,SetRenderPos);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_GetBuyShop,GetBuyShop);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_ShopPopBuyPanel,ShopPopBuyPanel);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_ReRenderPos,SetRenderPos);
 
 		TimeEventManger.Instance.RemoveTimeEvent(TweenOpen);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_DressUpLevel,DressUpLevel);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_ShopInfo,ShopInfo);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_UpdateMoneyDiamond,UpdateMoneyDiamond1);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_ShopBag,MyShopList);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_ItemUniversalChip,ItemUniversalChip);
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_OpenExchangeBG,OpenExchangeBG);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_DressUpLevel,DressUpLevel);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_ShopInfo,ShopInfo);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_UpdateMoneyDiamond,UpdateMoneyDiamond1);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_ShopBag,MyShopList);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_ItemUniversalChip,ItemUniversalChip);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_OpenExchangeBG,OpenExchangeBG);
 		
-		EventManager.Singleton.RemoveEventListener(GameEventDefine.Action_DressUse,DressUse);
+		Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_DressUse,DressUse);
 		
 		TimeEventManger.Instance.RemoveTimeEvent(NetStep);
 		TimeEventManger.Instance.RemoveTimeEvent(SetBtn);
@@ -2676,7 +2676,7 @@ public class ShopProxy : BaseViewProxy
 		}
 		
 		SetDressing();
-		EventManager.Singleton.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
+		Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_TransmitDress,mData); 
 	}
 
 	/// <summary>
@@ -2697,7 +2697,7 @@ public class ShopProxy : BaseViewProxy
 
 	void SetRenderPos(System.Object obj)
 	{
-		mShopView._Texture.mainTexture = CamerManager.Singleton.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
+		mShopView._Texture.mainTexture = Singleton<CamerManager>.Instance.GetTexture(0,"UISnake",20,_CameraPos,_CameraRotate,CameraClearFlags.Skybox);
 	}
 
 	/// <summary>

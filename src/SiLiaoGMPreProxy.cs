@@ -1,4 +1,5 @@
 using UnityEngine;
+using FrameBase;
 using Communication;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using FrameBase;
-using FrameBase.UI;
 using UnityEngine;
 
 /// <summary>

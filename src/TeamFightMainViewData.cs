@@ -1,6 +1,5 @@
 using FrameBase;
 
-using Game;
 
 /// <summary>
 /// 处理团战消息

@@ -1,4 +1,5 @@
 using UnityEngine;
+using FrameBase;
 
 /// <summary>
 /// Floating damage, immunity or kill label. Damage labels return to HpHudManager; kill labels are

@@ -1,0 +1,5 @@
+/// <summary>A snake skin's sizes.</summary>
+public class ActorAsset
+{
+    public float SnakeZip = 1f;
+}

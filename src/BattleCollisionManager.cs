@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Globalization;
+using FrameBase;
+using LitJson;
+
+/// <summary>
+/// The map's obstacles, read from its collider data: {"length": L, "boxes": [[x, y, w, h], ...]}.
+/// A head may not leave 0..L on either axis nor enter a box.
+/// </summary>
+public class BattleCollisionManager : Singleton<BattleCollisionManager>
+{
+    private float mLength;
+    private List<float[]> mBoxes = new List<float[]>();
+
+    public void InitData(string text)
+    {
+        mBoxes.Clear();
+        JsonData data = JsonMapper.ToObject(text);
+        mLength = Number(data["length"]);
+        JsonData boxes = data["boxes"];
+        for (int i = 0; i < boxes.Count; i++)
+        {
+            JsonData b = boxes[i];
+            mBoxes.Add(new float[] { Number(b[0]), Number(b[1]), Number(b[2]), Number(b[3]) });
+        }
+    }
+
+    private static float Number(JsonData value)
+    {
+        return float.Parse(value.ToString(), CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>Whether a circle of radius r at (x, y) leaves the map or touches a box.</summary>
+    public bool IsCollide(float x, float y, float r)
+    {
+        if (mLength > 0 && (x - r < 0 || y - r < 0 || x + r > mLength || y + r > mLength))
+        {
+            return true;
+        }
+        foreach (float[] b in mBoxes)
+        {
+            float dx = x < b[0] ? b[0] - x : (x > b[0] + b[2] ? x - b[0] - b[2] : 0);
+            float dy = y < b[1] ? b[1] - y : (y > b[1] + b[3] ? y - b[1] - b[3] : 0);
+            if (dx * dx + dy * dy < r * r)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public void Clear()
+    {
+        mLength = 0;
+        mBoxes.Clear();
+    }
+}

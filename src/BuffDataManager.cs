@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+/// <summary>The buff table.</summary>
+public class BuffDataManager : FrameBase.Singleton<BuffDataManager>, IJsonData
+{
+    public List<BuffData> mDatas;
+
+    public void InitData(string text)
+    {
+        mDatas = LitJson.JsonMapper.ToObject<List<BuffData>>(text);
+    }
+
+    public BuffData GetBuffData(string id)
+    {
+        return mDatas.Find(x => x.id == id);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>Kind of a chat line.</summary>
+public enum ChatType
+{
+    Message,
+    Voice,
+}

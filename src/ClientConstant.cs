@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+/// <summary>Client constants by id (13 the service phone, 14 the service account).</summary>
+public class ClientConstant : FrameBase.Singleton<ClientConstant>, IJsonData
+{
+    public List<Constant> mDatas;
+
+    public void InitData(string text)
+    {
+        mDatas = LitJson.JsonMapper.ToObject<List<Constant>>(text);
+    }
+
+    public string GetValue(string id)
+    {
+        Constant c = mDatas.Find(x => x.id == id);
+        return c == null ? string.Empty : c.value;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace FrameBase
+{
+    public delegate void LoadResourceAndInstantiateFinish(GameObject obj, params object[] data);
+}

@@ -1,0 +1,4 @@
+namespace FrameBase
+{
+    public delegate void TimeAction();
+}

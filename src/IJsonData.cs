@@ -1,0 +1,7 @@
+/// <summary>
+/// A manager filled from a JSON table at start (see JsonDataDefine).
+/// </summary>
+public interface IJsonData
+{
+    void InitData(string text);
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a screen's data holder.
+/// </summary>
+public interface IUIData
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>What a mini map marker follows.</summary>
+public enum MiniItemType
+{
+    None,
+    Snake,
+    Box,
+}

@@ -1,0 +1,1 @@
+public delegate void NoticeCallBack(object obj);

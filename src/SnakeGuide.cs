@@ -1,0 +1,64 @@
+using FrameBase;
+using UnityEngine;
+
+/// <summary>The player's snake in the tutorial: steered by the joystick and moved on the client.</summary>
+public class SnakeGuide : SnakeBase
+{
+    private JoyStickContol mJoyStick;
+    private float mWuDiTime;
+
+    public override bool IsSelf
+    {
+        get { return true; }
+    }
+
+    public void SetJoyStick(JoyStickContol joyStick)
+    {
+        mJoyStick = joyStick;
+    }
+
+    /// <summary>Nothing harms the snake for time seconds.</summary>
+    public void SetWuDi(float time)
+    {
+        mWuDiTime = time;
+    }
+
+    public bool IsWuDi()
+    {
+        return mWuDiTime > 0f;
+    }
+
+    public void UpdateCamera()
+    {
+        Camera cam = Singleton<CamerManager>.Instance.SceneCamera;
+        CameraFollow follow = cam.GetComponent<CameraFollow>();
+        if (follow == null)
+        {
+            follow = cam.gameObject.AddComponent<CameraFollow>();
+        }
+        follow.SetSnakePos(this, true);
+    }
+
+    protected override void Update()
+    {
+        if (mWuDiTime > 0f)
+        {
+            mWuDiTime -= Time.deltaTime;
+        }
+        if (mSnakeData == null || !mSnakeData.active)
+        {
+            if (mDieAnimPlaying) UpdateDie();
+            return;
+        }
+        if (mState != SnakeState.Idle)
+        {
+            if (mJoyStick != null && mJoyStick.mHaveDir)
+            {
+                UpdateAngle(mJoyStick.mAngle);
+            }
+            TurnAndMove(isSpeedUp ? mMoveSpeed * 2f : mMoveSpeed);
+            Singleton<SceneFoodManager>.Instance.Eat(this);
+        }
+        base.Update();
+    }
+}

@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using FrameBase;
+using Protocol;
+using UnityEngine;
+
+/// <summary>
+/// The fight's main screen (team and single rooms): kills, the fight's time, and its parts: the
+/// rank list, the mini map, the item notice and the damage numbers.
+/// </summary>
+public class TeamFightMainProxy : BaseViewProxy
+{
+    public static TeamFightMainProxy Instance;
+
+    /// <summary>Whether the player is still to be told the first time an own tower is hit.</summary>
+    public bool NoticeTowerFight = true;
+
+    private TeamFightMainView mMainView;
+    private TeamFightMainViewData mData;
+    private FightRankProxy mRank;
+    private MiniMapProxy mMiniMap;
+    private GetToolsProxy mTools;
+    private float mTime;
+
+    public override void OnInit(GameObject obj)
+    {
+        mView = new TeamFightMainView(obj);
+        mMainView = mView as TeamFightMainView;
+        Instance = this;
+        mData = new TeamFightMainViewData();
+        mData.RegistMessageHandler();
+        if (mMainView._rankPanel != null)
+        {
+            mRank = new FightRankProxy();
+            mRank.OnInit(mMainView._rankPanel);
+        }
+        if (mMainView._mapPanel != null)
+        {
+            mMiniMap = new MiniMapProxy();
+            mMiniMap.OnInit(mMainView._mapPanel);
+        }
+        if (mMainView._GetItem != null)
+        {
+            mTools = new GetToolsProxy();
+            mTools.OnInit(mMainView._GetItem);
+        }
+        if (mMainView._hudPanel != null && mMainView._killnum != null)
+        {
+            Singleton<HpHudManager>.Instance.SetRoot(mMainView._hudPanel.transform, mMainView._killnum);
+        }
+        if (mMainView._speed != null)
+        {
+            UIEventListener.Get(mMainView._speed.gameObject).onPress += OnPressSpeed;
+        }
+        mView.SetUpdateDelegate(UpdateTime);
+        OnOpen();
+    }
+
+    private void OnPressSpeed(GameObject go, bool pressed)
+    {
+        Singleton<SceneSnakeManager>.Instance.SendSpeedUp(pressed);
+    }
+
+    private void UpdateTime()
+    {
+        mTime += Time.deltaTime;
+        if (mMainView._time != null)
+        {
+            mMainView._time.text = string.Format("{0:D2}:{1:D2}", (int)mTime / 60, (int)mTime % 60);
+        }
+    }
+
+    public void SetFightDataInfo(PsFightCountTeam team)
+    {
+        SetTeamKill(true, team.redKillCount);
+        SetTeamKill(false, team.blueKillCount);
+        List<PsFightCountMember> all = new List<PsFightCountMember>(team.reds);
+        all.AddRange(team.blues);
+        foreach (PsFightCountMember m in all)
+        {
+            if (m.roleInfo != null && m.roleInfo.roleId == Singleton<PlayerInfoManager>.Instance.RoleId)
+            {
+                SetMyKill(m.koCount);
+            }
+        }
+    }
+
+    public void SetMyKill(int count)
+    {
+        mMainView._KillLab.text = count.ToString();
+    }
+
+    /// <summary>red: the red camp's kills, else the blue camp's.</summary>
+    public void SetTeamKill(bool red, int count)
+    {
+        (red ? mMainView._hskillLab : mMainView._zskillLab).text = count.ToString();
+    }
+
+    public override void OnDestroy()
+    {
+        mData.UnRegistMessageHandler();
+        if (mRank != null) mRank.OnDestroy();
+        if (mMiniMap != null) mMiniMap.OnDestroy();
+        if (mTools != null) mTools.OnDestroy();
+        if (Instance == this)
+        {
+            Instance = null;
+        }
+        base.OnDestroy();
+        mMainView = null;
+    }
+}

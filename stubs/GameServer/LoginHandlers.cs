@@ -1,0 +1,69 @@
+// Server stand-in: role login and creation, names, heartbeat and time sync.
+using System;
+using Protocol;
+
+namespace GameServer
+{
+    public static class LoginHandlers
+    {
+        const int HeartReplyId = 1067;
+
+        public static void Register(GameTcpServer server, ServerState state)
+        {
+            server.On<CgRoleCreate>((s, m) => RoleLogin(state, s, m));
+            server.On<CgRoleNameRandom>((s, m) => s.Send(new GcRoleNameRandom { name = state.RandomName(m.sex) }));
+            server.On<CgRoleNameChange>((s, m) => NameChange(state, s, m));
+            server.On<CgRoleInfo>((s, m) => RoleInfo(state, s, m));
+            server.On<CgHeart>((s, m) => s.Send(HeartReplyId, null));
+            server.On<CgSyncTime>(MessFBId.EMSG_C2S_SYNC_TIME, (s, m) => s.Send(new GcSyncTime { now = ServerState.NowMs() }));
+        }
+
+        /// <summary>The account's role, made on its first login; then what the login needs.</summary>
+        static void RoleLogin(ServerState state, Session s, CgRoleCreate m)
+        {
+            Account a;
+            if (m.userId == null || !state.Accounts.TryGetValue(m.userId, out a) || (a.Sign != null && a.Sign != m.sign))
+            {
+                Console.WriteLine("game: refused role login of " + m.userId);
+                s.Close();
+                return;
+            }
+            s.Account = a;
+            Role role = a.Role ?? state.CreateRole(a);
+            bool isNew = role.New;
+            role.New = false;
+            s.Send(new GcRoleCreate { newUser = isNew, roleInfo = Info(role) });
+            s.Send(new GcRoleInfo { roleInfo = Info(role) });
+        }
+
+        static void RoleInfo(ServerState state, Session s, CgRoleInfo m)
+        {
+            Role role;
+            if (s.Role != null && state.Roles.TryGetValue(m.roleId ?? "", out role)) s.Send(new GcRoleInfo { roleInfo = Info(role) });
+        }
+
+        /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed.</summary>
+        static void NameChange(ServerState state, Session s, CgRoleNameChange m)
+        {
+            Role role = s.Role;
+            if (role == null || role.RoleId != m.roleId) return;
+            string name = (m.name ?? "").Trim();
+            int code = 1;
+            if (name.Length == 0 || name.Length > 6) code = 3;
+            else foreach (char c in name) if (!char.IsLetterOrDigit(c)) code = 3;
+            if (code == 1 && state.NameTaken(name, role)) code = 2;
+            if (code == 1)
+            {
+                role.Name = name;
+                role.Face = m.face ?? "";
+                role.Sex = m.sex;
+            }
+            s.Send(new GcRoleNameChange { errorCode = code, name = role.Name, face = role.Face, sex = role.Sex });
+        }
+
+        public static PsRoleInfo Info(Role r)
+        {
+            return new PsRoleInfo { roleId = r.RoleId, userId = r.UserId, name = r.Name, face = r.Face, sex = r.Sex, level = r.Level, exp = r.Exp, createTime = r.CreateTime };
+        }
+    }
+}

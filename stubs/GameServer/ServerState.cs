@@ -1,0 +1,78 @@
+// Server stand-in: the servers' state, kept in memory.
+using System;
+using System.Collections.Generic;
+
+namespace GameServer
+{
+    public class Account
+    {
+        public string UserId;
+        public string Password;
+        public string Sign;
+        public string TimeStamp;
+        public Role Role;
+        public bool RoleReported;
+    }
+
+    public class Role
+    {
+        public string RoleId;
+        public string UserId;
+        public string Name;
+        public string Face = "";
+        public int Sex;
+        public int Level = 1;
+        public int Exp;
+        public long CreateTime;
+        /// <summary>True until the first role login has told the client it is new.</summary>
+        public bool New = true;
+    }
+
+    /// <summary>Lock the state object while reading or changing it.</summary>
+    public class ServerState
+    {
+        public string GameHost;
+        public int GamePort;
+        public string ServerId = "1";
+        public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+        public readonly Dictionary<string, Role> Roles = new Dictionary<string, Role>();
+        int _nextRoleId = 10001;
+        readonly Random _random = new Random();
+
+        public Role CreateRole(Account account)
+        {
+            Role role = new Role { RoleId = (_nextRoleId++).ToString(), UserId = account.UserId, CreateTime = NowMs() };
+            role.Name = "玩家" + role.RoleId;
+            account.Role = role;
+            Roles[role.RoleId] = role;
+            return role;
+        }
+
+        public bool NameTaken(string name, Role except)
+        {
+            foreach (Role r in Roles.Values)
+                if (r != except && r.Name == name) return true;
+            return false;
+        }
+
+        static readonly string[] Family = { "赵", "钱", "孙", "李", "周", "吴", "郑", "王", "冯", "陈" };
+        static readonly string[] Boy = { "小龙", "大力", "子轩", "浩然", "一鸣", "天佑" };
+        static readonly string[] Girl = { "小美", "婉儿", "诗涵", "梦琪", "雨桐", "欣怡" };
+
+        /// <summary>A free random name for the sex given (1 boy, else girl).</summary>
+        public string RandomName(int sex)
+        {
+            string[] given = sex == 1 ? Boy : Girl;
+            for (int i = 0; ; i++)
+            {
+                string name = Family[_random.Next(Family.Length)] + given[_random.Next(given.Length)];
+                if (i > 50) name += _random.Next(100);
+                if (!NameTaken(name, null)) return name;
+            }
+        }
+
+        public string NewSign() { return Guid.NewGuid().ToString("N"); }
+
+        public static long NowMs() { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
+    }
+}

@@ -1,0 +1,126 @@
+// The start: does what the Unity player does for the first scene (the GameManager object, the frames) and takes taps as typed commands.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+
+namespace Player
+{
+    // Commands, one a line: "wait S" (S seconds of frames), "click P" (OnClick to P), "type P TEXT" (P's UIInput value),
+    // "drag P DX DY" (OnPress, OnDrag by (DX, DY), OnPress up to P), "show" (every active object under the UI root: path, label text, sprite name), "quit".
+    // P is an active object's name or its path from the UI root ("(Clone)" may be left out of names).
+    public class Driver
+    {
+        public bool Paced = true;
+        readonly Stopwatch clock = Stopwatch.StartNew();
+        double due;
+
+        // login: "sdk" (the game's default SDK login) or "internal" (the mode with the server list).
+        public Driver(string login = "sdk")
+        {
+            var config = Type.GetType("GameConfig, Game");
+            config.GetField("_GameType").SetValue(null, Enum.Parse(config.GetNestedType("GameType"), login == "internal" ? "InnerLinkMode" : "ThirdSDK"));
+            new GameObject("GameManager").AddComponent(Type.GetType("FrameBase.GameManager, Game", true));
+        }
+
+        static float Step => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
+
+        // One frame, in real time when Paced.
+        public void Frame()
+        {
+            float step = Step;
+            if (Paced)
+            {
+                due += step;
+                double late = clock.Elapsed.TotalSeconds - due;
+                if (late < 0) Thread.Sleep(TimeSpan.FromSeconds(-late));
+                else if (late > 1) due = clock.Elapsed.TotalSeconds;
+            }
+            Engine.RunFrame(step);
+        }
+
+        // Runs one command; false after quit.
+        public bool Execute(string line, TextWriter output)
+        {
+            var words = line.Trim().Split(' ', 2);
+            string arg = words.Length > 1 ? words[1].Trim() : "";
+            switch (words[0])
+            {
+                case "": break;
+                case "wait":
+                    for (int n = (int)Math.Round(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture) / Step); n > 0; n--) Frame();
+                    break;
+                case "click":
+                    Target(arg, output)?.SendMessage("OnClick");
+                    break;
+                case "drag":
+                    var move = arg.Split(' ');
+                    var ball = Target(move[0], output);
+                    ball?.SendMessage("OnPress", true);
+                    ball?.SendMessage("OnDrag", new Vector2(float.Parse(move[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(move[2], System.Globalization.CultureInfo.InvariantCulture)));
+                    ball?.SendMessage("OnPress", false);
+                    break;
+                case "type":
+                    var parts = arg.Split(' ', 2);
+                    var input = Target(parts[0], output)?.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == "UIInput");
+                    if (input != null) Set(input, "value", parts.Length > 1 ? parts[1] : "");
+                    else output.WriteLine("no UIInput on " + parts[0]);
+                    break;
+                case "show":
+                    var root = UiRoot();
+                    if (root == null) output.WriteLine("no UI root");
+                    else foreach (Transform t in root.transform) Show(t, t.name, output);
+                    break;
+                case "quit":
+                    Engine.Reset();
+                    return false;
+                default:
+                    output.WriteLine("unknown command: " + line);
+                    break;
+            }
+            return true;
+        }
+
+        // NGUI's members by name, as a property or a field.
+        static object Get(Component c, string name) => c.GetType().GetProperty(name) is { } p ? p.GetValue(c) : c.GetType().GetField(name).GetValue(c);
+        static void Set(Component c, string name, object value)
+        {
+            if (c.GetType().GetProperty(name) is { } p) p.SetValue(c, value); else c.GetType().GetField(name).SetValue(c, value);
+        }
+
+        static GameObject UiRoot() => GameObject.Find("UI Root") ?? GameObject.Find("UI Root(Clone)");
+
+        static bool Named(Transform t, string name) => t.name == name || t.name == name + "(Clone)";
+
+        static GameObject Target(string p, TextWriter output)
+        {
+            var root = UiRoot()?.transform;
+            Transform found = null;
+            if (root != null && p.Contains('/'))
+            {
+                found = root;
+                foreach (var part in p.Split('/').SkipWhile(s => s == "UI Root" || s == ""))
+                    found = found?.Cast<Transform>().FirstOrDefault(c => Named(c, part) && c.gameObject.activeInHierarchy);
+            }
+            else if (root != null) found = root.GetComponentsInChildren<Transform>().FirstOrDefault(c => Named(c, p));
+            var go = found?.gameObject ?? GameObject.Find(p);
+            if (go == null) output.WriteLine("no active object " + p);
+            return go;
+        }
+
+        static void Show(Transform t, string path, TextWriter output)
+        {
+            if (!t.gameObject.activeInHierarchy) return;
+            string line = path;
+            foreach (var c in t.GetComponents<Component>())
+            {
+                if (c.GetType().Name == "UILabel") line += " text=\"" + Get(c, "text") + "\"";
+                if (c.GetType().Name == "UISprite") line += " sprite=" + Get(c, "spriteName");
+            }
+            output.WriteLine(line);
+            foreach (Transform ch in t) Show(ch, path + "/" + ch.name, output);
+        }
+    }
+}

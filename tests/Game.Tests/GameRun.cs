@@ -1,0 +1,44 @@
+// Job tests' harness: the server stand-in in this process, the game as the player (the README's start) in its own
+// process, fed the commands a person would type.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using GameServer;
+
+namespace Game.Tests
+{
+    public sealed class Server : IDisposable
+    {
+        public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
+
+        // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
+        public string Play(string login, string account, params string[] commands)
+        {
+            var start = new ProcessStartInfo("dotnet")
+            {
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+                StandardOutputEncoding = Encoding.UTF8, WorkingDirectory = Path.GetTempPath(),
+            };
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+            start.ArgumentList.Add("--login");
+            start.ArgumentList.Add(login);
+            start.Environment["http_proxy"] = "http://127.0.0.1:" + Host.HttpPort;
+            start.Environment["PHONE_ACCOUNT"] = account;
+            start.Environment["PLAYERPREFS_FILE"] = Path.Combine(Path.GetTempPath(), "prefs-" + account + ".json");
+            var output = new StringBuilder();
+            using var game = Process.Start(start);
+            game.OutputDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
+            game.ErrorDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
+            game.BeginOutputReadLine();
+            game.BeginErrorReadLine();
+            foreach (string command in commands) game.StandardInput.WriteLine(command);
+            game.StandardInput.WriteLine("quit");
+            if (!game.WaitForExit(180000)) game.Kill(true);
+            game.WaitForExit();
+            lock (output) return output.ToString();
+        }
+
+        public void Dispose() => Host.Stop();
+    }
+}
