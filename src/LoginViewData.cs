@@ -1,7 +1,9 @@
 using FrameBase;
+using Protocol;
 
 /// <summary>
-/// Hands the role-create answer (1002, GcRoleCreate) on to the login screen as
+/// Takes the role-create answer (1002, GcRoleCreate): keeps the role's id in GameConfig, which the
+/// menu and the name screen send and compare, and hands the answer on to the login screen as
 /// Action_LoginSucessful. Name answers (1008, 1010) go to ChangeNameViewData.
 /// </summary>
 public class LoginViewData : IMessageHandler, IUIData
@@ -24,6 +26,7 @@ public class LoginViewData : IMessageHandler, IUIData
     {
         if (id == 1002)
         {
+            GameConfig.roleId = (message as GcRoleCreate).roleInfo.roleId;
             Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_LoginSucessful, message);
         }
     }
