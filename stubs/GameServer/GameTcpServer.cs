@@ -30,6 +30,22 @@ namespace GameServer
         }
 
         public void Close() { Client.Close(); }
+
+        /// <summary>The role's currencies and bag, as the client reads them after any change.</summary>
+        public void SendCurrency()
+        {
+            Role r = Role;
+            Send(new Protocol.GcRoleCurrencyUpdate { gold = r.Gold, diamond = r.Diamond, crystal = r.Crystal, rune = r.Rune, love = r.Love });
+        }
+
+        public void SendBag()
+        {
+            Role r = Role;
+            var bag = new Protocol.GcItemList { idpos = r.RunePages, runes = r.RuneRooms };
+            bag.goods.AddRange(r.Goods);
+            bag.dresses.AddRange(r.Dresses);
+            Send(bag);
+        }
     }
 
     public class GameTcpServer
@@ -45,8 +61,9 @@ namespace GameServer
         public GameTcpServer(ServerState state, string host, int port)
         {
             _state = state;
-            LoginHandlers.Register(this, state);
-            FightHandlers.Register(this, state);
+            // Every static class with Register(GameTcpServer, ServerState) adds its handlers (one class a job).
+            foreach (Type t in typeof(GameTcpServer).Assembly.GetTypes())
+                t.GetMethod("Register", new[] { typeof(GameTcpServer), typeof(ServerState) })?.Invoke(null, new object[] { this, state });
             _listener = new TcpListener(IPAddress.Parse(host), port);
             _listener.Start();
             Port = ((IPEndPoint)_listener.LocalEndpoint).Port;

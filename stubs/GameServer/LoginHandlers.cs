@@ -63,7 +63,8 @@ namespace GameServer
 
         public static PsRoleInfo Info(Role r)
         {
-            return new PsRoleInfo { roleId = r.RoleId, userId = r.UserId, name = r.Name, face = r.Face, sex = r.Sex, level = r.Level, exp = r.Exp, createTime = r.CreateTime };
+            return new PsRoleInfo { roleId = r.RoleId, userId = r.UserId, name = r.Name, face = r.Face, sex = r.Sex, level = r.Level, exp = r.Exp, createTime = r.CreateTime,
+                gold = r.Gold, diamond = r.Diamond, crystal = r.Crystal, rune = r.Rune, love = r.Love, detail = new PsRoleDetail() };
         }
     }
 }

@@ -1,6 +1,7 @@
 // Server stand-in: the servers' state, kept in memory.
 using System;
 using System.Collections.Generic;
+using Protocol;
 
 namespace GameServer
 {
@@ -14,7 +15,8 @@ namespace GameServer
         public bool RoleReported;
     }
 
-    public class Role
+    /// <summary>A role; each job's handlers add the state they keep in a partial part of their own file.</summary>
+    public partial class Role
     {
         public string RoleId;
         public string UserId;
@@ -26,10 +28,15 @@ namespace GameServer
         public long CreateTime;
         /// <summary>True until the first role login has told the client it is new.</summary>
         public bool New = true;
+        public int Gold = 1000, Diamond = 100, Crystal, Rune, Love;
+        /// <summary>The bag: goods (id is the row's own id) and dresses, sent as GcItemList.</summary>
+        public readonly List<PsGoodsInfo> Goods = new List<PsGoodsInfo>();
+        public readonly List<PsDressInfo> Dresses = new List<PsDressInfo>();
+        public string RunePages = "", RuneRooms = "";
     }
 
     /// <summary>Lock the state object while reading or changing it.</summary>
-    public class ServerState
+    public partial class ServerState
     {
         public string GameHost;
         public int GamePort;
