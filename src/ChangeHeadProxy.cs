@@ -61,6 +61,7 @@ public class ChangeHeadProxy : BaseViewProxy, IMessageHandler
         for (int i = 0; i < ids.Count; i++)
         {
             GameObject go = Object.Instantiate(_item) as GameObject;
+            go.name = ids[i];
             go.transform.SetParent(grid.transform);
             go.transform.localScale = Vector3.one;
             ChangePresProxy tile = new ChangePresProxy();

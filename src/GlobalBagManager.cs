@@ -110,5 +110,6 @@ public class GlobalBagManager : IMessageHandler
         DressList.AddRange(bag.dresses);
         MyRuneIDPos = bag.idpos;
         RuneDeployStr = bag.runes;
+        Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_TransmitBox, null);
     }
 }

@@ -88,7 +88,6 @@ public class GlobalMessageHandler : IMessageHandler, IUIData
         CommunicationCenter.Instance.RegistMessageHandler(1860, this);
         CommunicationCenter.Instance.RegistMessageHandler(1861, this);
         CommunicationCenter.Instance.RegistMessageHandler(1055, this);
-        CommunicationCenter.Instance.RegistMessageHandler(1006, this);
         CommunicationCenter.Instance.RegistMessageHandler(1058, this);
         CommunicationCenter.Instance.RegistMessageHandler(1057, this);
         CommunicationCenter.Instance.RegistMessageHandler(1060, this);

@@ -32,6 +32,10 @@ public partial class GuideProxy : BaseViewProxy
     {
         mType = type;
         mStep = Mathf.Max(GuideDefine.GetGuideStep(type), GuideDefine.sReadlyStep);
+        if ((type == GuideType.TimeLimitGuide || type == GuideType.MatchGuide) && mStep > SceneStep())
+        {
+            mStep = SceneStep(); // a fight left half-way starts again from its scene
+        }
         GuideDefine.sReadlyRun = GuideType.None;
         GuideDefine.sReadlyStep = 0;
         ShowStep();

@@ -22,6 +22,7 @@ public class MoviePanelProxy : BaseViewProxy
         UIEventListener.Get(mMoviePanelView._close).onClick += OnClickClose;
         UIEventListener.Get(mMoviePanelView._pause).onClick += OnClickPause;
         UIEventListener.Get(mMoviePanelView._play).onClick += OnClickPlay;
+        mMoviePanelView._mobileMovieTexture.onFinished += delegate { OnClickClose(null); };
 
         mRender = mMoviePanelView._animPanel.GetComponent<MeshRenderer>();
 

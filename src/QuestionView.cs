@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class QuestionView : BaseScriptView
 {
-    public UISprite _bg;
     public UILabel _des;
     public UILabel _index;
     public GameObject _options;
@@ -18,7 +17,6 @@ public class QuestionView : BaseScriptView
     public QuestionView(GameObject viewObj)
         : base(viewObj)
     {
-        _bg = _viewSkin.GetSingleProperty("_bg") as UISprite;
         _des = _viewSkin.GetSingleProperty("_des") as UILabel;
         _index = _viewSkin.GetSingleProperty("_index") as UILabel;
         _options = _viewSkin.GetSingleProperty("_options") as GameObject;

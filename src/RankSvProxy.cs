@@ -33,6 +33,7 @@ public class RankSvProxy : BaseViewProxy
         for (int i = mPres.Count; i < list.Count; i++)
         {
             GameObject go = Object.Instantiate(_item) as GameObject;
+            go.name = "item" + i;
             go.transform.SetParent(_grid.transform);
             go.transform.localScale = Vector3.one;
             RankPreProxy pre = new RankPreProxy();

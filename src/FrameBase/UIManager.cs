@@ -6,7 +6,8 @@ namespace FrameBase
 {
     /// <summary>
     /// Loads, shows and closes the screens (ShowUI) and pop-ups (ShowPopUI). A screen shown with
-    /// isLater becomes the current one; the one it covers is kept and reopened when it closes.
+    /// isLater becomes the current one; the one it covers is kept and reopened when it closes. One
+    /// shown without isLater lies over the current one, which is reopened when the last such closes.
     /// </summary>
     public class UIManager : SingletonExtendMono<UIManager>
     {
@@ -194,6 +195,22 @@ namespace FrameBase
                     }
                 }
             }
+            else if (!info.m_IsPop && mCurUI != null && mCurUI.m_ViewBaseProxy != null && !HasScreenOver(mCurUI))
+            {
+                mCurUI.m_ViewBaseProxy.OnOpen();
+            }
+        }
+
+        private bool HasScreenOver(UIInfo cur)
+        {
+            foreach (UIInfo other in mUIs.Values)
+            {
+                if (!other.m_IsPop && other != cur && !mLaterUI.Contains(other))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private void DestroyUI(UIInfo info)

@@ -6,13 +6,19 @@ using Protocol;
 
 namespace GameServer
 {
+    public partial class ServerState
+    {
+        /// <summary>How long a fight lasts, in seconds.</summary>
+        public float FightSeconds = 60f;
+    }
+
+    /// <summary>The role's snake in its last fight (its state as the fight server moves it).</summary>
+    public partial class Role { public PsMapElement Snake; }
+
     public static class FightHandlers
     {
         const int StateId = 1207, FightShowId = 1126, PubgJoinId = 1135, CircleMoveId = 1136, BattleOverId = 1140;
         const float Tick = 0.1f, Speed = 60f, MapLength = 1000f;
-
-        /// <summary>How long a fight lasts, in seconds.</summary>
-        public static float Seconds = 60f;
 
         class Fight
         {
@@ -21,7 +27,7 @@ namespace GameServer
             public readonly List<PsMapElement> Snakes = new List<PsMapElement>();
             public readonly List<PsMapTower> Towers = new List<PsMapTower>();
             public readonly List<PsMapCrystal> Crystals = new List<PsMapCrystal>();
-            public float Time;
+            public float Time, Seconds;
             public Timer Timer;
         }
 
@@ -52,9 +58,10 @@ namespace GameServer
         {
             Role role;
             if (!state.Roles.TryGetValue(m.roleId ?? "", out role)) return;
-            Fight f = new Fight { Session = s, Type = m.type };
+            Fight f = new Fight { Session = s, Type = m.type, Seconds = state.FightSeconds };
             f.Snakes.Add(Snake(1, role.RoleId, role.Name, PsCampType.CAMP_RED, 200, 200));
             f.Snakes[0].angle = 0;
+            role.Snake = f.Snakes[0];
             f.Snakes.Add(Snake(2, "", "电脑甲", PsCampType.CAMP_BLUE, 700, 300));
             f.Snakes.Add(Snake(3, "", "电脑乙", PsCampType.CAMP_BLUE, 400, 700));
             if (m.type == PsRoomType.FIGHT || m.type == PsRoomType.MATCH)
@@ -105,7 +112,7 @@ namespace GameServer
                 msg.elements.AddRange(f.Snakes);
                 msg.towers.AddRange(f.Towers);
                 msg.crystals.AddRange(f.Crystals);
-                over = f.Time >= Seconds;
+                over = f.Time >= f.Seconds;
                 if (f.Type == PsRoomType.PUBG && Math.Abs(f.Time - 5f) < Tick / 2)
                     f.Session.Send(CircleMoveId, new GcCircleMove { x = 500, y = 500, r = 150, time = 10, stopTime = 10 });
                 f.Session.Send(StateId, msg);

@@ -73,10 +73,13 @@ namespace GameServer
         /// <summary>Handles requests of type T, arriving under T's id in ClientMessageInit.</summary>
         public void On<T>(Action<Session, T> handle) { On(MessageCreate.INSTANCE.GetSenderID(typeof(T)), handle); }
 
-        /// <summary>Handles requests of type T arriving under the id given (types sent with SendNullMessage).</summary>
+        /// <summary>Handles requests of type T arriving under the id given (types sent with SendNullMessage); handlers of
+        /// one type registered by several jobs (e.g. chat by room type) all run, in turn.</summary>
         public void On<T>(int id, Action<Session, T> handle)
         {
-            _handlers[id] = new Entry { Type = typeof(T), Handle = (s, o) => handle(s, (T)o) };
+            Entry e;
+            Action<Session, object> before = _handlers.TryGetValue(id, out e) && e.Type == typeof(T) ? e.Handle : null;
+            _handlers[id] = new Entry { Type = typeof(T), Handle = (s, o) => { before?.Invoke(s, o); handle(s, (T)o); } };
         }
 
         public void Stop()
@@ -117,6 +120,7 @@ namespace GameServer
             catch (Exception e) { Console.WriteLine("game session ended: " + e.Message); }
             s.Close();
             lock (_sessions) _sessions.Remove(s);
+            lock (_state) if (s.Role != null && _state.Sessions.TryGetValue(s.Role.RoleId, out Session o) && o == s) _state.Sessions.Remove(s.Role.RoleId);
         }
     }
 }

@@ -1,5 +1,6 @@
-// Server stand-in: role login and creation, names, heartbeat and time sync.
+// Server stand-in: role login and creation (with the pushes that follow it), names, heartbeat and time sync.
 using System;
+using System.Linq;
 using Protocol;
 
 namespace GameServer
@@ -13,7 +14,6 @@ namespace GameServer
             server.On<CgRoleCreate>((s, m) => RoleLogin(state, s, m));
             server.On<CgRoleNameRandom>((s, m) => s.Send(new GcRoleNameRandom { name = state.RandomName(m.sex) }));
             server.On<CgRoleNameChange>((s, m) => NameChange(state, s, m));
-            server.On<CgRoleInfo>((s, m) => RoleInfo(state, s, m));
             server.On<CgHeart>((s, m) => s.Send(HeartReplyId, null));
             server.On<CgSyncTime>(MessFBId.EMSG_C2S_SYNC_TIME, (s, m) => s.Send(new GcSyncTime { now = ServerState.NowMs() }));
         }
@@ -30,16 +30,16 @@ namespace GameServer
             }
             s.Account = a;
             Role role = a.Role ?? state.CreateRole(a);
+            state.Sessions[role.RoleId] = s;
             bool isNew = role.New;
             role.New = false;
             s.Send(new GcRoleCreate { newUser = isNew, roleInfo = Info(role) });
             s.Send(new GcRoleInfo { roleInfo = Info(role) });
-        }
-
-        static void RoleInfo(ServerState state, Session s, CgRoleInfo m)
-        {
-            Role role;
-            if (s.Role != null && state.Roles.TryGetValue(m.roleId ?? "", out role)) s.Send(new GcRoleInfo { roleInfo = Info(role) });
+            SettingHandlers.Push(s);
+            s.Send(new GcNoviceBoot { content = role.Guide });
+            s.SendBag();
+            s.Send(new GcEmailNum { num = role.Mails.Count(x => x.state == 0) });
+            role.BulletinsDue = true;
         }
 
         /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed.</summary>
@@ -64,7 +64,7 @@ namespace GameServer
         public static PsRoleInfo Info(Role r)
         {
             return new PsRoleInfo { roleId = r.RoleId, userId = r.UserId, name = r.Name, face = r.Face, sex = r.Sex, level = r.Level, exp = r.Exp, createTime = r.CreateTime,
-                gold = r.Gold, diamond = r.Diamond, crystal = r.Crystal, rune = r.Rune, love = r.Love, detail = new PsRoleDetail() };
+                gold = r.Gold, diamond = r.Diamond, crystal = r.Crystal, rune = r.Rune, love = r.Love, signature = r.Signature, score = r.Score, detail = r.Detail() };
         }
     }
 }

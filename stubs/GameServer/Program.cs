@@ -6,11 +6,12 @@ namespace GameServer
 {
     public static class Program
     {
-        /// <summary>Options: --host H (listen and hand-out address), --http-port N, --game-port N.</summary>
+        /// <summary>Options: --host H (listen and hand-out address), --http-port N, --game-port N, --notice TEXT (a bulletin; may repeat).</summary>
         public static void Main(string[] args)
         {
             string host = "127.0.0.1";
             int httpPort = 8080, gamePort = 11001;
+            var notices = new System.Collections.Generic.List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -18,10 +19,12 @@ namespace GameServer
                     case "--host": host = args[i + 1]; break;
                     case "--http-port": httpPort = int.Parse(args[i + 1]); break;
                     case "--game-port": gamePort = int.Parse(args[i + 1]); break;
+                    case "--notice": notices.Add(args[i + 1]); break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return;
                 }
             }
             ServerHost server = ServerHost.Start(host, httpPort, gamePort);
+            server.State.Bulletins.AddRange(notices);
             Console.WriteLine("account server http://" + host + ":" + server.HttpPort + ", game server " + host + ":" + server.GamePort);
             Thread.Sleep(Timeout.Infinite);
         }

@@ -43,6 +43,8 @@ namespace GameServer
         public string ServerId = "1";
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly Dictionary<string, Role> Roles = new Dictionary<string, Role>();
+        /// <summary>Online roles: roleId -> session, set at role login, dropped on disconnect.</summary>
+        public readonly Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
         int _nextRoleId = 10001;
         readonly Random _random = new Random();
 

@@ -141,7 +141,7 @@ public class UIWrapContent : MonoBehaviour
                 var q = p;
                 if (h) q.x += step; else q.y += step;
                 int raw = h ? Row(q, true) : -Row(q, false);
-                if (minIndex != maxIndex && (raw < minIndex || raw > maxIndex)) break;
+                if (Row(q, h) < 0 || (minIndex != maxIndex && (raw < minIndex || raw > maxIndex))) break; // rows index data from 0
                 p = q;
                 moved = true;
             }

@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace Player
 {
-    // Commands, one a line: "wait S" (S seconds of frames), "click P" (OnClick to P), "type P TEXT" (P's UIInput value),
+    // Commands, one a line: "wait S" (S seconds of frames), "click P" (OnClick to P), "type P TEXT" (P's UIInput value, then Enter),
     // "drag P DX DY" (OnPress, OnDrag by (DX, DY), OnPress up to P), "show" (every active object under the UI root: path, label text, sprite name), "quit".
     // P is an active object's name or its path from the UI root ("(Clone)" may be left out of names).
     public class Driver
@@ -65,7 +65,7 @@ namespace Player
                 case "type":
                     var parts = arg.Split(' ', 2);
                     var input = Target(parts[0], output)?.GetComponents<Component>().FirstOrDefault(c => c.GetType().Name == "UIInput");
-                    if (input != null) Set(input, "value", parts.Length > 1 ? parts[1] : "");
+                    if (input != null) { Set(input, "value", parts.Length > 1 ? parts[1] : ""); input.GetType().GetMethod("Submit")?.Invoke(input, null); }
                     else output.WriteLine("no UIInput on " + parts[0]);
                     break;
                 case "show":

@@ -51,21 +51,23 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material sharedMaterial;
+        public Material[] sharedMaterials = new Material[1];
+        public Material sharedMaterial { get => sharedMaterials[0]; set => sharedMaterials[0] = value; }
         public int lightmapIndex = -1;
         public Vector4 lightmapScaleOffset = new Vector4(1, 1, 0, 0);
-        // Like Unity, the first use of material gives this renderer its own copy.
+        // Like Unity, the first use of material(s) gives this renderer its own copies.
         bool own;
-        public Material material
+        public Material material { get => materials[0]; set { sharedMaterial = value; own = true; } }
+        public Material[] materials
         {
             get
             {
-                if (!own) { sharedMaterial = sharedMaterial == null ? new Material() : (Material)sharedMaterial.CloneAsset(); own = true; }
-                return sharedMaterial;
+                if (!own) for (int i = 0; i < sharedMaterials.Length; i++) sharedMaterials[i] = sharedMaterials[i] == null ? new Material() : (Material)sharedMaterials[i].CloneAsset();
+                own = true;
+                return (Material[])sharedMaterials.Clone();
             }
-            set { sharedMaterial = value; own = true; }
+            set { sharedMaterials = (Material[])value.Clone(); own = true; }
         }
-        public Material[] materials { get => new[] { material }; set => material = value.Length > 0 ? value[0] : null; }
     }
     public class MeshRenderer : Renderer { }
 

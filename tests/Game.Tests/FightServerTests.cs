@@ -19,7 +19,7 @@ public class FightServerTests
             host.State.Accounts[account.UserId] = account;
             role = host.State.CreateRole(account);
         }
-        FightHandlers.Seconds = 2f;
+        host.State.FightSeconds = 2f;
         BlockingCollection<MessageObject> got = new BlockingCollection<MessageObject>();
         BlockingCollection<ConnectStateMsg> connected = new BlockingCollection<ConnectStateMsg>();
         GameSocket socket = new GameSocket(got.Add, GameSocketType.Fight, connected.Add, s => { });

@@ -1,0 +1,34 @@
+using System.Linq;
+using GameServer;
+using Protocol;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class RankJobTests
+    {
+        [Fact]
+        public void RankListsBothRolesInOrderPerTypeAndPeriod()
+        {
+            using var server = new Server();
+            string[] newRole = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
+            server.Play("sdk", "ranka", newRole);
+            Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "ranka");
+            a.Score = 1200;
+            a.Ranks[(PsRankGroup.RANK_ALL, PsRankType.RANK_LADDER)] = 1500;
+            string output = server.Play("sdk", "rankb", newRole.Concat(new[] { "click RankBtn", "wait 2", "show",
+                "click FlowerBtn", "wait 2", "show", "click ScoreBtn", "wait 1", "click HistoryBtn", "wait 2", "show" }).ToArray());
+            Role b = server.Host.State.Roles.Values.Single(r => r.UserId == "rankb");
+            string[] shows = output.Split("Camera/Center/RankPanel\n").Skip(1).ToArray();
+            Assert.Equal(3, shows.Length);
+            string grid = "RankPanel/body/scroll/grid/";
+            Assert.Contains(grid + "item0/name text=\"" + a.Name + "\"", shows[0]);
+            Assert.Contains(grid + "item0/value text=\"1200\"", shows[0]);
+            Assert.Contains(grid + "item1/name text=\"" + b.Name + "\"", shows[0]);
+            Assert.Contains("RankPanel/body/self/rank text=\"2\"", shows[0]);
+            Assert.DoesNotContain(grid + "item", shows[1]); // nobody has received flowers
+            Assert.Contains("RankPanel/body/self/rank text=\"未上榜\"", shows[1]);
+            Assert.Contains(grid + "item0/value text=\"1500\"", shows[2]); // the all-time ladder, asked anew
+        }
+    }
+}
