@@ -3,7 +3,7 @@ using Protocol;
 using UnityEngine;
 
 /// <summary>
-/// One daily task row. Status 0: under way; 1: done, its reward may be taken (CgRewardActivity);
+/// One daily task row. Status 0: under way; 1: done, its reward may be taken (CgMissionReward, answered by GcRewardActivity);
 /// 2: taken.
 /// </summary>
 public class TastPreProxy : BaseViewProxy
@@ -35,7 +35,7 @@ public class TastPreProxy : BaseViewProxy
     {
         if (mData == null || mData.status != 1) return;
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
-        Singleton<NetMessageSendManager>.Instance.SendRewardActivity(mData.missionId);
+        Singleton<NetMessageSendManager>.Instance.DayActivityGetReward(mData.missionId);
     }
 
     public override void OnDestroy()

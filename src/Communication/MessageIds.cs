@@ -41,7 +41,6 @@ public enum MessageId
     GcActivityRewardResult = 1865,
     CgSignReward = 1866,
     GcSignReward = 1867,
-    CgRewardActivity = 1868,
     GcRewardActivity = 1869,
 }
 

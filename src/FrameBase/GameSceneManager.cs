@@ -25,15 +25,17 @@ namespace FrameBase
         public void EnterScene<T>(string sceneName, object info = null, bool isAsync = false, LoadSceneMode mode = LoadSceneMode.Single) where T : BaseScene, new()
         {
             mNextSceneName = sceneName;
-            if (mCurScene != null)
-            {
-                mCurScene.OnExitScene();
-            }
             StartCoroutine(LoadScene<T>(sceneName, info, isAsync, mode));
         }
 
         private IEnumerator LoadScene<T>(string sceneName, object info, bool isAsync, LoadSceneMode mode) where T : BaseScene, new()
         {
+            // The caller finishes its frame first (it may still fill the loading screen it opened), then the scene exits.
+            yield return null;
+            if (mCurScene != null)
+            {
+                mCurScene.OnExitScene();
+            }
             if (isAsync)
             {
                 AsyncOperation op = SceneManager.LoadSceneAsync(sceneName, mode);

@@ -149,11 +149,6 @@ namespace FrameBase
 
         public void SendFriendDelete(string roleId, string friendId) { Send(new CgFriendDelete { roleId = roleId, friendId = friendId }); }
 
-        public void SendRewardActivity(string missionId)
-        {
-            SendWithId((int)MessageId.CgRewardActivity, new CgMissionReward { missionId = missionId }, false);
-        }
-
         public void SendEmailOpen(string id) { Send(new CgEmailOpen { id = id }); }
 
         public void SendEmailReward(string id) { Send(new CgEmailReward { id = id }); }

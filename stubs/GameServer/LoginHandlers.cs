@@ -40,6 +40,8 @@ namespace GameServer
             s.SendBag();
             s.Send(new GcEmailNum { num = role.Mails.Count(x => x.state == 0) });
             role.BulletinsDue = true;
+            SeasonHandlers.Tell(s);
+            ActivityHandlers.Tell(s);
         }
 
         /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed.</summary>

@@ -1,5 +1,6 @@
 // Server stand-in: runes (goods of type 11, one bag row each), rune pages with names and slots, rooms' pages, selling.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using LitJson;
 using Protocol;
@@ -15,14 +16,14 @@ namespace GameServer
     public static class RuneHandlers
     {
         public const int RuneType = 11;
-        static readonly List<Rune> Slots = TablesLoad<Rune>("Rune");
-        static readonly List<RunePage> PageRows = TablesLoad<RunePage>("RunePage");
+        static readonly List<Rune> Slots = Load<Rune>("Rune");
+        static readonly List<RunePage> PageRows = Load<RunePage>("RunePage");
         static readonly string[] StarterRunes = { "401003", "401003", "401002", "401001" };
 
-        static List<T> TablesLoad<T>(string name)
+        static List<T> Load<T>(string name)
         {
-            string dir = System.IO.Path.GetDirectoryName(typeof(Rune).Assembly.Location);
-            return JsonMapper.ToObject<List<T>>(System.IO.File.ReadAllText(System.IO.Path.Combine(dir, "Resources", "Data", name + ".json")));
+            string dir = Path.GetDirectoryName(typeof(Rune).Assembly.Location);
+            return JsonMapper.ToObject<List<T>>(File.ReadAllText(Path.Combine(dir, "Resources", "Data", name + ".json")));
         }
 
         public static void Register(GameTcpServer server, ServerState state)
@@ -51,7 +52,7 @@ namespace GameServer
             return page;
         }
 
-        static void Save(Role r) { r.RunePages = r.Pages.Count == 0 ? "" : JsonMapper.ToJson(r.Pages); }
+        static void Save(Role r) { r.RunePages = JsonMapper.ToJson(r.Pages); }
 
         static bool IsRune(Role r, string id) { return r.Goods.Any(g => g.id == id && Tables.Good(g.goodsId)?.type == RuneType); }
 

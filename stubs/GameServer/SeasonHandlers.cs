@@ -17,6 +17,8 @@ namespace GameServer
         public readonly Dictionary<string, Dictionary<string, int>> Seasons = new Dictionary<string, Dictionary<string, int>>();
         /// <summary>Seasons whose award the role has been given.</summary>
         public readonly HashSet<string> SeasonAwards = new HashSet<string>();
+        /// <summary>The end of a season the role has not been told of yet.</summary>
+        public GcSeasonOver SeasonOver;
     }
 
     public partial class ServerState
@@ -54,7 +56,8 @@ namespace GameServer
         }
 
         /// <summary>Ends the running season: keeps each role's score and place, gives the reached grade's award once,
-        /// moves this season's counts to the last season's, and tells the roles online.</summary>
+        /// moves this season's counts to the last season's, and tells the roles (those offline at their next login);
+        /// after a season without a table row (no awards) it sends the new season's id negated, as the client reads it.</summary>
         public static void End(ServerState state)
         {
             string id = state.SeasonId.ToString();
@@ -72,17 +75,23 @@ namespace GameServer
                     r.Ranks.Remove(k);
                 }
                 r.Ranks[(PsRankGroup.RANK_LAST, PsRankType.RANK_LADDER)] = r.Score;
-            }
-            state.SeasonId++;
-            foreach (Session s in state.Sessions.Values.ToList())
-            {
-                Role r = s.Role;
                 var past = new Dictionary<string, int> { { "killcount", 0 }, { "mvp", 0 }, { "duizhanWinCount", 0 }, { "itemWinNumber", 0 } };
                 foreach (var kv in r.Seasons[id]) past[kv.Key] = kv.Value;
-                s.Send(new GcSeasonOver { result = int.Parse(id), lastSeason = JsonMapper.ToJson(past) });
-                s.SendCurrency();
-                s.SendBag();
+                r.SeasonOver = new GcSeasonOver { result = row != null ? int.Parse(id) : -(int.Parse(id) + 1), lastSeason = JsonMapper.ToJson(past) };
             }
+            state.SeasonId++;
+            foreach (Session s in state.Sessions.Values.ToList()) Tell(s);
+        }
+
+        /// <summary>Tells the session's role of the season that ended since it last heard; called at role login too.</summary>
+        public static void Tell(Session s)
+        {
+            Role r = s.Role;
+            if (r == null || r.SeasonOver == null) return;
+            s.Send(r.SeasonOver);
+            r.SeasonOver = null;
+            s.SendCurrency();
+            s.SendBag();
         }
 
         /// <summary>The grade's row award ("goods|count;..."), and the season's own goods when its score is reached.</summary>

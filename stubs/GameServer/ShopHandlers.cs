@@ -145,9 +145,10 @@ namespace GameServer
             }
             else r.Dresses.Add(info = new PsDressInfo { id = Row(r), dressId = d.id, level = 1 });
             r.ShopBuys[d.id] = (r.ShopBuys.TryGetValue(d.id, out int n) ? n : 0) + num;
+            if (rune) s.SendBag(); // the rune screen recounts its runes from the bag on the reply
             s.Send(new GcDressBuy { info = info });
             s.SendCurrency();
-            s.SendBag();
+            if (!rune) s.SendBag();
         }
 
         /// <summary>Wears a dress (taking off the worn one of its type) or takes it off.</summary>

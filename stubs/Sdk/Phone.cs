@@ -10,14 +10,15 @@ namespace SDK
     {
         // The device's account: the PHONE_ACCOUNT setting, else the machine user.
         public static string Account = Environment.GetEnvironmentVariable("PHONE_ACCOUNT") ?? Environment.UserName;
-        private static bool sPayNext;
+        // Orders that will be paid: the PHONE_PAID_ORDERS setting (a test's own, for the game's process), and PayNextOrder.
+        private static int sPaid = int.TryParse(Environment.GetEnvironmentVariable("PHONE_PAID_ORDERS"), out int n) ? n : 0;
         private static Phone sPhone;
         private readonly Queue<KeyValuePair<int, string>> mAnswers = new Queue<KeyValuePair<int, string>>();
 
         // For a test only: the next payment goes through.
         public static void PayNextOrder()
         {
-            sPayNext = true;
+            sPaid++;
         }
 
         public static void Login()
@@ -34,8 +35,8 @@ namespace SDK
         public static void Pay(string productId, int price, string productName)
         {
             Debug.Log("Phone pay " + productId + " " + productName + " " + price);
-            Answer("pay|" + (sPayNext ? "1|" : "0|") + productId);
-            sPayNext = false;
+            Answer("pay|" + (sPaid > 0 ? "1|" : "0|") + productId);
+            if (sPaid > 0) sPaid--;
         }
 
         public static void Share(string title, string text)

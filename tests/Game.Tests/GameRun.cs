@@ -11,6 +11,8 @@ namespace Game.Tests
     public sealed class Server : IDisposable
     {
         public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
+        // Settings of the stand-ins for the game's process (e.g. PHONE_PAID_ORDERS).
+        public readonly System.Collections.Generic.Dictionary<string, string> Env = new System.Collections.Generic.Dictionary<string, string>();
 
         // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
         public string Play(string login, string account, params string[] commands)
@@ -26,6 +28,7 @@ namespace Game.Tests
             start.Environment["http_proxy"] = "http://127.0.0.1:" + Host.HttpPort;
             start.Environment["PHONE_ACCOUNT"] = account;
             start.Environment["PLAYERPREFS_FILE"] = Path.Combine(Path.GetTempPath(), "prefs-" + account + ".json");
+            foreach (var e in Env) start.Environment[e.Key] = e.Value;
             var output = new StringBuilder();
             using var game = Process.Start(start);
             game.OutputDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };

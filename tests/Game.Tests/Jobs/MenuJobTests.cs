@@ -6,7 +6,7 @@ namespace Game.Tests
     public class MenuJobTests
     {
         [Fact]
-        public void MenuShowsTheRoleTheBulletinAndTheLevelReward()
+        public void MenuShowsTheRoleMailBulletinAndLevelReward()
         {
             using var server = new Server();
             ServerState state = server.Host.State;
@@ -18,12 +18,14 @@ namespace Game.Tests
             role.RewardLevel = 3; // level 4's reward (20 diamonds) is still due
             role.Diamond = 345;
             state.Bulletins.Add("今晚八点维护");
+            state.Mail(role, "维护补偿", "请查收", "系统");
             string output = server.Play("sdk", "menuuser", "wait 4", "click _skip", "wait 3", "show",
                 "click _SureBtn", "wait 2", "click ShopBtn", "wait 2", "show");
             Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"菜单侠\"", output);
             Assert.Contains("MenuView/TweenTopLeft/LevelLab text=\"4\"", output);
+            Assert.Contains("MenuView/_Xialabtn/_Xialared", output); // one unread mail
             Assert.Contains("BulltinNoticePanel/text text=\"今晚八点维护\"", output);
-            Assert.Contains("_NowLV text=\"4\"", output);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "_NowLV text=\"4\"")); // shown, then taken
             Assert.Contains("ShopPanel/DiamondLab text=\"365\"", output);
             Assert.Equal(4, role.RewardLevel);
             Assert.Equal(365, role.Diamond);

@@ -1,0 +1,32 @@
+using System.Linq;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class FightJobTests
+    {
+        [Theory]
+        [InlineData("FightInBtn", "TeamFightMainView", @"towerName\(Clone\)/hpLabel text=""(?!2500)\d+/2500""")] // MATCH: a tower's health falls
+        [InlineData("PiPeiInBtn", "FightMainView", "FightMainView/rank/item0/length text=\"20\"")] // FIGHT
+        [InlineData("AwardBtn", "FightEatView", "FightEatView/inner")] // PUBG: the circle
+        [InlineData("HappyBtn", "FightMainView", "FightMainView/time text=")] // the item room, against the clock
+        public void MatchLeadsIntoTheFightAndBackToTheMenu(string button, string main, string shown)
+        {
+            using var server = new Server();
+            server.Host.State.RoomPlayers = 1;
+            server.Host.State.FightSeconds = 10;
+            string[] match = button == "HappyBtn" ? new[] { "click HappyBtn" } : button == "AwardBtn" ? new[] { "click AwardBtn", "wait 2", "click startBtn" }
+                : new[] { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1", "click " + button, "wait 3", "click _matchingBtn" };
+            string output = server.Play("sdk", button, new[] { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" }
+                .Concat(match).Concat(new[] { "wait 6", "show", "drag ball 0 100", "wait 12", "click okBtn", "wait 3", "show", "click back", "wait 4", "show" }).ToArray());
+            var role = server.Host.State.Roles.Values.Single(r => r.UserId == button);
+            Assert.Contains("Camera/Center/" + main + "/", output);
+            Assert.Matches(shown, output);
+            Assert.Contains("JoyStickView/bg/ball", output);
+            Assert.Contains("snakeName(Clone)/name text=\"" + role.Name + "\"", output);
+            Assert.True(role.Snake.angle == 90 && role.Snake.y > 200); // the joystick turned the snake upward
+            Assert.Contains("FinalView/result text=\"", output);
+            Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"" + role.Name + "\"", output.Split("\nCamera\n").Last());
+        }
+    }
+}

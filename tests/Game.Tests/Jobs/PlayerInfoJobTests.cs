@@ -1,0 +1,38 @@
+using System.Linq;
+using GameServer;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class PlayerInfoJobTests
+    {
+        [Fact]
+        public void OwnInfoSignPhotoHeadAndAnotherRolesInfoWithFlowers()
+        {
+            using var server = new Server();
+            string[] newRole = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
+            server.Play("sdk", "infoa", newRole);
+            Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "infoa");
+            var account = server.Host.State.Accounts["infob"] = new Account { UserId = "infob", Password = "" };
+            Role b = server.Host.State.CreateRole(account);
+            b.Love = 3;
+            string output = server.Play("sdk", "infob", newRole.Concat(new[] {
+                "click PlayerInfoBtn", "wait 3", "type Sign 天天向上", "wait 1", "click Picture0", "wait 1", "click PhoneBtn", "wait 2",
+                "click ExitBtn", "wait 2", "click PlayerInfoBtn", "wait 3", "show",
+                "click Picture0", "wait 1", "click del", "click D", "wait 1", "click ChangeHeadBtn", "wait 2",
+                "click Camera/Center/ChangeHead/faceGrid/1/spr", "click sure", "wait 2", "click ExitBtn", "wait 2",
+                "click RankBtn", "wait 2", "click item0", "wait 2", "show", "click sendflower", "wait 1", "click send", "wait 2" }).ToArray());
+            string[] shows = output.Split("\nCamera\n").Skip(1).ToArray();
+            Assert.Contains("BasicInfoBG/NameLab text=\"" + b.Name + "\"", shows[0]);
+            Assert.Contains("BasicInfoBG/Sign/label text=\"天天向上\"", shows[0]);
+            Assert.Contains("pictures/Picture0/texture", shows[0]);
+            Assert.Contains("MenuView/TweenTopLeft/PlayerInfoBtn sprite=tx_1", shows[1]);
+            Assert.Contains("Center/Info/body/name text=\"" + a.Name + "\"", shows[1]);
+            Assert.Equal("天天向上", b.Signature);
+            Assert.All(b.Photos, p => Assert.Null(p));
+            Assert.StartsWith("1,", b.Face);
+            Assert.Equal(1, a.FlowersFrom[b.RoleId]);
+            Assert.Equal(2, b.Love);
+        }
+    }
+}
