@@ -93,7 +93,7 @@ public class PayPanelProxy : BaseViewProxy
         if (index >= mItems.Length) return;
         mItems[index].OnOpen();
         if (icon != null) mItems[index].SetIcon(icon);
-        mItems[index].SetText(name + (extra.Length > 0 ? "\n" + extra : string.Empty), "¥" + rmb);
+        mItems[index].SetText(name + (extra.Length > 0 ? "\n" + extra : string.Empty), "¥" + (mTab == 1 ? rmb : rmb / 100f)); // cards are priced in hundredths
         mProducts[index] = new PayData { productid = id, productname = name, productDes = name, price = (int)rmb };
     }
 
