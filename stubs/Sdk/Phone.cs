@@ -10,8 +10,8 @@ namespace SDK
     {
         // The device's account: the PHONE_ACCOUNT setting, else the machine user.
         public static string Account = Environment.GetEnvironmentVariable("PHONE_ACCOUNT") ?? Environment.UserName;
-        // Orders that will be paid: the PHONE_PAID_ORDERS setting (a test's own, for the game's process), and PayNextOrder.
-        private static int sPaid = int.TryParse(Environment.GetEnvironmentVariable("PHONE_PAID_ORDERS"), out int n) ? n : 0;
+        // Orders that will be paid: none, unless a test's own call to PayNextOrder says so.
+        private static int sPaid;
         private static Phone sPhone;
         private readonly Queue<KeyValuePair<int, string>> mAnswers = new Queue<KeyValuePair<int, string>>();
 

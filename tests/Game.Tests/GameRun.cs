@@ -11,8 +11,6 @@ namespace Game.Tests
     public sealed class Server : IDisposable
     {
         public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
-        // Settings of the stand-ins for the game's process (e.g. PHONE_PAID_ORDERS).
-        public readonly System.Collections.Generic.Dictionary<string, string> Env = new System.Collections.Generic.Dictionary<string, string>();
 
         // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
         public string Play(string login, string account, params string[] commands)
@@ -28,7 +26,6 @@ namespace Game.Tests
             start.Environment["http_proxy"] = "http://127.0.0.1:" + Host.HttpPort;
             start.Environment["PHONE_ACCOUNT"] = account;
             start.Environment["PLAYERPREFS_FILE"] = Path.Combine(Path.GetTempPath(), "prefs-" + account + ".json");
-            foreach (var e in Env) start.Environment[e.Key] = e.Value;
             var output = new StringBuilder();
             using var game = Process.Start(start);
             game.OutputDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
@@ -40,6 +37,20 @@ namespace Game.Tests
             if (!game.WaitForExit(180000)) game.Kill(true);
             game.WaitForExit();
             lock (output) return output.ToString();
+        }
+
+        // Runs the game in this process through the player's driver, for a test that makes its own call to a stand-in
+        // first (the phone's pay); such tests share the "Engine" collection.
+        public string PlayHere(string login, string account, params string[] commands)
+        {
+            System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + Host.HttpPort);
+            SDK.Phone.Account = account;
+            Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + account + ".json"));
+            var output = new StringWriter();
+            var driver = new Player.Driver(login);
+            foreach (string command in commands) driver.Execute(command, output);
+            driver.Execute("quit", output);
+            return output.ToString();
         }
 
         public void Dispose() => Host.Stop();

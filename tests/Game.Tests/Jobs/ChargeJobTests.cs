@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
+    [Collection("Engine")]
     public class ChargeJobTests
     {
         [Fact]
@@ -21,8 +22,9 @@ namespace Game.Tests
             Assert.Equal(100, role.Diamond);
             Assert.Equal(0, role.RechargeFirst);
 
-            server.Env["PHONE_PAID_ORDERS"] = "2";
-            string output = server.Play("sdk", "payuser", "wait 6", "click PayBtn", "wait 2", Item0, "wait 2", "click exit", "wait 1",
+            SDK.Phone.PayNextOrder(); // the test pays two orders: the charge and the card
+            SDK.Phone.PayNextOrder();
+            string output = server.PlayHere("sdk", "payuser", "wait 6", "click PayBtn", "wait 2", Item0, "wait 2", "click exit", "wait 1",
                 "click CardBtn", "wait 3", "click _MonthMidBtn", "wait 2", "click _MonthMidBtn", "wait 2", "click _MonthMidBtn", "wait 0.3", "show",
                 "click _Exit", "wait 1", "click FirstNtn", "wait 2", "click ChagreBtn", "wait 2");
             Assert.Contains("请明日再来领取", output);
