@@ -32,7 +32,7 @@ public class MenuChatPreView : BaseScriptView
 /// <summary>
 /// Registers no messages; this preview is driven only through its proxy's SetmData calls.
 /// </summary>
-public class MenuChatPreViewData: FrameBase.IMessageHandler, IUIData
+public class MenuChatPreViewData: FrameBase.IMessageHandler, FrameBase.IUIData
 {
 
 	public MenuChatPreViewData() 

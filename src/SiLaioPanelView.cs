@@ -49,7 +49,7 @@ public class SiLaioPanelView : BaseScriptView
 /// Listens for chat-room creation while registered; both methods must use the same message id so
 /// the handler is removed again.
 /// </summary>
-public class SiLaioPanelViewData : FrameBase.IMessageHandler, IUIData
+public class SiLaioPanelViewData : FrameBase.IMessageHandler, FrameBase.IUIData
 {
 
 	public SiLaioPanelViewData() 
