@@ -17,7 +17,7 @@ namespace Game.Tests
             // A sends an empty line (refused), a line, and 10 s later a voice message; B opens the chat, sends a face, plays A's voice.
             var a = Task.Run(() => server.Play("sdk", "chata", Then("click _WordChat", "wait 1", "click SendBtn", "type SendInput 你好",
                 "click SendBtn", "wait 11", "drag WorldVoice 0 0", "wait 8", "show")));
-            var b = Task.Run(() => server.Play("sdk", "chatb", Then("wait 6", "show", "click _WordChat", "wait 1", "click _ChatFaceBtn",
+            var b = Task.Run(() => server.Play("sdk", "chatb", Then("wait 7", "show", "click _WordChat", "wait 1", "click _ChatFaceBtn",
                 "click _faceitem", "wait 11", "click " + Rows + "w2/L/L_Voice", "wait 1", "show")));
             string outA = await a, outB = await b;
             Assert.Contains("ChatTable/row0/ContentLab text=\"你好\"", outB); // B's menu ticker
