@@ -9,7 +9,8 @@ using UnityEngine;
 namespace Player
 {
     // Commands, one a line: "wait S" (S seconds of frames), "click P" (OnClick to P), "type P TEXT" (P's UIInput value, then Enter),
-    // "drag P DX DY" (OnPress, OnDrag by (DX, DY), OnPress up to P), "show" (every active object under the UI root: path, label text, sprite name), "quit".
+    // "drag P DX DY" (OnPress, OnDrag by (DX, DY), OnPress up to P), "show" (every active object under the UI root: path, label text, sprite name),
+    // "until S TEXT" (frames until a line of "show" holds TEXT, at most S seconds), "quit".
     // P is an active object's name or its path from the UI root ("(Clone)" may be left out of names).
     public class Driver
     {
@@ -69,9 +70,19 @@ namespace Player
                     else output.WriteLine("no UIInput on " + parts[0]);
                     break;
                 case "show":
-                    var root = UiRoot();
-                    if (root == null) output.WriteLine("no UI root");
-                    else foreach (Transform t in root.transform) Show(t, t.name, output);
+                    ShowAll(output);
+                    break;
+                case "until":
+                    var until = arg.Split(' ', 2);
+                    var bound = clock.Elapsed.TotalSeconds + float.Parse(until[0], System.Globalization.CultureInfo.InvariantCulture);
+                    while (true)
+                    {
+                        var seen = new StringWriter();
+                        ShowAll(seen);
+                        if (seen.ToString().Contains(until[1])) break;
+                        if (clock.Elapsed.TotalSeconds > bound) { output.WriteLine("until: not seen " + until[1]); break; }
+                        for (int n = 0; n < 5; n++) Frame();
+                    }
                     break;
                 case "quit":
                     Engine.Reset();
@@ -88,6 +99,13 @@ namespace Player
         static void Set(Component c, string name, object value)
         {
             if (c.GetType().GetProperty(name) is { } p) p.SetValue(c, value); else c.GetType().GetField(name).SetValue(c, value);
+        }
+
+        static void ShowAll(TextWriter output)
+        {
+            var root = UiRoot();
+            if (root == null) output.WriteLine("no UI root");
+            else foreach (Transform t in root.transform) Show(t, t.name, output);
         }
 
         static GameObject UiRoot() => GameObject.Find("UI Root") ?? GameObject.Find("UI Root(Clone)");

@@ -13,7 +13,8 @@ namespace Game.Tests
         public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
 
         // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
-        public string Play(string login, string account, params string[] commands)
+        // A step is a command, or a condition on what the server holds that is waited for (60 s at most) before the next commands.
+        public string Play(string login, string account, params object[] steps)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -32,7 +33,11 @@ namespace Game.Tests
             game.ErrorDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
             game.BeginOutputReadLine();
             game.BeginErrorReadLine();
-            foreach (string command in commands) game.StandardInput.WriteLine(command);
+            foreach (object step in steps)
+            {
+                if (step is Func<bool> holds) Until(holds);
+                else game.StandardInput.WriteLine(step);
+            }
             game.StandardInput.WriteLine("quit");
             if (!game.WaitForExit(180000)) game.Kill(true);
             game.WaitForExit();
@@ -51,6 +56,12 @@ namespace Game.Tests
             foreach (string command in commands) driver.Execute(command, output);
             driver.Execute("quit", output);
             return output.ToString();
+        }
+
+        public void Until(Func<bool> holds)
+        {
+            var bound = Stopwatch.StartNew();
+            while (!holds() && bound.Elapsed.TotalSeconds < 60) System.Threading.Thread.Sleep(100);
         }
 
         public void Dispose() => Host.Stop();
