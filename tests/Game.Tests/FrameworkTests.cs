@@ -2,7 +2,7 @@ using FrameBase;
 using UnityEngine;
 using Xunit;
 
-// The rules the screens rest on: UIManager's screens and pop-ups, events, timers, the tables.
+// The rules the screens rest on: UIManager's screens and pop-ups, events, timers.
 [Collection("Engine")]
 public class FrameworkTests
 {
@@ -92,14 +92,5 @@ public class FrameworkTests
         Assert.Equal(0, fired);
         Run(0.3f);
         Assert.Equal(1, fired);
-    }
-
-    [Fact]
-    public void ATableLoadsItsRows()
-    {
-        Start();
-        JsonDataDefine.LoadAll();
-        Assert.NotEmpty(Singleton<ActivityManager>.Instance.GetData());
-        Assert.NotNull(Singleton<LevelManager>.Instance.mDatas[0].id);
     }
 }

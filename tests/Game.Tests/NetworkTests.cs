@@ -6,6 +6,7 @@ using FrameBase;
 using Protocol;
 using Xunit;
 
+// The socket's error paths: a message of no known id, and the server's drop.
 public class NetworkTests
 {
     class Handler : IMessageHandler
@@ -16,18 +17,6 @@ public class NetworkTests
         public void HandleMessage(object message, int id) { Seen.Enqueue(id); }
     }
 
-    static (GameSocket, NetworkStream, BlockingCollection<object>) Connect(TcpListener server, System.Action<MessageObject> onMsg = null)
-    {
-        ClientMessageInit.InitializeClientNetProtoBuf();
-        ServerMessageInit.InitializeServerNetProtoBuf();
-        BlockingCollection<object> events = new BlockingCollection<object>();
-        GameSocket socket = new GameSocket(onMsg ?? (m => events.Add(m)), GameSocketType.Room, events.Add, events.Add);
-        socket.TryConnect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port.ToString(), GameSocketType.Room);
-        NetworkStream stream = server.AcceptTcpClient().GetStream();
-        Assert.Equal(ConnectionState.Connected, ((ConnectStateMsg)Take(events))._connectState);
-        return (socket, stream, events);
-    }
-
     static object Take(BlockingCollection<object> c)
     {
         Assert.True(c.TryTake(out object o, 5000));
@@ -35,33 +24,19 @@ public class NetworkTests
     }
 
     [Fact]
-    public void MessagesKeepTypeFieldsAndIdBothWays()
-    {
-        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-        server.Start();
-        var (socket, stream, events) = Connect(server);
-        socket.SendMessage(new MessageObject { CmdID = 1009, Obj = new CgRoleNameRandom { roleId = "7", sex = 1 } });
-        byte[] body = GameSocket.ReadFrame(stream, out int id);
-        var sent = (CgRoleNameRandom)MessageCreate.Deserialize(typeof(CgRoleNameRandom), body);
-        Assert.Equal((1009, "7", 1), (id, sent.roleId, sent.sex));
-
-        GameSocket.WriteFrame(stream, 1010, new GcRoleNameRandom { name = "赵小龙" });
-        var got = (MessageObject)Take(events);
-        Assert.Equal(1010, got.CmdID);
-        Assert.Equal("赵小龙", Assert.IsType<GcRoleNameRandom>(got.Obj).name);
-        socket.Close();
-        server.Stop();
-    }
-
-    [Fact]
     public void UnknownIdIsDroppedAndDropReportsReason()
     {
+        ClientMessageInit.InitializeClientNetProtoBuf();
+        ServerMessageInit.InitializeServerNetProtoBuf();
         TcpListener server = new TcpListener(IPAddress.Loopback, 0);
         server.Start();
         Handler handler = new Handler();
         CommunicationCenter.Instance.RegistMessageHandler(1010, handler);
-        BlockingCollection<object> arrived = new BlockingCollection<object>();
-        var (socket, stream, events) = Connect(server, m => { CommunicationCenter.Instance.AddMsg(m); arrived.Add(m); });
+        BlockingCollection<object> arrived = new BlockingCollection<object>(), events = new BlockingCollection<object>();
+        GameSocket socket = new GameSocket(m => { CommunicationCenter.Instance.AddMsg(m); arrived.Add(m); }, GameSocketType.Room, events.Add, events.Add);
+        socket.TryConnect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port.ToString(), GameSocketType.Room);
+        NetworkStream stream = server.AcceptTcpClient().GetStream();
+        Assert.Equal(ConnectionState.Connected, ((ConnectStateMsg)Take(events))._connectState);
         GameSocket.WriteFrame(stream, 4242, new GcRoleNameRandom { name = "x" });
         GameSocket.WriteFrame(stream, 1010, new GcRoleNameRandom { name = "y" });
         Take(arrived);

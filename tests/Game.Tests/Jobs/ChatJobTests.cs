@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -5,20 +7,29 @@ namespace Game.Tests
 {
     public class ChatJobTests
     {
-        static readonly string[] Login = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
+        // A new role named, its opening skipped, at its menu.
+        internal static readonly string[] Login = { "until 30 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
+            "until 30 _skip", "click _skip", "wait 4" };
         const string Rows = "Camera/Center/ChatPanel/Win/WordBG/SV/Table/";
 
-        static string[] Then(params string[] more) => [.. Login, .. more];
+        // The user's role is online at its menu: the menu has asked for its role, which took the bulletins due at login.
+        internal static Func<bool> AtMenu(Server server, string user) => () =>
+        {
+            lock (server.Host.State) return server.Host.State.Sessions.Values.Any(s => s.Role.UserId == user && !s.Role.BulletinsDue);
+        };
 
         [Fact]
         public async Task WorldLinesFacesAndVoiceReachBothPlayers()
         {
             using var server = new Server();
-            // A sends an empty line (refused), a line, and 10 s later a voice message; B opens the chat, sends a face, plays A's voice.
-            var a = Task.Run(() => server.Play("sdk", "chata", Then("click _WordChat", "wait 1", "click SendBtn", "type SendInput 你好",
-                "click SendBtn", "wait 11", "drag WorldVoice 0 0", "wait 8", "show")));
-            var b = Task.Run(() => server.Play("sdk", "chatb", Then("wait 7", "show", "click _WordChat", "wait 1", "click _ChatFaceBtn",
-                "click _faceitem", "wait 11", "click " + Rows + "w2/L/L_Voice", "wait 1", "show")));
+            // A sends an empty line (refused), a line once B is at its menu, and a voice message after B's face and the chat's
+            // 10 s between lines; B sees the line on its menu's ticker, opens the chat, sends a face and plays A's voice.
+            var a = Task.Run(() => server.Play("sdk", "chata", [.. Login, "click _WordChat", "wait 1", "click SendBtn", AtMenu(server, "chatb"),
+                "type SendInput 你好", "click SendBtn", "wait 10", "until 60 " + Rows + "w1/L/L_face", "drag WorldVoice 0 0",
+                "until 20 " + Rows + "w2/R/R_Voice", "show"]));
+            var b = Task.Run(() => server.Play("sdk", "chatb", [.. Login, "until 60 ChatTable/row0/ContentLab text=\"你好\"", "show",
+                "click _WordChat", "wait 1", "click _ChatFaceBtn", "click _faceitem", "until 60 " + Rows + "w2/L/L_Voice",
+                "click " + Rows + "w2/L/L_Voice", "wait 1", "show"]));
             string outA = await a, outB = await b;
             Assert.Contains("ChatTable/row0/ContentLab text=\"你好\"", outB); // B's menu ticker
             Assert.Contains(Rows + "w0/R/R_ContentSpr/R_ContentLab text=\"你好\"", outA);

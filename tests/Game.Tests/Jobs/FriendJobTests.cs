@@ -6,22 +6,22 @@ namespace Game.Tests
 {
     public class FriendJobTests
     {
-        static readonly string[] Login = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
-
         [Fact]
         public async Task AddedFriendGetsPrivateLineOnly()
         {
             using var server = new Server();
-            server.Play("sdk", "friendb", Login);
+            // B waits on its menu for a private line (its chat's red dot), then reads its world tab and its private tab.
+            var playB = Task.Run(() => server.Play("sdk", "friendb", [.. ChatJobTests.Login, "until 90 TweenBottomLeftChat/ChatNotice",
+                "click _WordChat", "wait 1", "show", "click SiLiaoBtn", "wait 1",
+                "click Camera/Center/ChatPanel/Win/SiLiaoBG/List/_gridList/_FriendItem/_btnpre", "wait 1", "show"]));
+            server.Until(ChatJobTests.AtMenu(server, "friendb"));
             var roles = server.Host.State.Roles.Values;
             var b = roles.Single(r => r.UserId == "friendb");
-            // A adds B, opens a private chat from the friends list, sends an empty line (refused) and a line; B reads its private tab.
-            var playA = Task.Run(() => server.Play("sdk", "frienda", [.. Login, "click FriendsBtn", "wait 1", "type _searchInput " + b.RoleId,
+            // A adds B, opens a private chat from the friends list, sends an empty line (refused) and a line.
+            string outA = server.Play("sdk", "frienda", [.. ChatJobTests.Login, "click FriendsBtn", "wait 1", "type _searchInput " + b.RoleId,
                 "click _addBtn", "wait 1", "show", "click Camera/Center/SocialPanel/_grid/friend0/_chat", "wait 2", "click _sendBtn",
-                "type _input 悄悄话", "click _sendBtn", "wait 2"]));
-            var playB = Task.Run(() => server.Play("sdk", "friendb", "wait 28", "click _WordChat", "wait 1", "click SiLiaoBtn", "wait 1",
-                "click Camera/Center/ChatPanel/Win/SiLiaoBG/List/_gridList/_FriendItem/_btnpre", "wait 1", "show"));
-            string outA = await playA, outB = await playB;
+                "type _input 悄悄话", "click _sendBtn", "wait 2"]);
+            string outB = await playB;
             var a = roles.Single(r => r.UserId == "frienda");
             Assert.Equal(new[] { b.RoleId }, a.Friends);
             Assert.Contains("SocialPanel/_grid/friend0/_name text=\"" + b.Name + "\"", outA);
