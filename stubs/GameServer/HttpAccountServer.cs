@@ -69,11 +69,8 @@ namespace GameServer
                         int slash = target.IndexOf('/', target.IndexOf("//") + 2);
                         target = slash < 0 ? "/" : target.Substring(slash);
                     }
-                    string path = target, query = "";
-                    int q = target.IndexOf('?');
-                    if (q >= 0) { path = target.Substring(0, q); query = target.Substring(q + 1); }
+                    string path = target;
                     Dictionary<string, string> fields = new Dictionary<string, string>();
-                    ParseFields(query, fields);
                     ParseFields(Encoding.UTF8.GetString(body), fields);
                     Func<Dictionary<string, string>, JsonData> route;
                     string answer;
@@ -108,18 +105,10 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>Form-encoded (a=1&amp;b=2) or a flat JSON object.</summary>
+        /// <summary>Form-encoded (a=1&amp;b=2), as the client posts.</summary>
         static void ParseFields(string text, Dictionary<string, string> fields)
         {
-            text = text.Trim();
-            if (text.Length == 0) return;
-            if (text.StartsWith("{"))
-            {
-                JsonData d = JsonMapper.ToObject(text);
-                foreach (string k in d.Keys) fields[k] = d[k] == null ? "" : d[k].ToString();
-                return;
-            }
-            foreach (string pair in text.Split('&'))
+            foreach (string pair in text.Trim().Split('&'))
             {
                 int eq = pair.IndexOf('=');
                 if (eq <= 0) continue;
@@ -181,7 +170,6 @@ namespace GameServer
             Account a;
             if (!_state.Accounts.TryGetValue(Get(f, "userId"), out a) || a.Role == null || a.Role.RoleId != Get(f, "roleId"))
                 return Answer(-1, "角色不存在");
-            a.RoleReported = true;
             return Answer(0, "ok");
         }
     }

@@ -33,42 +33,24 @@ public class UIGrid : MonoBehaviour
 
 public class UITable : MonoBehaviour
 {
-    public int columns;
-    public Vector2 padding;
-
     bool mReposition;
     public bool repositionNow { get => mReposition; set { if (value) { mReposition = true; enabled = true; } } }
 
     void Start() => Reposition();
     void Update() { if (mReposition) Reposition(); }
 
-    // Active children in order, left to right and downward, each cell as big as the widgets under it;
-    // columns wide (0: one row).
+    // Active children in order, left to right in one row, each cell as wide as the widgets under it.
     public void Reposition()
     {
         mReposition = false;
-        var kids = NGUITools.ActiveChildren(transform);
-        int cols = columns > 0 ? columns : System.Math.Max(1, kids.Count);
-        var min = new Vector3[kids.Count];
-        var max = new Vector3[kids.Count];
-        var colW = new float[cols];
-        var rowH = new float[(kids.Count + cols - 1) / cols];
-        for (int i = 0; i < kids.Count; i++)
+        float x = 0;
+        foreach (var t in NGUITools.ActiveChildren(transform))
         {
-            NGUIMath.CalculateRelativeWidgetBounds(kids[i], kids[i], out min[i], out max[i]);
-            var s = kids[i].localScale;
-            min[i] = Vector3.Scale(min[i], s);
-            max[i] = Vector3.Scale(max[i], s);
-            colW[i % cols] = System.Math.Max(colW[i % cols], max[i].x - min[i].x);
-            rowH[i / cols] = System.Math.Max(rowH[i / cols], max[i].y - min[i].y);
-        }
-        float x = 0, y = 0;
-        for (int i = 0; i < kids.Count; i++)
-        {
-            int c = i % cols;
-            kids[i].localPosition = new Vector3(x + padding.x - min[i].x, -y - padding.y - max[i].y, kids[i].localPosition.z);
-            x += colW[c] + padding.x * 2f;
-            if (c == cols - 1) { x = 0; y += rowH[i / cols] + padding.y * 2f; }
+            NGUIMath.CalculateRelativeWidgetBounds(t, t, out var min, out var max);
+            min = Vector3.Scale(min, t.localScale);
+            max = Vector3.Scale(max, t.localScale);
+            t.localPosition = new Vector3(x - min.x, -max.y, t.localPosition.z);
+            x += max.x - min.x;
         }
     }
 }

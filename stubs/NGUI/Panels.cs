@@ -105,33 +105,5 @@ public class UISlider : MonoBehaviour
 
 public class UIScrollBar : UISlider { }
 
-// Springs its panel's object toward target, keeping the clip offset opposite to the move.
-public class SpringPanel : MonoBehaviour
-{
-    public Vector3 target;
-    public float strength = 10f;
-
-    public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
-    {
-        var sp = go.GetComponent<SpringPanel>();
-        if (sp == null) sp = go.AddComponent<SpringPanel>();
-        sp.target = pos;
-        sp.strength = strength;
-        sp.enabled = true;
-        return sp;
-    }
-
-    void Update()
-    {
-        Vector3 before = transform.localPosition;
-        Vector3 after = Vector3.Lerp(before, target, 1f - (float)System.Math.Exp(-strength * Time.deltaTime));
-        if ((after - target).sqrMagnitude < 0.01f)
-        {
-            after = target;
-            enabled = false;
-        }
-        transform.localPosition = after;
-        var p = GetComponent<UIPanel>();
-        if (p != null) p.clipOffset -= (Vector2)(after - before);
-    }
-}
+// NGUI's spring that moves a scroll view's panel; the game only stops it (a scroll view's reset disables it).
+public class SpringPanel : MonoBehaviour { }

@@ -3,21 +3,17 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Runs from `from` (factor 0) to `to` (factor 1) over duration seconds after delay, each frame while enabled.
+// Runs once from `from` (factor 0) to `to` (factor 1) over duration seconds, each frame while enabled.
 public abstract class UITweener : MonoBehaviour
 {
     public enum Method { Linear, SineEaseIn }
-    public enum Style { Once, Loop, PingPong }
 
     public Method method = Method.Linear;
-    public Style style = Style.Once;
-    public float delay;
     public float duration = 1f;
     [NonSerialized] public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     bool mStarted;
     bool mForward = true;
-    float mWait;
     float mFactor;
 
     protected abstract void OnUpdate(float factor, bool isFinished);
@@ -27,13 +23,9 @@ public abstract class UITweener : MonoBehaviour
     void Update()
     {
         float dt = Time.deltaTime;
-        if (!mStarted) { mStarted = true; mWait = delay; dt = 0f; }
-        if (mWait > 0f) { mWait -= dt; return; }
+        if (!mStarted) { mStarted = true; dt = 0f; }
         mFactor += duration > 0f ? (mForward ? dt : -dt) / duration : (mForward ? 1f : -1f);
-        if (style == Style.Loop && mFactor > 1f) mFactor -= (float)Math.Floor(mFactor);
-        else if (style == Style.PingPong && mFactor > 1f) { mFactor = 2f - mFactor; mForward = false; }
-        else if (style == Style.PingPong && mFactor < 0f) { mFactor = -mFactor; mForward = true; }
-        if (style == Style.Once && (duration <= 0f || mFactor > 1f || mFactor < 0f))
+        if (duration <= 0f || mFactor > 1f || mFactor < 0f)
         {
             mFactor = Mathf.Clamp01(mFactor);
             Sample(mFactor, true);
@@ -80,7 +72,6 @@ public abstract class UITweener : MonoBehaviour
         t.mForward = true;
         t.mFactor = 0f;
         t.duration = duration;
-        t.style = Style.Once;
         t.enabled = true;
         return t;
     }

@@ -13,7 +13,6 @@ namespace Player
     // P is an active object's name or its path from the UI root ("(Clone)" may be left out of names).
     public class Driver
     {
-        public bool Paced = true;
         readonly Stopwatch clock = Stopwatch.StartNew();
         double due;
 
@@ -27,17 +26,14 @@ namespace Player
 
         static float Step => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
 
-        // One frame, in real time when Paced.
+        // One frame, in real time.
         public void Frame()
         {
             float step = Step;
-            if (Paced)
-            {
-                due += step;
-                double late = clock.Elapsed.TotalSeconds - due;
-                if (late < 0) Thread.Sleep(TimeSpan.FromSeconds(-late));
-                else if (late > 1) due = clock.Elapsed.TotalSeconds;
-            }
+            due += step;
+            double late = clock.Elapsed.TotalSeconds - due;
+            if (late < 0) Thread.Sleep(TimeSpan.FromSeconds(-late));
+            else if (late > 1) due = clock.Elapsed.TotalSeconds;
             Engine.RunFrame(step);
         }
 

@@ -16,7 +16,6 @@ namespace UnityEngine
 
         // Like Unity, an ended object compares equal to null.
         static bool Dead(Object o) => o is null || o.destroyed;
-        public static implicit operator bool(Object o) => !Dead(o);
         public static bool operator ==(Object a, Object b) => Dead(a) || Dead(b) ? Dead(a) && Dead(b) : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object o) => o is Object u ? this == u : o is null && Dead(this);
@@ -141,7 +140,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-        public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
     }
 
     public class Transform : Component, IEnumerable
@@ -211,9 +209,8 @@ namespace UnityEngine
             set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
         internal Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 up => rotation * Vector3.up;
+        public Vector3 eulerAngles { set => rotation = Quaternion.Euler(value); }
+        public Vector3 localEulerAngles { set => localRotation = Quaternion.Euler(value); }
     }
 
     public class Behaviour : Component

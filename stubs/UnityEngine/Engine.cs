@@ -10,13 +10,12 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine
 {
     // Host entry: Engine.RunFrame(dt) runs one frame (start, triggers, Update, coroutines, LateUpdate,
-    // end of frame, pending destroys); Engine.Reset() ends every object and restarts time; Errors holds
-    // the exceptions that game callbacks threw (logged as Unity does, the frame goes on); QuitRequested
-    // tells the host that the game called Application.Quit.
+    // end of frame, pending destroys); Engine.Reset() ends every object and restarts time; an exception that
+    // a game callback throws is logged as Unity does and the frame goes on; QuitRequested tells the host that
+    // the game called Application.Quit.
     public static class Engine
     {
         public static bool QuitRequested { get; internal set; }
-        public static readonly List<Exception> Errors = new List<Exception>();
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -35,7 +34,7 @@ namespace UnityEngine
                 sceneToLoad = null;
                 if (mode == LoadSceneMode.Single) foreach (var r in roots.ToArray()) if (!r.kept) DestroyNow(r);
                 op.isDone = true;
-                SceneManager.Loaded(name, mode);
+                SceneManager.Loaded(name);
             }
             behaviours.RemoveAll(b => !(b.listed = b.live));
             var now = behaviours.ToArray();
@@ -53,7 +52,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var r in roots.ToArray()) DestroyNow(r);
-            roots.Clear(); coroutines.Clear(); behaviours.Clear(); doomed.Clear(); touching.Clear(); Errors.Clear();
+            roots.Clear(); coroutines.Clear(); behaviours.Clear(); doomed.Clear(); touching.Clear();
             sceneToLoad = null;
             QuitRequested = false;
             Time.time = Time.deltaTime = 0;
@@ -95,7 +94,7 @@ namespace UnityEngine
             catch (Exception ex) { Fail(ex is TargetInvocationException t && t.InnerException != null ? t.InnerException : ex); }
             return true;
         }
-        internal static void Fail(Exception ex) { Errors.Add(ex); Debug.LogException(ex); }
+        internal static void Fail(Exception ex) => Debug.LogException(ex);
 
         internal static bool Send(GameObject go, string name, object arg)
         {
@@ -301,18 +300,10 @@ namespace UnityEngine
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
-    public struct Scene
-    {
-        public string name { get; }
-        internal Scene(string name) { this.name = name; }
-    }
 
     // A loaded scene holds its prefab's objects (else it is empty); a Single load ends every root object not kept with DontDestroyOnLoad.
     public static class SceneManager
     {
-        internal static Scene active;
-        public static event Events.UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static Scene GetActiveScene() => active;
         public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => LoadSceneAsync(sceneName, mode);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
@@ -320,18 +311,10 @@ namespace UnityEngine.SceneManagement
             Engine.sceneToLoad = (sceneName, mode, op);
             return op;
         }
-        internal static void Loaded(string name, LoadSceneMode mode)
+        internal static void Loaded(string name)
         {
-            var scene = new Scene(name);
-            if (mode == LoadSceneMode.Single) active = scene;
             // A scene's objects are those of the prefab Resources/Scenes/<name>, when there is one.
             if (Resources.Load("Scenes/" + name) is GameObject content) Object.Instantiate(content).name = content.name;
-            sceneLoaded?.Invoke(scene, mode);
         }
     }
-}
-
-namespace UnityEngine.Events
-{
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 }

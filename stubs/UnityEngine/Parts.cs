@@ -57,7 +57,7 @@ namespace UnityEngine
         public Vector4 lightmapScaleOffset = new Vector4(1, 1, 0, 0);
         // Like Unity, the first use of material(s) gives this renderer its own copies.
         bool own;
-        public Material material { get => materials[0]; set { sharedMaterial = value; own = true; } }
+        public Material material => materials[0];
         public Material[] materials
         {
             get
@@ -66,7 +66,6 @@ namespace UnityEngine
                 own = true;
                 return (Material[])sharedMaterials.Clone();
             }
-            set { sharedMaterials = (Material[])value.Clone(); own = true; }
         }
     }
     public class MeshRenderer : Renderer { }
@@ -75,8 +74,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public bool orthographic;
-        public float orthographicSize = 5;
         public float fieldOfView = 60;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public float depth;
@@ -87,7 +84,7 @@ namespace UnityEngine
         // Half the view's height and width at distance z in front of the camera.
         Vector2 Half(float z)
         {
-            float h = orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+            float h = z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
             return new Vector2(h * Screen.width / Screen.height, h);
         }
         public Vector3 WorldToViewportPoint(Vector3 p)
