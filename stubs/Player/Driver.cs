@@ -10,7 +10,8 @@ namespace Player
 {
     // Commands, one a line: "wait S" (S seconds of frames), "click P" (OnClick to P), "type P TEXT" (P's UIInput value, then Enter),
     // "drag P DX DY" (OnPress, OnDrag by (DX, DY), OnPress up to P), "show" (every active object under the UI root: path, label text, sprite name), "quit".
-    // P is an active object's name or its path from the UI root ("(Clone)" may be left out of names).
+    // P is an active object's name or its path from the UI root ("(Clone)" may be left out of names); a name (or a part of the
+    // path) ending in "#N" is the N-th of the active objects so named, counted from 1 in the order "show" prints them.
     public class Driver
     {
         readonly Stopwatch clock = Stopwatch.StartNew();
@@ -90,6 +91,13 @@ namespace Player
 
         static bool Named(Transform t, string name) => t.name == name || t.name == name + "(Clone)";
 
+        // "name#N": the name and N (1 when there is no "#N").
+        static (string, int) Nth(string p)
+        {
+            int h = p.LastIndexOf('#');
+            return h > 0 && int.TryParse(p.Substring(h + 1), out int n) && n > 0 ? (p.Substring(0, h), n) : (p, 1);
+        }
+
         static GameObject Target(string p, TextWriter output)
         {
             var root = UiRoot()?.transform;
@@ -98,9 +106,16 @@ namespace Player
             {
                 found = root;
                 foreach (var part in p.Split('/').SkipWhile(s => s == "UI Root" || s == ""))
-                    found = found?.Cast<Transform>().FirstOrDefault(c => Named(c, part) && c.gameObject.activeInHierarchy);
+                {
+                    var (name, n) = Nth(part);
+                    found = found?.Cast<Transform>().Where(c => Named(c, name) && c.gameObject.activeInHierarchy).ElementAtOrDefault(n - 1);
+                }
             }
-            else if (root != null) found = root.GetComponentsInChildren<Transform>().FirstOrDefault(c => Named(c, p));
+            else if (root != null)
+            {
+                var (name, n) = Nth(p);
+                found = root.GetComponentsInChildren<Transform>().Where(c => Named(c, name)).ElementAtOrDefault(n - 1);
+            }
             var go = found?.gameObject ?? GameObject.Find(p);
             if (go == null) output.WriteLine("no active object " + p);
             return go;
