@@ -1,7 +1,6 @@
 // Server stand-in: activities and missions (daily, growth, activity) with progress and rewards, liveness chests, the questionnaire.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using LitJson;
 using Protocol;
@@ -21,13 +20,7 @@ namespace GameServer
 
     public static class ActivityHandlers
     {
-        static readonly JsonData Missions = Table("Mission"), Activities = Table("Activity"), Liveness = Table("Liveness");
-
-        /// <summary>A table of the game's data, with the server's own columns too.</summary>
-        public static JsonData Table(string name)
-        {
-            return JsonMapper.ToObject(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Mission).Assembly.Location), "Resources", "Data", name + ".json")));
-        }
+        static readonly JsonData Missions = Tables.Table("Mission"), Activities = Tables.Table("Activity"), Liveness = Tables.Table("Liveness");
 
         public static IEnumerable<JsonData> Rows(JsonData table) { for (int i = 0; i < table.Count; i++) yield return table[i]; }
 
@@ -92,7 +85,7 @@ namespace GameServer
             var missions = new GcMissionList { dailyActivity = r.DailyActivity, rewardActivity = r.RewardActivity };
             missions.missions.AddRange(Rows(Missions).Select(row => Mission(r, row)));
             s.Send(missions);
-            s.Send(new GcQuestionnaire { content = r.Questionnaire == null ? string.Join(";", Rows(Table("Question")).Select(q => (string)q["id"])) : "" });
+            s.Send(new GcQuestionnaire { content = r.Questionnaire == null ? string.Join(";", Rows(Tables.Table("Question")).Select(q => (string)q["id"])) : "" });
         }
 
         /// <summary>Status 0 under way, 1 reached (its reward may be taken), 2 taken.</summary>

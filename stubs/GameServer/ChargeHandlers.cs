@@ -1,7 +1,6 @@
-// Server stand-in: charges paid on the phone (Charge and MonthlyCard tables), monthly cards' daily diamonds, the first-charge gift, share and ad rewards.
+// Server stand-in: charges paid on the phone (Charge and MonthlyCard tables), monthly cards' daily diamonds, the first-charge gift, share and ad rewards, gift codes.
 using System;
 using System.Collections.Generic;
-using LitJson;
 using Protocol;
 
 namespace GameServer
@@ -14,14 +13,21 @@ namespace GameServer
         /// <summary>When the month card and the year card run out.</summary>
         public long MonthEnd, LongBegin, AdNext;
         public string MonthTaken = "", LongTaken = "", ShareDay = "", AdDay = "";
+        public readonly HashSet<string> CodesUsed = new HashSet<string>();
+    }
+
+    public partial class ServerState
+    {
+        /// <summary>Gift codes the server is given (--gift): code -> goods "id|count;...".</summary>
+        public readonly Dictionary<string, string> GiftCodes = new Dictionary<string, string>();
     }
 
     public static class ChargeHandlers
     {
         const int ShareId = 1022, WatchTvId = 1152, AdWatchedId = 1154;
         const long Day = 86400000L;
-        static readonly List<Charge> Charges = JsonMapper.ToObject<List<Charge>>(ActivityHandlers.Table("Charge").ToJson());
-        static readonly List<MonthlyCard> Cards = JsonMapper.ToObject<List<MonthlyCard>>(ActivityHandlers.Table("MonthlyCard").ToJson());
+        static readonly List<Charge> Charges = Tables.Load<Charge>("Charge");
+        static readonly List<MonthlyCard> Cards = Tables.Load<MonthlyCard>("MonthlyCard");
 
         public static void Register(GameTcpServer server, ServerState state)
         {
@@ -30,6 +36,24 @@ namespace GameServer
             server.On<CgRoleShare>(ShareId, (s, m) => Share(s));
             server.On<CgWatchTV>(WatchTvId, (s, m) => { if (s.Role != null) s.Send(WatchTv(s.Role)); });
             server.On<CgWxBindGet>(AdWatchedId, (s, m) => AdWatched(s));
+            server.On<CgCode>((s, m) => Code(state, s, m.code));
+        }
+
+        /// <summary>A known gift code gives its goods once a role: result 1 with the goods; else -1 (no such code, or used).</summary>
+        static void Code(ServerState state, Session s, string code)
+        {
+            Role r = s.Role;
+            string goods;
+            if (r == null) return;
+            var answer = new GcCode { result = -1 };
+            if (state.GiftCodes.TryGetValue(code ?? "", out goods) && r.CodesUsed.Add(code))
+            {
+                answer.result = 1;
+                answer.goods.AddRange(ActivityHandlers.GiveAll(r, goods));
+                s.SendCurrency();
+                s.SendBag();
+            }
+            s.Send(answer);
         }
 
         static string Setting(string key) { return Tables.Settings.Find(x => x.key == key).value; }

@@ -20,6 +20,9 @@ namespace GameServer
             server.On<CgChatSendMessage>((s, m) => Chat(state, s, m));
         }
 
+        /// <summary>At role login: the world room, as the client keeps its id to tell world lines from others.</summary>
+        public static void Tell(Session s) { s.Send(new GcChatRoomCreate { room = new PsChatRoom { id = WorldRoom, type = PsChatRoomType.CHAT_WORLD } }); }
+
         /// <summary>A private room is one per pair of roles; the world has one room.</summary>
         static void RoomCreate(ServerState state, Session s, CgChatRoomCreate m)
         {

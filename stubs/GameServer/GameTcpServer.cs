@@ -13,6 +13,8 @@ namespace GameServer
     {
         public Account Account;
         public Role Role { get { return Account == null ? null : Account.Role; } }
+        /// <summary>The role whose fight this connection carries (set when it enters a battle room).</summary>
+        public string FightRoleId;
         internal TcpClient Client;
         readonly object _sendLock = new object();
 
@@ -120,7 +122,11 @@ namespace GameServer
             catch (Exception e) { Console.WriteLine("game session ended: " + e.Message); }
             s.Close();
             lock (_sessions) _sessions.Remove(s);
-            lock (_state) if (s.Role != null && _state.Sessions.TryGetValue(s.Role.RoleId, out Session o) && o == s) _state.Sessions.Remove(s.Role.RoleId);
+            lock (_state)
+            {
+                if (s.Role != null && _state.Sessions.TryGetValue(s.Role.RoleId, out Session o) && o == s) _state.Sessions.Remove(s.Role.RoleId);
+                if (s.FightRoleId != null && _state.InFight.TryGetValue(s.FightRoleId, out o) && o == s) _state.InFight.Remove(s.FightRoleId);
+            }
         }
     }
 }

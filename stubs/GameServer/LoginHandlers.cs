@@ -31,17 +31,18 @@ namespace GameServer
             s.Account = a;
             Role role = a.Role ?? state.CreateRole(a);
             state.Sessions[role.RoleId] = s;
-            bool isNew = role.New;
-            role.New = false;
-            s.Send(new GcRoleCreate { newUser = isNew, roleInfo = Info(role) });
+            s.Send(new GcRoleCreate { newUser = role.New, roleInfo = Info(role) });
             s.Send(new GcRoleInfo { roleInfo = Info(role) });
             SettingHandlers.Push(s);
             s.Send(new GcNoviceBoot { content = role.Guide });
             s.SendBag();
+            state.HandOutMail(role);
             s.Send(new GcEmailNum { num = role.Mails.Count(x => x.state == 0) });
             role.BulletinsDue = true;
             SeasonHandlers.Tell(s);
             ActivityHandlers.Tell(s);
+            ChatHandlers.Tell(s);
+            RuneHandlers.Tell(s);
         }
 
         /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed.</summary>
@@ -59,14 +60,17 @@ namespace GameServer
                 role.Name = name;
                 role.Face = m.face ?? "";
                 role.Sex = m.sex;
+                role.New = false;
             }
             s.Send(new GcRoleNameChange { errorCode = code, name = role.Name, face = role.Face, sex = role.Sex });
         }
 
         public static PsRoleInfo Info(Role r)
         {
-            return new PsRoleInfo { roleId = r.RoleId, userId = r.UserId, name = r.Name, face = r.Face, sex = r.Sex, level = r.Level, exp = r.Exp, createTime = r.CreateTime,
+            PsRoleInfo info = new PsRoleInfo { roleId = r.RoleId, userId = r.UserId, name = r.Name, face = r.Face, sex = r.Sex, level = r.Level, exp = r.Exp, createTime = r.CreateTime,
                 gold = r.Gold, diamond = r.Diamond, crystal = r.Crystal, rune = r.Rune, love = r.Love, signature = r.Signature, score = r.Score, detail = r.Detail() };
+            info.detail.fans = r.Fans;
+            return info;
         }
     }
 }

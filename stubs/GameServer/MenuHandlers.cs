@@ -1,9 +1,7 @@
 // Server stand-in: what the main menu reads: role info, bulletins, level rewards and mail.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using FrameBase.Sheet;
-using LitJson;
 using Protocol;
 
 namespace GameServer
@@ -15,6 +13,8 @@ namespace GameServer
         /// <summary>Set at role login: the bulletins go out when the menu first asks for the role.</summary>
         public bool BulletinsDue;
         public readonly List<PsEmail> Mails = new List<PsEmail>();
+        /// <summary>How many of the server's mails for every role this role has been given.</summary>
+        public int MailsGiven;
     }
 
     public partial class ServerState
@@ -22,6 +22,25 @@ namespace GameServer
         /// <summary>Bulletins (NOTICE_COMMON) shown on each role's menu once a login.</summary>
         public readonly List<string> Bulletins = new List<string>();
         int _nextMailId = 1;
+        /// <summary>Mails for every role (--mail): title, content, goods.</summary>
+        readonly List<string[]> _mailsForAll = new List<string[]>();
+
+        /// <summary>A mail for every role: given now to each, and to a role made later at its login.</summary>
+        public void HandOutMail(string[] mail)
+        {
+            _mailsForAll.Add(mail);
+            foreach (Role r in Roles.Values) HandOutMail(r);
+        }
+
+        /// <summary>Gives the role the mails for every role it has not had yet.</summary>
+        public void HandOutMail(Role r)
+        {
+            for (; r.MailsGiven < _mailsForAll.Count; r.MailsGiven++)
+            {
+                string[] m = _mailsForAll[r.MailsGiven];
+                Mail(r, m[0], m[1], "系统", ShopHandlers.Split(m[2]).Select(g => new PsSimpleGoods { metaId = g.Split('|')[0], count = int.Parse(g.Split('|')[1]) }).ToArray());
+            }
+        }
 
         /// <summary>Puts a mail in the role's box and tells the role if it is online.</summary>
         public void Mail(Role r, string title, string content, string sender, params PsSimpleGoods[] rewards)
@@ -37,7 +56,7 @@ namespace GameServer
     public static class MenuHandlers
     {
         public const int NewMailId = 1504;
-        static List<Level> levels;
+        static readonly List<Level> Levels = Tables.Load<Level>("Level");
 
         public static void Register(GameTcpServer server, ServerState state)
         {
@@ -68,15 +87,13 @@ namespace GameServer
         static void LevelReward(Session s)
         {
             Role r = s.Role;
-            if (levels == null)
-                levels = JsonMapper.ToObject<List<Level>>(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Level).Assembly.Location), "Resources", "Data", "Level.json")));
             if (r.RewardLevel >= r.Level)
             {
                 s.Send(new GcLevelReward { level = 0 });
                 return;
             }
             r.RewardLevel++;
-            Level row = levels.Find(x => x.id == r.RewardLevel.ToString());
+            Level row = Levels.Find(x => x.id == r.RewardLevel.ToString());
             string[] reward = row == null || string.IsNullOrEmpty(row.reward) ? null : row.reward.Split('|');
             if (reward != null) ShopHandlers.Give(r, reward[0], int.Parse(reward[1]));
             s.Send(new GcLevelReward { level = r.RewardLevel });

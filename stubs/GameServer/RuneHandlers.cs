@@ -1,6 +1,5 @@
-// Server stand-in: runes (goods of type 11, one bag row each), rune pages with names and slots, rooms' pages, selling.
+// Server stand-in: runes (goods of type 11, one bag row each), rune pages with names and slots, rooms' pages, selling, the rune draw.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using LitJson;
 using Protocol;
@@ -11,20 +10,20 @@ namespace GameServer
     {
         /// <summary>Page index -> page; mirrored into RunePages (the bag's idpos) after each change.</summary>
         public readonly SortedDictionary<string, RunePageData> Pages = new SortedDictionary<string, RunePageData>();
+        /// <summary>Runes drawn so far, and when each Lottery row's draw is free again (ms; none: free now).</summary>
+        public int Draws;
+        public readonly Dictionary<string, long> DrawFreeAt = new Dictionary<string, long>();
     }
 
     public static class RuneHandlers
     {
         public const int RuneType = 11;
-        static readonly List<Rune> Slots = Load<Rune>("Rune");
-        static readonly List<RunePage> PageRows = Load<RunePage>("RunePage");
+        static readonly List<Rune> Slots = Tables.Load<Rune>("Rune");
+        static readonly List<RunePage> PageRows = Tables.Load<RunePage>("RunePage");
         static readonly string[] StarterRunes = { "401003", "401003", "401002", "401001" };
-
-        static List<T> Load<T>(string name)
-        {
-            string dir = Path.GetDirectoryName(typeof(Rune).Assembly.Location);
-            return JsonMapper.ToObject<List<T>>(File.ReadAllText(Path.Combine(dir, "Resources", "Data", name + ".json")));
-        }
+        static readonly List<Lottery> Lotteries = Tables.Load<Lottery>("Lottery");
+        const long FreeEvery = 86400000L; // a row's draw is free again a day after its free draw
+        static readonly System.Random Rand = new System.Random();
 
         public static void Register(GameTcpServer server, ServerState state)
         {
@@ -35,6 +34,52 @@ namespace GameServer
             server.On<CgRuneName>((s, m) => Name(s, m));
             server.On<CgRuneSet>((s, m) => Rooms(s, m));
             server.On<CgRuneSell>((s, m) => Sell(s, m));
+            server.On<CgLotteryDraw>((s, m) => Draw(s, m));
+        }
+
+        /// <summary>At role login: the role's records (the draws' free times, the bag's box deletions).</summary>
+        public static void Tell(Session s)
+        {
+            Role r = s.Role;
+            s.Send(new GcRoleRecords { lotteryNum = r.Draws.ToString(), oneLotteryDataTime = FreeAt(r, 0), tenLotteryDataTime = FreeAt(r, 1), boxCancelTime = r.BoxesDeleted });
+        }
+
+        static long FreeAt(Role r, int row)
+        {
+            long at;
+            return row < Lotteries.Count && r.DrawFreeAt.TryGetValue(Lotteries[row].id, out at) ? at : 0;
+        }
+
+        /// <summary>A draw of a Lottery row (the first row one rune, another ten), free once its time has passed, else for its cost
+        /// in diamonds: errorCode 0 with the runes, put in the bag; 1 when the role has too few diamonds. Each rune is of the
+        /// rarity the row's normal drop names, every ctrlCycle-th rune of its special drop's.</summary>
+        static void Draw(Session s, CgLotteryDraw m)
+        {
+            Role r = s.Role;
+            int index = Lotteries.FindIndex(x => x.id == m.lotteryId);
+            if (r == null || index < 0) return;
+            Lottery row = Lotteries[index];
+            long now = ServerState.NowMs();
+            bool free = now >= FreeAt(r, index);
+            var answer = new GcLotteryDraw { errorCode = !free && r.Diamond < int.Parse(row.cost) ? 1 : 0 };
+            if (answer.errorCode == 0)
+            {
+                if (free) r.DrawFreeAt[row.id] = now + FreeEvery;
+                else r.Diamond -= int.Parse(row.cost);
+                for (int i = 0; i < (index == 0 ? 1 : 10); i++)
+                {
+                    string drop = ++r.Draws % int.Parse(row.ctrlCycle) == 0 ? row.spclDrop : row.normDrop;
+                    List<Goods> runes = Tables.Goods.Where(g => g.type == RuneType && g.rareLevel.ToString() == drop).ToList();
+                    Goods rune = runes[Rand.Next(runes.Count)];
+                    ShopHandlers.Give(r, rune.id, 1);
+                    answer.rewards.Add(new PsSimpleGoods { metaId = rune.id, count = 1 });
+                }
+                s.SendCurrency();
+                s.SendBag();
+            }
+            answer.oneLotteryDataTime = FreeAt(r, 0);
+            answer.tenLotteryDataTime = FreeAt(r, 1);
+            s.Send(answer);
         }
 
         /// <summary>A role's first bag: its starting runes and page 0 with the slots its level opens for free.</summary>

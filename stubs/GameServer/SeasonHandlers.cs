@@ -1,7 +1,6 @@
 // Server stand-in: the seasons of the game's Season table: each role's ladder score, the end of a season with its grade award given once.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using LitJson;
@@ -29,16 +28,10 @@ namespace GameServer
 
     public static class SeasonHandlers
     {
-        static readonly List<Season> SeasonRows = Load<Season>("Season");
-        static readonly List<Belt> Belts = Load<Belt>("Belt");
+        static readonly List<Season> SeasonRows = Tables.Load<Season>("Season");
+        static readonly List<Belt> Belts = Tables.Load<Belt>("Belt");
         /// <summary>Setting: a season ends every SEASON_SECONDS seconds; unset, it runs until the table's end.</summary>
         public static int Seconds = int.TryParse(Environment.GetEnvironmentVariable("SEASON_SECONDS"), out int n) ? n : 0;
-
-        static List<T> Load<T>(string name)
-        {
-            string dir = Path.GetDirectoryName(typeof(Season).Assembly.Location);
-            return JsonMapper.ToObject<List<T>>(File.ReadAllText(Path.Combine(dir, "Resources", "Data", name + ".json")));
-        }
 
         public static void Register(GameTcpServer server, ServerState state)
         {

@@ -26,7 +26,7 @@ namespace GameServer
         public int Level = 1;
         public int Exp;
         public long CreateTime;
-        /// <summary>True until the first role login has told the client it is new.</summary>
+        /// <summary>True until the role is named: each login until then offers the name screen.</summary>
         public bool New = true;
         public int Gold = 1000, Diamond = 100, Crystal, Rune, Love;
         /// <summary>The bag: goods (id is the row's own id) and dresses, sent as GcItemList.</summary>

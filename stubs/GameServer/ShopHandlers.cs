@@ -23,10 +23,16 @@ namespace GameServer
         public static readonly List<Box> Boxes = Load<Box>("Box");
         public static readonly List<Setting> Settings = Load<Setting>("Setting");
 
-        static List<T> Load<T>(string name)
+        /// <summary>A table's rows as the game's row class.</summary>
+        public static List<T> Load<T>(string name) { return JsonMapper.ToObject<List<T>>(Text(name)); }
+
+        /// <summary>A table as JSON, with the server's own columns too.</summary>
+        public static JsonData Table(string name) { return JsonMapper.ToObject(Text(name)); }
+
+        static string Text(string name)
         {
             string dir = Path.GetDirectoryName(typeof(Dress).Assembly.Location);
-            return JsonMapper.ToObject<List<T>>(File.ReadAllText(Path.Combine(dir, "Resources", "Data", name + ".json")));
+            return File.ReadAllText(Path.Combine(dir, "Resources", "Data", name + ".json"));
         }
 
         public static Dress Dress(string id) { return Dresses.Find(d => d.id == id); }

@@ -1,7 +1,6 @@
 // Server stand-in: login-day rewards (the LoginPrize table) and the daily sign-in (the "signReward" setting).
 using System.Collections.Generic;
 using System.Linq;
-using LitJson;
 using Protocol;
 
 namespace GameServer
@@ -14,7 +13,7 @@ namespace GameServer
 
     public static class SignHandlers
     {
-        static readonly List<LoginPrize> Prizes = JsonMapper.ToObject<List<LoginPrize>>(ActivityHandlers.Table("LoginPrize").ToJson());
+        static readonly List<LoginPrize> Prizes = Tables.Load<LoginPrize>("LoginPrize");
 
         public static void Register(GameTcpServer server, ServerState state)
         {
