@@ -21,6 +21,7 @@ namespace Game.Tests
                 "click _faceitem", "wait 11", "click " + Rows + "w2/L/L_Voice", "wait 1", "show")));
             string outA = await a, outB = await b;
             Assert.Contains("ChatTable/row0/ContentLab text=\"你好\"", outB); // B's menu ticker
+            Assert.Contains("ChatTable/row0/_sprite sprite=zjm_shijie", outB); // marked as a world line
             Assert.Contains(Rows + "w0/R/R_ContentSpr/R_ContentLab text=\"你好\"", outA);
             Assert.Contains(Rows + "w0/L/L_ContentSpr/L_ContentLab text=\"你好\"", outB);
             Assert.Contains(Rows + "w1/L/L_face sprite=bq_xiao", outA); // B's face

@@ -18,7 +18,7 @@ namespace Game.Tests
             role.RewardLevel = 3; // level 4's reward (20 diamonds) is still due
             role.Diamond = 345;
             state.Bulletins.Add("今晚八点维护");
-            state.Mail(role, "维护补偿", "请查收", "系统");
+            server.Host.Take("--mail", "维护补偿/请查收/202002|20");
             string output = server.Play("sdk", "menuuser", "wait 4", "click _skip", "wait 3", "show",
                 "click _SureBtn", "wait 2", "click ShopBtn", "wait 2", "show");
             Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"菜单侠\"", output);

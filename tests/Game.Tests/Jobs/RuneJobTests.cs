@@ -36,5 +36,23 @@ namespace Game.Tests
             Assert.Equal(20, role.Rune);
             Assert.DoesNotContain(role.Goods, g => g.goodsId == "401001");
         }
+
+        [Fact]
+        public void FreeDrawThenDrawsForDiamondsUntilTooFew()
+        {
+            using var server = new Server();
+            string output = server.Play("sdk", "drawuser",
+                "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+                "click LuckCJBtn", "wait 2", "click _oneBtn", "wait 2", "show", "click _oneBtn", "wait 1", "click _oneBtn", "wait 1",
+                "click _oneBtn", "wait 1", "click _oneBtn", "until 2 点券不足", "click _sureBtn", "click _exit", "wait 2",
+                "click RuneBtn", "wait 3", "click MakeBtn", "wait 2", "show");
+            var role = server.Host.State.Roles.Values.Single(r => r.UserId == "drawuser");
+            Assert.Contains("PopGetRune/_grid/item0/name text=\"生命符文\"", output);
+            Assert.Contains("LuckCJPanel/_moneyLab text=\"100\"", output); // the first draw was free
+            Assert.DoesNotContain("until: not seen", output); // the fifth was refused
+            Assert.Contains("Make/SV/Grid/rune0/num text=\"5\"", output); // the starter's and four drawn
+            Assert.Equal(10, role.Diamond);
+            Assert.Equal(5, role.Goods.Count(g => g.goodsId == "401001"));
+        }
     }
 }
