@@ -48,7 +48,14 @@ public class ActivityBtnProxy : BaseViewProxy
     /// <summary>Marks the button of the activity shown.</summary>
     public void SetBtn(string id)
     {
-        mActivityBtnView._spr.spriteName = id == mId ? TextData.ShopBtnsecondDown : TextData.ShopBtnsecondUp;
+        if (id == mId)
+        {
+            mActivityBtnView._spr.spriteName = TextData.ShopBtnsecondDown;
+        }
+        else
+        {
+            mActivityBtnView._spr.spriteName = TextData.ShopBtnsecondUp;
+        }
     }
 
     void OnClick(GameObject go)

@@ -90,7 +90,9 @@ public class AndroidPlatform : MonoBehaviour
                     // The paid order goes to the game server, which answers with GcRecharge.
                     MessageObject data = MessageObjectPools.Instance.GetMessageObject();
                     data.CmdID = 1059;
-                    data.Obj = new CgRecharge { rechargeId = int.Parse(args[2]) };
+                    CgRecharge recharge = new CgRecharge();
+                    recharge.rechargeId = int.Parse(args[2]);
+                    data.Obj = recharge;
                     CommunicationCenter.Instance.SendMessage(data);
                 }
                 else

@@ -65,7 +65,14 @@ public class AudioManager : Singleton<AudioManager>
 
     private AudioSource GetSource(AudioType type)
     {
-        return type == AudioType.BlackAudio ? mBlackSource : mImmediatelySource;
+        if (type == AudioType.BlackAudio)
+        {
+            return mBlackSource;
+        }
+        else
+        {
+            return mImmediatelySource;
+        }
     }
 
     public void PlayAudio(AudioType type, string name)

@@ -17,7 +17,14 @@ public class BackstageLoading : SingletonExtendMono<BackstageLoading>
     private void Start()
     {
         var items = Singleton<BackstageLoadingManager>.Instance.mDatas;
-        mWaiting = items == null ? 0 : items.Count;
+        if (items == null)
+        {
+            mWaiting = 0;
+        }
+        else
+        {
+            mWaiting = items.Count;
+        }
         if (mWaiting == 0)
         {
             LoadOver();

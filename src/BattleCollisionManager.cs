@@ -39,8 +39,32 @@ public class BattleCollisionManager : Singleton<BattleCollisionManager>
         }
         foreach (float[] b in mBoxes)
         {
-            float dx = x < b[0] ? b[0] - x : (x > b[0] + b[2] ? x - b[0] - b[2] : 0);
-            float dy = y < b[1] ? b[1] - y : (y > b[1] + b[3] ? y - b[1] - b[3] : 0);
+            float dx;
+            if (x < b[0])
+            {
+                dx = b[0] - x;
+            }
+            else if (x > b[0] + b[2])
+            {
+                dx = x - b[0] - b[2];
+            }
+            else
+            {
+                dx = 0;
+            }
+            float dy;
+            if (y < b[1])
+            {
+                dy = b[1] - y;
+            }
+            else if (y > b[1] + b[3])
+            {
+                dy = y - b[1] - b[3];
+            }
+            else
+            {
+                dy = 0;
+            }
             if (dx * dx + dy * dy < r * r)
             {
                 return true;

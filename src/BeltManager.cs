@@ -40,7 +40,14 @@ public class BeltManager : FrameBase.Singleton<BeltManager>, IJsonData
     public string GetGrade(int score)
     {
         Belt b = ByScore(score);
-        return b == null ? "0" : b.id;
+        if (b == null)
+        {
+            return "0";
+        }
+        else
+        {
+            return b.id;
+        }
     }
 
     public int GetGradeID(int score)
@@ -51,36 +58,78 @@ public class BeltManager : FrameBase.Singleton<BeltManager>, IJsonData
     public string GetGradeName(int score)
     {
         Belt b = ByScore(score);
-        return b == null ? string.Empty : b.name;
+        if (b == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return b.name;
+        }
     }
 
     public string GetGradeIcon(int score)
     {
         Belt b = ByScore(score);
-        return b == null ? string.Empty : b.icon;
+        if (b == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return b.icon;
+        }
     }
 
     public int GetGradeLevel(int score)
     {
         Belt b = ByScore(score);
-        return b == null ? -1 : (int)b.level;
+        if (b == null)
+        {
+            return -1;
+        }
+        else
+        {
+            return (int)b.level;
+        }
     }
 
     public string GetGradeNameByID(int id)
     {
         Belt b = ByID(id);
-        return b == null ? string.Empty : b.name;
+        if (b == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return b.name;
+        }
     }
 
     public string GetGradeIconByID(int id)
     {
         Belt b = ByID(id);
-        return b == null ? string.Empty : b.icon;
+        if (b == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return b.icon;
+        }
     }
 
     public string GetbeltBGByID(int id)
     {
         Belt b = ByID(id);
-        return b == null ? string.Empty : b.beltBG;
+        if (b == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return b.beltBG;
+        }
     }
 }

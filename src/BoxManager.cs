@@ -12,7 +12,22 @@ public class BoxManager : FrameBase.Singleton<BoxManager>, IJsonData
 
     public string GetValue(string id)
     {
-        Box b = mDatas.Find(x => x.id == id);
-        return b == null ? "0" : b.value;
+        Box b = null;
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].id == id)
+            {
+                b = mDatas[i];
+                break;
+            }
+        }
+        if (b == null)
+        {
+            return "0";
+        }
+        else
+        {
+            return b.value;
+        }
     }
 }

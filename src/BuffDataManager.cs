@@ -12,6 +12,13 @@ public class BuffDataManager : FrameBase.Singleton<BuffDataManager>, IJsonData
 
     public BuffData GetBuffData(string id)
     {
-        return mDatas.Find(x => x.id == id);
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].id == id)
+            {
+                return mDatas[i];
+            }
+        }
+        return null;
     }
 }

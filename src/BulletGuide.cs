@@ -82,7 +82,15 @@ public class BulletGuide : MonoBehaviour
         {
             Tower tower = pair.Value.mObj as Tower;
             Crystal crystal = pair.Value.mObj as Crystal;
-            Vector3 at = tower != null ? tower.mBuild.transform.position : crystal.mBuild.transform.position;
+            Vector3 at;
+            if (tower != null)
+            {
+                at = tower.mBuild.transform.position;
+            }
+            else
+            {
+                at = crystal.mBuild.transform.position;
+            }
             if (!Near(p, at, 15f))
             {
                 continue;

@@ -28,7 +28,12 @@ public class CameraMove : MonoBehaviour
             return;
         }
         mTime += Time.deltaTime;
-        transform.position = Vector3.Lerp(mFrom, mTo, mAllTime > 0 ? mTime / mAllTime : 1f);
+        float t = 1f;
+        if (mAllTime > 0)
+        {
+            t = mTime / mAllTime;
+        }
+        transform.position = Vector3.Lerp(mFrom, mTo, t);
         if (mTime >= mAllTime)
         {
             mMoving = false;

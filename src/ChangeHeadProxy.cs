@@ -112,8 +112,14 @@ public class ChangeHeadProxy : BaseViewProxy, IMessageHandler
     {
         _head.spriteName = Singleton<FaceManager>.Instance.GetIcon(SelFace);
         _frame.spriteName = Singleton<FaceManager>.Instance.GetIcon(SelFrame);
-        mFaces.ForEach(t => t.SetID(SelFace));
-        mFrames.ForEach(t => t.SetID(SelFrame));
+        foreach (ChangePresProxy face in mFaces)
+        {
+            face.SetID(SelFace);
+        }
+        foreach (ChangePresProxy frame in mFrames)
+        {
+            frame.SetID(SelFrame);
+        }
     }
 
     void OnClickSure(GameObject go)
@@ -164,8 +170,14 @@ public class ChangeHeadProxy : BaseViewProxy, IMessageHandler
     public override void OnDestroy()
     {
         UnRegistMessageHandler();
-        mFaces.ForEach(t => t.OnDestroy());
-        mFrames.ForEach(t => t.OnDestroy());
+        foreach (ChangePresProxy face in mFaces)
+        {
+            face.OnDestroy();
+        }
+        foreach (ChangePresProxy frame in mFrames)
+        {
+            frame.OnDestroy();
+        }
         base.OnDestroy();
         Instance = null;
     }

@@ -15,7 +15,14 @@ public class ChectUpString
         {
             if (!char.IsWhiteSpace(c))
             {
-                length += c < 128 ? 1 : 2;
+                if (c < 128)
+                {
+                    length += 1;
+                }
+                else
+                {
+                    length += 2;
+                }
             }
         }
         return length;

@@ -12,7 +12,22 @@ public class ClientConstant : FrameBase.Singleton<ClientConstant>, IJsonData
 
     public string GetValue(string id)
     {
-        Constant c = mDatas.Find(x => x.id == id);
-        return c == null ? string.Empty : c.value;
+        Constant c = null;
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].id == id)
+            {
+                c = mDatas[i];
+                break;
+            }
+        }
+        if (c == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return c.value;
+        }
     }
 }

@@ -11,7 +11,15 @@ public class ColorConvertTool
     public Color HexToColor(string hex)
     {
         hex = hex.TrimStart('#');
-        float a = hex.Length >= 8 ? Channel(hex, 6) : 1f;
+        float a;
+        if (hex.Length >= 8)
+        {
+            a = Channel(hex, 6);
+        }
+        else
+        {
+            a = 1f;
+        }
         return new Color(Channel(hex, 0), Channel(hex, 2), Channel(hex, 4), a);
     }
 

@@ -42,7 +42,14 @@ public class CrystalNameViewProxy : BaseViewProxy, FightSceneNameViewBase
 
     public void SetCamp(PsCampType camp)
     {
-        mCamp.spriteName = camp == PsCampType.CAMP_BLUE ? "sj_lan" : "sj_hong";
+        if (camp == PsCampType.CAMP_BLUE)
+        {
+            mCamp.spriteName = "sj_lan";
+        }
+        else
+        {
+            mCamp.spriteName = "sj_hong";
+        }
     }
 
     public void SetMaxHp(float hp)
@@ -58,14 +65,28 @@ public class CrystalNameViewProxy : BaseViewProxy, FightSceneNameViewBase
     public void SetHp(float hp)
     {
         mHp = hp;
-        mHpBar.fillAmount = mMaxHp > 0 ? hp / mMaxHp : 0;
+        if (mMaxHp > 0)
+        {
+            mHpBar.fillAmount = hp / mMaxHp;
+        }
+        else
+        {
+            mHpBar.fillAmount = 0;
+        }
         mHpLabel.text = hp + "/" + mMaxHp;
     }
 
     public void SetShield(float shield)
     {
         mShield = shield;
-        mShieldBar.fillAmount = mMaxShield > 0 ? shield / mMaxShield : 0;
+        if (mMaxShield > 0)
+        {
+            mShieldBar.fillAmount = shield / mMaxShield;
+        }
+        else
+        {
+            mShieldBar.fillAmount = 0;
+        }
         if (mCrystal == null)
         {
             return;
@@ -77,7 +98,14 @@ public class CrystalNameViewProxy : BaseViewProxy, FightSceneNameViewBase
         else
         {
             mCrystal.ShowEffect();
-            mCrystal.SetEffect(mMaxShield > 0 ? shield / mMaxShield : 1);
+            if (mMaxShield > 0)
+            {
+                mCrystal.SetEffect(shield / mMaxShield);
+            }
+            else
+            {
+                mCrystal.SetEffect(1);
+            }
         }
     }
 

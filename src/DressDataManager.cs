@@ -42,37 +42,79 @@ public class DressDataManager : FrameBase.Singleton<DressDataManager>, IJsonData
     public string GetIDByAsset(string asset)
     {
         Dress d = GetDressByAsset(asset);
-        return d == null ? string.Empty : d.id;
+        if (d == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return d.id;
+        }
     }
 
     public string GetAssetByID(string id)
     {
         Dress d = GetDressID(id);
-        return d == null ? string.Empty : d.assert;
+        if (d == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return d.assert;
+        }
     }
 
     public string GetDressName(string id)
     {
         Dress d = GetDressID(id);
-        return d == null ? string.Empty : d.name;
+        if (d == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return d.name;
+        }
     }
 
     public int GetDressIdType(string id)
     {
         Dress d = GetDressID(id);
-        return d == null ? -1 : (int)d.type;
+        if (d == null)
+        {
+            return -1;
+        }
+        else
+        {
+            return (int)d.type;
+        }
     }
 
     public int GetDressLv(string id)
     {
         Dress d = GetDressID(id);
-        return d == null ? 0 : (int)d.level;
+        if (d == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)d.level;
+        }
     }
 
     public string GetDressobtainParam(string id)
     {
         Dress d = GetDressID(id);
-        return d == null ? string.Empty : d.obtainParam;
+        if (d == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return d.obtainParam;
+        }
     }
 
     public bool IsSkin(string id)

@@ -39,7 +39,10 @@ public class EveryInfoPanelProxy : BaseViewProxy, IMessageHandler
     public void HandleMessage(object message, int id)
     {
         GcRoleInfo info = message as GcRoleInfo;
-        if (mRoleId == null || info.roleInfo.roleId != mRoleId) return;
+        if (mRoleId == null || info.roleInfo.roleId != mRoleId)
+        {
+            return;
+        }
         mRoleId = null;
         mInfo = info.roleInfo;
         SingletonExtendMono<UIManager>.Instance.ShowPopUI<InfoProxy>(UI_SkinID.UI_Info, OnInfoLoaded);

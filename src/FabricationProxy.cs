@@ -45,21 +45,42 @@ public class FabricationProxy : BaseViewProxy
         {
             string pos = (i + 1).ToString();
             RunePres[i].SetRunePage(RunePageIndex);
-            RunePres[i].SetData(data != null && data.ContainsKey(pos), data != null && data.ContainsKey(pos) ? data[pos] : string.Empty);
+            if (data != null && data.ContainsKey(pos))
+            {
+                RunePres[i].SetData(true, data[pos]);
+            }
+            else
+            {
+                RunePres[i].SetData(false, string.Empty);
+            }
         }
     }
 
     Dictionary<string, string> PageData()
     {
         RunePageData page;
-        return GlobalBagManager.AllJsonRuneDic.TryGetValue(RunePageIndex.ToString(), out page) ? page.data : null;
+        if (GlobalBagManager.AllJsonRuneDic.TryGetValue(RunePageIndex.ToString(), out page))
+        {
+            return page.data;
+        }
+        else
+        {
+            return null;
+        }
     }
 
     public void ChangeRunePageName()
     {
         RunePageData page;
         GlobalBagManager.AllJsonRuneDic.TryGetValue(RunePageIndex.ToString(), out page);
-        mFabricationView._RunePageName.text = page != null && !string.IsNullOrEmpty(page.name) ? page.name : "符文页" + (RunePageIndex + 1);
+        if (page != null && !string.IsNullOrEmpty(page.name))
+        {
+            mFabricationView._RunePageName.text = page.name;
+        }
+        else
+        {
+            mFabricationView._RunePageName.text = "符文页" + (RunePageIndex + 1);
+        }
     }
 
     /// <summary>
@@ -86,7 +107,10 @@ public class FabricationProxy : BaseViewProxy
         {
             if (RunePres[i].IsDeblocking)
             {
-                psrunes.Add(new PsRuneDress { position = RunePres[i].Local, id = RunePres[i].HaveRune ?? string.Empty });
+                PsRuneDress rune = new PsRuneDress();
+                rune.position = RunePres[i].Local;
+                rune.id = RunePres[i].HaveRune ?? string.Empty;
+                psrunes.Add(rune);
             }
         }
         Singleton<NetMessageSendManager>.Instance.SendAllRunePos(psrunes, RunePageIndex);

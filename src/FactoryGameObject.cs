@@ -16,7 +16,14 @@ public class FactoryGameObject : Singleton<FactoryGameObject>
     public SelfObject GetSelfObject(string name)
     {
         SelfObject obj;
-        return mObjects.TryGetValue(name, out obj) ? obj : null;
+        if (mObjects.TryGetValue(name, out obj))
+        {
+            return obj;
+        }
+        else
+        {
+            return null;
+        }
     }
 
     public void Clear()

@@ -65,7 +65,15 @@ public class FightEatProxy : BaseViewProxy, IMessageHandler
 
     public void HandleMessage(object message, int id)
     {
-        int e = id == GC_PUBG_JOIN ? GameEventDefine.Action_InitPubgSphere : GameEventDefine.Action_PubgSphereMove;
+        int e;
+        if (id == GC_PUBG_JOIN)
+        {
+            e = GameEventDefine.Action_InitPubgSphere;
+        }
+        else
+        {
+            e = GameEventDefine.Action_PubgSphereMove;
+        }
         Singleton<EventManager>.Instance.DispachEvent(e, message);
     }
 
@@ -108,7 +116,10 @@ public class FightEatProxy : BaseViewProxy, IMessageHandler
         EventManager em = Singleton<EventManager>.Instance;
         em.RemoveEventListener(GameEventDefine.Action_SetUITime, SetWaitTime);
         em.RemoveEventListener(GameEventDefine.Action_SetUIMove, SetMoveTime);
-        if (mMiniMap != null) mMiniMap.OnDestroy();
+        if (mMiniMap != null)
+        {
+            mMiniMap.OnDestroy();
+        }
         base.OnDestroy();
         mFightEatView = null;
     }

@@ -66,7 +66,12 @@ public class FightSceneBase : BaseScene
         }
         else
         {
-            ui.ShowUI<TeamFightMainProxy>(_SceneType == PsRoomType.MATCH ? UI_SkinID.UI_TeamFightMain : UI_SkinID.UI_FightMain, UIAnchorType.Center, false, false, null);
+            UI_SkinID skinID = UI_SkinID.UI_FightMain;
+            if (_SceneType == PsRoomType.MATCH)
+            {
+                skinID = UI_SkinID.UI_TeamFightMain;
+            }
+            ui.ShowUI<TeamFightMainProxy>(skinID, UIAnchorType.Center, false, false, null);
         }
     }
 

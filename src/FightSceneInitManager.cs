@@ -22,7 +22,14 @@ public class FightSceneInitManager : MonoBehaviour
             if (mAsset == null)
             {
                 TextAsset text = SingletonExtendMono<ResourceManager>.Instance.LoadResources(mMapName, LoadType.Type_Datas, TextData.Asset_Txt) as TextAsset;
-                mAsset = text != null ? JsonMapper.ToObject<NewSceneAsset>(text.text) : new NewSceneAsset();
+                if (text != null)
+                {
+                    mAsset = JsonMapper.ToObject<NewSceneAsset>(text.text);
+                }
+                else
+                {
+                    mAsset = new NewSceneAsset();
+                }
                 mAsset._Map = mAsset._Map ?? new List<MapGrid>();
                 mAsset._WorldBuilds = mAsset._WorldBuilds ?? new List<NewSceneBuild>();
                 mAsset._WorldTowers = mAsset._WorldTowers ?? new List<MapTower>();

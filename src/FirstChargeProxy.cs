@@ -40,7 +40,14 @@ public class FirstChargeProxy : BaseViewProxy
 
     private static int State()
     {
-        return GlobalMessageHandler.ChargeInfoInit == null ? 0 : GlobalMessageHandler.ChargeInfoInit.rechargeFirst;
+        if (GlobalMessageHandler.ChargeInfoInit == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return GlobalMessageHandler.ChargeInfoInit.rechargeFirst;
+        }
     }
 
     public override void OnOpen()
@@ -59,7 +66,14 @@ public class FirstChargeProxy : BaseViewProxy
             }
         }
         mFirstChargeView._grid.GetComponent<UIGrid>().Reposition();
-        mFirstChargeView._chargelab.text = State() == 0 ? TextData.FirstRecharge : TextData.LingQu;
+        if (State() == 0)
+        {
+            mFirstChargeView._chargelab.text = TextData.FirstRecharge;
+        }
+        else
+        {
+            mFirstChargeView._chargelab.text = TextData.LingQu;
+        }
         mFirstChargeViewData.RegistMessageHandler();
         Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_ReceiveRechargeGet, ReceiveRechargeGet);
         base.OnOpen();

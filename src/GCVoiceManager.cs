@@ -32,8 +32,18 @@ public class GCVoiceManager : SingletonExtendMono<GCVoiceManager>
         mPlayPath = Path.Combine(Path.GetTempPath(), "voice_" + roleId + "_play.rec");
         mEngine.OnUploadFileComplete += OnUploadFileComplete;
         mEngine.OnDownloadFileComplete += OnDownloadFileComplete;
-        mEngine.OnPlayRecordedFileComplete += (code, path) => Debug.Log("GCVoice play done " + (GCloudVoiceErr)code);
-        mEngine.OnJoinRoomComplete += (code, room) => Debug.Log("GCVoice joined " + room + " " + (GCloudVoiceErr)code);
+        mEngine.OnPlayRecordedFileComplete += OnPlayRecordedFileComplete;
+        mEngine.OnJoinRoomComplete += OnJoinRoomComplete;
+    }
+
+    private void OnPlayRecordedFileComplete(int code, string filePath)
+    {
+        Debug.Log("GCVoice play done " + (GCloudVoiceErr)code);
+    }
+
+    private void OnJoinRoomComplete(int code, string roomName)
+    {
+        Debug.Log("GCVoice joined " + roomName + " " + (GCloudVoiceErr)code);
     }
 
     public void JoinWorldRoom()

@@ -28,8 +28,22 @@ public class GlobalBagManager : IMessageHandler
         set
         {
             mRuneIDPos = value ?? string.Empty;
-            AllJsonRuneDic = mRuneIDPos == string.Empty ? new Dictionary<string, RunePageData>() : JsonMapper.ToObject<Dictionary<string, RunePageData>>(mRuneIDPos);
-            FirstRunePageInfo = AllJsonRuneDic.ContainsKey("0") ? AllJsonRuneDic["0"].data : new Dictionary<string, string>();
+            if (mRuneIDPos == string.Empty)
+            {
+                AllJsonRuneDic = new Dictionary<string, RunePageData>();
+            }
+            else
+            {
+                AllJsonRuneDic = JsonMapper.ToObject<Dictionary<string, RunePageData>>(mRuneIDPos);
+            }
+            if (AllJsonRuneDic.ContainsKey("0"))
+            {
+                FirstRunePageInfo = AllJsonRuneDic["0"].data;
+            }
+            else
+            {
+                FirstRunePageInfo = new Dictionary<string, string>();
+            }
             DressingRuneList.Clear();
             foreach (RunePageData page in AllJsonRuneDic.Values)
             {
@@ -51,7 +65,14 @@ public class GlobalBagManager : IMessageHandler
         set
         {
             mRuneDeployStr = value ?? string.Empty;
-            RuneDeploytDic = mRuneDeployStr == string.Empty ? new Dictionary<string, string>() : JsonMapper.ToObject<Dictionary<string, string>>(mRuneDeployStr);
+            if (mRuneDeployStr == string.Empty)
+            {
+                RuneDeploytDic = new Dictionary<string, string>();
+            }
+            else
+            {
+                RuneDeploytDic = JsonMapper.ToObject<Dictionary<string, string>>(mRuneDeployStr);
+            }
         }
     }
 
@@ -104,7 +125,18 @@ public class GlobalBagManager : IMessageHandler
         foreach (PsGoodsInfo g in bag.goods)
         {
             int type = Singleton<GoodsDataManager>.Instance.GetGoodsType(g.goodsId);
-            (type == 11 ? BagRune : type == 3 ? BagSp : BagOther).Add(g);
+            if (type == 11)
+            {
+                BagRune.Add(g);
+            }
+            else if (type == 3)
+            {
+                BagSp.Add(g);
+            }
+            else
+            {
+                BagOther.Add(g);
+            }
         }
         DressList.Clear();
         DressList.AddRange(bag.dresses);

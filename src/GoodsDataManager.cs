@@ -48,102 +48,214 @@ public class GoodsDataManager : FrameBase.Singleton<GoodsDataManager>, IJsonData
     public string GetGoodsName(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? string.Empty : g.name;
+        if (g == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return g.name;
+        }
     }
 
     public string GetGoodsDes(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? string.Empty : g.des;
+        if (g == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return g.des;
+        }
     }
 
     public string GetGoodsIcon(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? string.Empty : g.Icon;
+        if (g == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return g.Icon;
+        }
     }
 
     public int GetGoodsType(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? 0 : (int)g.type;
+        if (g == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)g.type;
+        }
     }
 
     public int GetGoodSubType(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? 0 : (int)g.subType;
+        if (g == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)g.subType;
+        }
     }
 
     public int GetGoodItemLv(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? 0 : (int)g.itemLevel;
+        if (g == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)g.itemLevel;
+        }
     }
 
     public int GetGoodsQuality(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? 0 : (int)g.rareLevel;
+        if (g == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)g.rareLevel;
+        }
     }
 
     /// <summary>Key of a box as "goodsId|count"; null when the box needs none.</summary>
     public string[] GetGoodParam0(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null || string.IsNullOrEmpty(g.param0) ? null : g.param0.Split('|');
+        if (g == null || string.IsNullOrEmpty(g.param0))
+        {
+            return null;
+        }
+        else
+        {
+            return g.param0.Split('|');
+        }
     }
 
     public string GetGoodParam1(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? string.Empty : g.param1;
+        if (g == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return g.param1;
+        }
     }
 
     /// <summary>A box's rare goods ids, ';' separated.</summary>
     public string[] GetGoodParam2(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null || string.IsNullOrEmpty(g.param2) ? new string[0] : g.param2.Split(';');
+        if (g == null || string.IsNullOrEmpty(g.param2))
+        {
+            return new string[0];
+        }
+        else
+        {
+            return g.param2.Split(';');
+        }
     }
 
     /// <summary>A box's normal goods ids, ';' separated.</summary>
     public string[] GetGoodParam3(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null || string.IsNullOrEmpty(g.param3) ? new string[0] : g.param3.Split(';');
+        if (g == null || string.IsNullOrEmpty(g.param3))
+        {
+            return new string[0];
+        }
+        else
+        {
+            return g.param3.Split(';');
+        }
     }
 
     public string GetGoodParam4(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? string.Empty : g.param4;
+        if (g == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return g.param4;
+        }
     }
 
     /// <summary>A box's opening timer as "minutes|price per minute"; null when it has none.</summary>
     public string[] GetGoodParam5(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null || string.IsNullOrEmpty(g.param5) ? null : g.param5.Split('|');
+        if (g == null || string.IsNullOrEmpty(g.param5))
+        {
+            return null;
+        }
+        else
+        {
+            return g.param5.Split('|');
+        }
     }
 
     public int GetGoodParam5Time(string id)
     {
         string[] p = GetGoodParam5(id);
-        return p == null ? 0 : int.Parse(p[0]);
+        if (p == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return int.Parse(p[0]);
+        }
     }
 
     public float GetGoodParam5TimeFloat(string id)
     {
         string[] p = GetGoodParam5(id);
-        return p == null || p.Length < 2 ? 0 : float.Parse(p[1]);
+        if (p == null || p.Length < 2)
+        {
+            return 0;
+        }
+        else
+        {
+            return float.Parse(p[1]);
+        }
     }
 
     /// <summary>A rune's stats, "statId|value;statId|value".</summary>
     public string GetParam2Rune(string id)
     {
         Goods g = GetGoodsID(id);
-        return g == null ? string.Empty : g.param2;
+        if (g == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return g.param2;
+        }
     }
 
     /// <summary>The dress a goods item (param1) stands for.</summary>

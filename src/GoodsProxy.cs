@@ -18,7 +18,12 @@ public class GoodsProxy : BaseViewProxy
     {
         string[] str = data.Split('|');
         ChectUpAltas.Intance.GetGoodTypeAltas(str[0], mGoodsView._icon);
-        SetText(Singleton<GoodsDataManager>.Instance.GetGoodsName(str[0]), str.Length > 1 ? "X" + str[1] : string.Empty);
+        string num = string.Empty;
+        if (str.Length > 1)
+        {
+            num = "X" + str[1];
+        }
+        SetText(Singleton<GoodsDataManager>.Instance.GetGoodsName(str[0]), num);
     }
 
     public void SetText(string name, string num)

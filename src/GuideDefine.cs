@@ -30,18 +30,31 @@ public static class GuideDefine
     public static void SetGuideData(string content)
     {
         sSteps.Clear();
-        if (string.IsNullOrEmpty(content)) return;
+        if (string.IsNullOrEmpty(content))
+        {
+            return;
+        }
         foreach (string one in content.Split(';'))
         {
             string[] pair = one.Split(':');
-            if (pair.Length == 2) sSteps[(GuideType)int.Parse(pair[0])] = int.Parse(pair[1]);
+            if (pair.Length == 2)
+            {
+                sSteps[(GuideType)int.Parse(pair[0])] = int.Parse(pair[1]);
+            }
         }
     }
 
     public static int GetGuideStep(GuideType type)
     {
         int step;
-        return sSteps.TryGetValue(type, out step) ? step : 0;
+        if (sSteps.TryGetValue(type, out step))
+        {
+            return step;
+        }
+        else
+        {
+            return 0;
+        }
     }
 
     public static bool CheckGuideIsDone(GuideType type)

@@ -32,7 +32,15 @@ public class GuideLine : MonoBehaviour
         {
             return;
         }
-        Vector3 to = mToSnake != null ? mToSnake.mPos : mTo;
+        Vector3 to;
+        if (mToSnake != null)
+        {
+            to = mToSnake.mPos;
+        }
+        else
+        {
+            to = mTo;
+        }
         Vector3 d = to - mFrom.mPos;
         d.y = 0;
         transform.position = mFrom.mPos + d * 0.5f;

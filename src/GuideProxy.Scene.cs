@@ -21,7 +21,14 @@ public partial class GuideProxy
     /// <summary>The step at which the guide's scene is entered.</summary>
     private int SceneStep()
     {
-        return mType == GuideType.MatchGuide ? 3 : 0;
+        if (mType == GuideType.MatchGuide)
+        {
+            return 3;
+        }
+        else
+        {
+            return 0;
+        }
     }
 
     partial void OnShowStep()

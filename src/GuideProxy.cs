@@ -64,7 +64,10 @@ public partial class GuideProxy : BaseViewProxy
 
     public void NextStep()
     {
-        if (mType == GuideType.None) return;
+        if (mType == GuideType.None)
+        {
+            return;
+        }
         mStep++;
         if (mStep > GuideDefine.LastStep(mType))
         {
@@ -84,7 +87,10 @@ public partial class GuideProxy : BaseViewProxy
 
     private void Finish()
     {
-        if (mType == GuideType.None) return;
+        if (mType == GuideType.None)
+        {
+            return;
+        }
         GuideDefine.SetGuideRecode(mType, GuideDefine.LastStep(mType) + 1);
         mType = GuideType.None;
         OnClose();

@@ -13,12 +13,22 @@ using UnityEngine;
 /// </summary>
 public class HttpManager : Singleton<HttpManager>
 {
-    private static readonly HttpClient mClient = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+    private static readonly HttpClient mClient = NewClient();
     private string mCreateRoleUrl;
 
     public void SendUserID(string userId, string password, string url, Action<string> callBack)
     {
-        Post(url, new Dictionary<string, string> { { "userId", userId }, { "password", password } }, callBack);
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        form["userId"] = userId;
+        form["password"] = password;
+        Post(url, form, callBack);
+    }
+
+    private static HttpClient NewClient()
+    {
+        HttpClient client = new HttpClient();
+        client.Timeout = TimeSpan.FromSeconds(10);
+        return client;
     }
 
     public void SetCreateRoleUrl(string url)
@@ -29,10 +39,12 @@ public class HttpManager : Singleton<HttpManager>
     public void SendCreateRole(Action<string> callBack)
     {
         PlayerInfoManager info = Singleton<PlayerInfoManager>.Instance;
-        Post(mCreateRoleUrl, new Dictionary<string, string>
-        {
-            { "userId", info.UserID }, { "roleId", info.RoleId }, { "name", info.Name }, { "serverId", GameConfig.serverID }
-        }, callBack);
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        form["userId"] = info.UserID;
+        form["roleId"] = info.RoleId;
+        form["name"] = info.Name;
+        form["serverId"] = GameConfig.serverID;
+        Post(mCreateRoleUrl, form, callBack);
     }
 
     /// <summary>
@@ -45,7 +57,7 @@ public class HttpManager : Singleton<HttpManager>
 
     private void Post(string url, Dictionary<string, string> form, Action<string> callBack)
     {
-        GameManager.Instance.StartCoroutine(Deliver(Send(url, form), url, data => callBack(data ?? string.Empty)));
+        GameManager.Instance.StartCoroutine(DeliverText(Send(url, form), url, callBack));
     }
 
     private static async Task<string> Send(string url, Dictionary<string, string> form)
@@ -53,7 +65,14 @@ public class HttpManager : Singleton<HttpManager>
         try
         {
             HttpResponseMessage answer = await mClient.PostAsync(url, new FormUrlEncodedContent(form));
-            return answer.IsSuccessStatusCode ? await answer.Content.ReadAsStringAsync() : null;
+            if (answer.IsSuccessStatusCode)
+            {
+                return await answer.Content.ReadAsStringAsync();
+            }
+            else
+            {
+                return null;
+            }
         }
         catch (Exception)
         {
@@ -66,11 +85,36 @@ public class HttpManager : Singleton<HttpManager>
         try
         {
             HttpResponseMessage answer = await mClient.GetAsync(url);
-            return answer.IsSuccessStatusCode ? await answer.Content.ReadAsByteArrayAsync() : null;
+            if (answer.IsSuccessStatusCode)
+            {
+                return await answer.Content.ReadAsByteArrayAsync();
+            }
+            else
+            {
+                return null;
+            }
         }
         catch (Exception)
         {
             return null;
+        }
+    }
+
+    /// <summary>An answer that did not come reaches the callback as empty text.</summary>
+    private static IEnumerator DeliverText(Task<string> task, string url, Action<string> callBack)
+    {
+        while (!task.IsCompleted)
+        {
+            yield return null;
+        }
+        if (task.Result == null)
+        {
+            Debug.LogWarning("HTTP no answer from " + url);
+            callBack(string.Empty);
+        }
+        else
+        {
+            callBack(task.Result);
         }
     }
 

@@ -44,7 +44,15 @@ public class JoyStickContol : MonoBehaviour
         }
         mAngle = ((float)(System.Math.Atan2(mDrag.y, mDrag.x) * 180.0 / System.Math.PI) + 360f) % 360f;
         mHaveDir = true;
-        Vector2 ball = mDrag.magnitude > mRadius ? mDrag * (mRadius / mDrag.magnitude) : mDrag;
+        Vector2 ball;
+        if (mDrag.magnitude > mRadius)
+        {
+            ball = mDrag * (mRadius / mDrag.magnitude);
+        }
+        else
+        {
+            ball = mDrag;
+        }
         transform.localPosition = new Vector3(ball.x, ball.y, 0);
         if (mView != null && mView._arrow != null)
         {

@@ -12,7 +12,22 @@ public class KeyServerDataManager : FrameBase.Singleton<KeyServerDataManager>, I
 
     public string GetContentByID(string id)
     {
-        KeyServerData d = mDatas.Find(x => x.id == id);
-        return d == null ? string.Empty : d.content;
+        KeyServerData d = null;
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].id == id)
+            {
+                d = mDatas[i];
+                break;
+            }
+        }
+        if (d == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return d.content;
+        }
     }
 }

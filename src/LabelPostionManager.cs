@@ -22,7 +22,15 @@ public class LabelPostionManager : Singleton<LabelPostionManager>
                 line++;
                 continue;
             }
-            float w = c < 128 ? size / 2f : size;
+            float w;
+            if (c < 128)
+            {
+                w = size / 2f;
+            }
+            else
+            {
+                w = size;
+            }
             if (x + w > label.width)
             {
                 x = 0f;

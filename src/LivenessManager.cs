@@ -37,18 +37,55 @@ public class LivenessManager : FrameBase.Singleton<LivenessManager>, IJsonData
     /// <summary>The threshold of chest index (1-based).</summary>
     public int GetOpneBoxNum(int index)
     {
-        return index > 0 && index <= mDatas.Count ? (int)mDatas[index - 1].need : 0;
+        if (index > 0 && index <= mDatas.Count)
+        {
+            return (int)mDatas[index - 1].need;
+        }
+        else
+        {
+            return 0;
+        }
     }
 
     public string GetBoxOpenStateSpr(int need)
     {
-        Liveness l = mDatas.Find(x => x.need == need);
-        return l == null ? string.Empty : l.openSpr;
+        Liveness l = null;
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].need == need)
+            {
+                l = mDatas[i];
+                break;
+            }
+        }
+        if (l == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return l.openSpr;
+        }
     }
 
     public string GetBoxCloseStateSpr(int need)
     {
-        Liveness l = mDatas.Find(x => x.need == need);
-        return l == null ? string.Empty : l.closeSpr;
+        Liveness l = null;
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].need == need)
+            {
+                l = mDatas[i];
+                break;
+            }
+        }
+        if (l == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return l.closeSpr;
+        }
     }
 }

@@ -43,7 +43,14 @@ public class LoadingManger : Singleton<LoadingManger>
 
     private static string CampName(PsCampType camp)
     {
-        return camp == PsCampType.CAMP_BLUE ? "Blue" : "Red";
+        if (camp == PsCampType.CAMP_BLUE)
+        {
+            return "Blue";
+        }
+        else
+        {
+            return "Red";
+        }
     }
 
     /// <summary>The map's crystal of a camp: the tower row whose prefab is "Crystal" + Red/Blue.</summary>

@@ -37,7 +37,14 @@ public class LoginItemProxy : BaseViewProxy
     {
         string[] str = data.Split('|');
         string name = Singleton<GoodsDataManager>.Instance.GetGoodsName(str[0]);
-        mLoginItemView._name.text = str.Length > 1 && str[1] != "1" ? name + "X" + str[1] : name;
+        if (str.Length > 1 && str[1] != "1")
+        {
+            mLoginItemView._name.text = name + "X" + str[1];
+        }
+        else
+        {
+            mLoginItemView._name.text = name;
+        }
         ChectUpAltas.Intance.GetGoodTypeAltas(str[0], mLoginItemView._icon);
         mLoginItemView._icon.gameObject.SetActive(!picture);
         mLoginItemView._texture.gameObject.SetActive(picture);

@@ -53,7 +53,10 @@ public class MailProxy : BaseViewProxy, IMessageHandler
         {
             bool show = i < mMails.Count;
             mRows[i].gameObject.SetActive(show);
-            if (!show) continue;
+            if (!show)
+            {
+                continue;
+            }
             ViewSkin skin = mRows[i]._viewSkin;
             (skin.GetSingleProperty("_title") as UILabel).text = mMails[i].title;
             (skin.GetSingleProperty("_sender") as UILabel).text = mMails[i].sender;
@@ -133,9 +136,23 @@ public class MailProxy : BaseViewProxy, IMessageHandler
             return;
         }
         GcEmailReward reward = message as GcEmailReward;
-        if (reward.errorCode != 0) return;
-        PsEmail mail = mMails.Find(m => m.id == reward.id);
-        if (mail != null) mail.state = 2;
+        if (reward.errorCode != 0)
+        {
+            return;
+        }
+        PsEmail mail = null;
+        for (int i = 0; i < mMails.Count; i++)
+        {
+            if (mMails[i].id == reward.id)
+            {
+                mail = mMails[i];
+                break;
+            }
+        }
+        if (mail != null)
+        {
+            mail.state = 2;
+        }
         mMailView._getBtn.SetActive(false);
         PopDes.Clear();
         PayPopPanelProxy.Instance.GetPopGoods0.Type = 3;

@@ -23,12 +23,23 @@ public class MatchingRunningViewProxy : BaseViewProxy
 
     public override void OnOpen()
     {
-        PsTeamInfo team = MatchingProxy.Instance != null ? MatchingProxy.Instance.mTeamInfo : null;
+        PsTeamInfo team;
+        if (MatchingProxy.Instance != null)
+        {
+            team = MatchingProxy.Instance.mTeamInfo;
+        }
+        else
+        {
+            team = null;
+        }
         for (int i = 0; i < mItems.Length; i++)
         {
             bool show = team != null && i < team.members.Count;
             mItems[i].SetActive(show);
-            if (show) mItems[i].GetComponent<UILabel>().text = team.members[i].name;
+            if (show)
+            {
+                mItems[i].GetComponent<UILabel>().text = team.members[i].name;
+            }
         }
         mRunView._mypanel.depth = UIManager.Instance.GetShowPopUIDepth() + 1;
         SingletonExtendMono<TimeEventManger>.Instance.AddTimeEvent(ShowTime, EnterFight);

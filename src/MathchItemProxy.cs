@@ -48,9 +48,19 @@ public class MathchItemProxy : BaseViewProxy
         mItemView._self.SetActive(info.roleId == Singleton<PlayerInfoManager>.Instance.RoleId);
         mItemView._name.text = info.name;
         mItemView._step.text = Singleton<BeltManager>.Instance.GetGradeName(info.score);
-        mItemView._sex.spriteName = info.sex == 1 ? TextData.BoySpr : TextData.GirlSpr;
+        if (info.sex == 1)
+        {
+            mItemView._sex.spriteName = TextData.BoySpr;
+        }
+        else
+        {
+            mItemView._sex.spriteName = TextData.GirlSpr;
+        }
         string[] face = info.face.Split(',');
-        if (face.Length < 2) face = Singleton<FaceManager>.Instance.RandomFace().Split(',');
+        if (face.Length < 2)
+        {
+            face = Singleton<FaceManager>.Instance.RandomFace().Split(',');
+        }
         mItemView._headSpr.spriteName = Singleton<FaceManager>.Instance.GetIcon(face[0]);
         mItemView._headFrameSpr.spriteName = Singleton<FaceManager>.Instance.GetIcon(face[1]);
         mItemView._black.SetActive(false);
@@ -58,7 +68,10 @@ public class MathchItemProxy : BaseViewProxy
 
     private void OnClickShotOff(GameObject go)
     {
-        if (mRoleId == null) return;
+        if (mRoleId == null)
+        {
+            return;
+        }
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_ShotOffPlayer, mRoleId);
     }

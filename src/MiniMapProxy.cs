@@ -43,8 +43,22 @@ public class MiniMapProxy : BaseViewProxy
         }
         for (int i = 0; i < mItems.Count; i++)
         {
-            mItems[i].mSnake = i < snakes.Count ? snakes[i] : null;
-            mItems[i].mSprite.spriteName = i < snakes.Count && snakes[i].IsSelf ? "xdt_zj" : "xdt_dr";
+            if (i < snakes.Count)
+            {
+                mItems[i].mSnake = snakes[i];
+            }
+            else
+            {
+                mItems[i].mSnake = null;
+            }
+            if (i < snakes.Count && snakes[i].IsSelf)
+            {
+                mItems[i].mSprite.spriteName = "xdt_zj";
+            }
+            else
+            {
+                mItems[i].mSprite.spriteName = "xdt_dr";
+            }
         }
     }
 

@@ -25,33 +25,68 @@ public class MissionManager : FrameBase.Singleton<MissionManager>, IJsonData
     public int GetGroupTypeByID(string id)
     {
         Mission m = Get(id);
-        return m == null ? 0 : (int)m.groupType;
+        if (m == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)m.groupType;
+        }
     }
 
     public string GetDes(string id)
     {
         Mission m = Get(id);
-        return m == null ? string.Empty : m.des;
+        if (m == null)
+        {
+            return string.Empty;
+        }
+        else
+        {
+            return m.des;
+        }
     }
 
     public int GetReachNum(string id)
     {
         Mission m = Get(id);
-        return m == null ? 0 : (int)m.reachNum;
+        if (m == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return (int)m.reachNum;
+        }
     }
 
     /// <summary>Rewards as "goodsId|count" entries.</summary>
     public string[] getRewards(string id)
     {
         Mission m = Get(id);
-        return m == null || string.IsNullOrEmpty(m.rewards) ? new string[0] : m.rewards.Split(';');
+        if (m == null || string.IsNullOrEmpty(m.rewards))
+        {
+            return new string[0];
+        }
+        else
+        {
+            return m.rewards.Split(';');
+        }
     }
 
     /// <summary>The screen a mission's "go" opens, 0 for none.</summary>
     public float GetTargetByID(string id)
     {
         Mission m = Get(id);
-        return m == null ? 0 : m.target;
+        if (m == null)
+        {
+            return 0;
+        }
+        else
+        {
+            return m.target;
+        }
     }
 
     /// <summary>The liveness all daily missions give together.</summary>

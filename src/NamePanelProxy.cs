@@ -48,7 +48,14 @@ public class NamePanelProxy : BaseViewProxy
     {
         FightNameItemProxy item = new FightNameItemProxy();
         item.OnInit(NewItem(mSnakeName));
-        item.SetNameColor(enemy ? "FF5A5A" : "FFFFFF");
+        if (enemy)
+        {
+            item.SetNameColor("FF5A5A");
+        }
+        else
+        {
+            item.SetNameColor("FFFFFF");
+        }
         if (!showHp)
         {
             item.HidenHp();

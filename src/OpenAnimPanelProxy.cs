@@ -20,7 +20,10 @@ public class OpenAnimPanelProxy : BaseViewProxy
 
     private void Finish()
     {
-        if (mOpenAnimView == null) return;
+        if (mOpenAnimView == null)
+        {
+            return;
+        }
         mOpenAnimView = null;
         OnDestroy();
         SingletonExtendMono<UIManager>.Instance.ShowUI<ChangeNameProxy>(UI_SkinID.UI_ChangeName, UIAnchorType.Center, false, false);

@@ -36,8 +36,8 @@ public class PayPanelProxy : BaseViewProxy
             UIEventListener.Get(mItemObjs[i]).onClick += OnClickItem;
         }
         UIEventListener.Get(mPayPanelView._exit).onClick += OnClickExit;
-        UIEventListener.Get(mPayPanelView._tab1.gameObject).onClick += delegate { SetBtn(1); };
-        UIEventListener.Get(mPayPanelView._tab2.gameObject).onClick += delegate { SetBtn(2); };
+        UIEventListener.Get(mPayPanelView._tab1.gameObject).onClick += OnClickTab1;
+        UIEventListener.Get(mPayPanelView._tab2.gameObject).onClick += OnClickTab2;
         Instance = this;
         OnOpen();
     }
@@ -49,18 +49,49 @@ public class PayPanelProxy : BaseViewProxy
         base.OnOpen();
     }
 
+    private void OnClickTab1(GameObject go)
+    {
+        SetBtn(1);
+    }
+
+    private void OnClickTab2(GameObject go)
+    {
+        SetBtn(2);
+    }
+
     public void SetBtn(int tab)
     {
         mTab = tab;
-        mPayPanelView._tab1.spriteName = tab == 1 ? TextData.PayrmbDown : TextData.PayBtnUp;
-        mPayPanelView._tab2.spriteName = tab == 2 ? TextData.PaygoodDown : TextData.PayBtnUp;
+        if (tab == 1)
+        {
+            mPayPanelView._tab1.spriteName = TextData.PayrmbDown;
+        }
+        else
+        {
+            mPayPanelView._tab1.spriteName = TextData.PayBtnUp;
+        }
+        if (tab == 2)
+        {
+            mPayPanelView._tab2.spriteName = TextData.PaygoodDown;
+        }
+        else
+        {
+            mPayPanelView._tab2.spriteName = TextData.PayBtnUp;
+        }
         SetSVItem();
     }
 
     /// <summary>Fills the slots of the current tab again, after a charge for example.</summary>
     public void SetSVItem()
     {
-        NowChargeInfo = GlobalMessageHandler.ChargeInfoInit != null ? new List<int>(GlobalMessageHandler.ChargeInfoInit.rechargeId) : new List<int>();
+        if (GlobalMessageHandler.ChargeInfoInit != null)
+        {
+            NowChargeInfo = new List<int>(GlobalMessageHandler.ChargeInfoInit.rechargeId);
+        }
+        else
+        {
+            NowChargeInfo = new List<int>();
+        }
         UpdateDiamond(null);
         int count = 0;
         if (mTab == 1)
@@ -68,8 +99,15 @@ public class PayPanelProxy : BaseViewProxy
             foreach (Charge charge in Singleton<ChargeManager>.Instance.GetAllCharge())
             {
                 bool first = !NowChargeInfo.Contains(int.Parse(charge.id)) && charge.firstExtraGift > 0;
-                string extra = first ? string.Format(TextData.ChongZhiFirstTips, charge.firstExtraGift)
-                    : charge.extraGift > 0 ? string.Format(TextData.ChongZhiMoreGetTips, charge.extraGift) : string.Empty;
+                string extra = string.Empty;
+                if (first)
+                {
+                    extra = string.Format(TextData.ChongZhiFirstTips, charge.firstExtraGift);
+                }
+                else if (charge.extraGift > 0)
+                {
+                    extra = string.Format(TextData.ChongZhiMoreGetTips, charge.extraGift);
+                }
                 SetItem(count++, charge.id, string.Format(TextData.ChongZhiTips, charge.diamond), charge.rmb, charge.icon, extra);
             }
         }
@@ -90,18 +128,48 @@ public class PayPanelProxy : BaseViewProxy
 
     private void SetItem(int index, string id, string name, float rmb, string icon, string extra)
     {
-        if (index >= mItems.Length) return;
+        if (index >= mItems.Length)
+        {
+            return;
+        }
         mItems[index].OnOpen();
-        if (icon != null) mItems[index].SetIcon(icon);
-        mItems[index].SetText(name + (extra.Length > 0 ? "\n" + extra : string.Empty), "¥" + (mTab == 1 ? rmb : rmb / 100f)); // cards are priced in hundredths
-        mProducts[index] = new PayData { productid = id, productname = name, productDes = name, price = (int)rmb };
+        if (icon != null)
+        {
+            mItems[index].SetIcon(icon);
+        }
+        // The phone takes prices in hundredths: the charges' table is in yuan, the cards' in
+        // hundredths. The month card costs half until it was bought once, as on the card panel.
+        int price = (int)rmb;
+        if (mTab == 1)
+        {
+            price = (int)rmb * 100;
+        }
+        else if (id == "11" && !NowChargeInfo.Contains(11))
+        {
+            price = (int)rmb / 2;
+        }
+        string text = name;
+        if (extra.Length > 0)
+        {
+            text = name + "\n" + extra;
+        }
+        mItems[index].SetText(text, "¥" + price / 100f);
+        PayData data = new PayData();
+        data.productid = id;
+        data.productname = name;
+        data.productDes = name;
+        data.price = price;
+        mProducts[index] = data;
     }
 
     private void OnClickItem(GameObject go)
     {
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         PayData data = mProducts[System.Array.IndexOf(mItemObjs, go)];
-        if (data == null) return;
+        if (data == null)
+        {
+            return;
+        }
         PlayerInfoManager player = Singleton<PlayerInfoManager>.Instance;
         AndroidPlatform._intance.Pay(data, (int)player.Diamond, GameConfig.serverID, "官方服务器", player.RoleId, player.Name, player.Level, player.Vip);
     }

@@ -69,7 +69,10 @@ public class PayPopPanelProxy : BaseViewProxy
                 case 2:
                     foreach (string one in g.des.Split(';'))
                     {
-                        if (one.Length > 0) Add(one);
+                        if (one.Length > 0)
+                        {
+                            Add(one);
+                        }
                     }
                     break;
                 case 3:
@@ -108,10 +111,16 @@ public class PayPopPanelProxy : BaseViewProxy
 
     private GoodsProxy Add(string data)
     {
-        if (mCount >= mItems.Length) return mItems[mItems.Length - 1];
+        if (mCount >= mItems.Length)
+        {
+            return mItems[mItems.Length - 1];
+        }
         GoodsProxy item = mItems[mCount++];
         item.OnOpen();
-        if (data != null) item.SetData(data);
+        if (data != null)
+        {
+            item.SetData(data);
+        }
         return item;
     }
 
@@ -128,7 +137,10 @@ public class PayPopPanelProxy : BaseViewProxy
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         System.Action sure = mSure;
         OnClose();
-        if (sure != null) sure();
+        if (sure != null)
+        {
+            sure();
+        }
     }
 
     private void OnClickCancel(GameObject go)
@@ -136,7 +148,10 @@ public class PayPopPanelProxy : BaseViewProxy
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         System.Action cancel = mCancel;
         OnClose();
-        if (cancel != null) cancel();
+        if (cancel != null)
+        {
+            cancel();
+        }
     }
 
     public override void OnOpen()

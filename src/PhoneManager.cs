@@ -45,22 +45,37 @@ public class PhoneManager
         string roleId = proxy.RoleIdData;
         foreach (int i in proxy.DownList)
         {
-            int local = i;
-            Singleton<HttpManager>.Instance.GetBytes(GameConfig.DownLoadStr + "/photo/" + roleId + "/" + local + ".jpg", data =>
+            PhotoDown down = new PhotoDown();
+            down.proxy = proxy;
+            down.roleId = roleId;
+            down.local = i;
+            Singleton<HttpManager>.Instance.GetBytes(GameConfig.DownLoadStr + "/photo/" + roleId + "/" + i + ".jpg", down.OnDown);
+        }
+    }
+
+    /// <summary>
+    /// One slot's download: its picture is shown if the profile is still open on the same role.
+    /// </summary>
+    private class PhotoDown
+    {
+        public PlayerInfoNewProxy proxy;
+        public string roleId;
+        public int local;
+
+        public void OnDown(byte[] data)
+        {
+            if (data == null || PlayerInfoNewProxy.Instance != proxy || proxy.RoleIdData != roleId)
             {
-                if (data == null || PlayerInfoNewProxy.Instance != proxy || proxy.RoleIdData != roleId)
-                {
-                    return;
-                }
-                Texture2D tex = new Texture2D(600, 600);
-                tex.LoadImage(data);
-                proxy.phonetex[local] = tex;
-                proxy.SetDownTex(local, tex);
-                if (roleId == Singleton<PlayerInfoManager>.Instance.RoleId)
-                {
-                    SaveTexture(local, data);
-                }
-            });
+                return;
+            }
+            Texture2D tex = new Texture2D(600, 600);
+            tex.LoadImage(data);
+            proxy.phonetex[local] = tex;
+            proxy.SetDownTex(local, tex);
+            if (roleId == Singleton<PlayerInfoManager>.Instance.RoleId)
+            {
+                Intance.SaveTexture(local, data);
+            }
         }
     }
 }

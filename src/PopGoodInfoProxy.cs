@@ -45,7 +45,14 @@ public class PopGoodInfoProxy : BaseViewProxy
         }
         else
         {
-            mPopGoodInfoView._btnLab.text = level == 0 ? TextData.ShopPreDH : TextData.ShopPreUp;
+            if (level == 0)
+            {
+                mPopGoodInfoView._btnLab.text = TextData.ShopPreDH;
+            }
+            else
+            {
+                mPopGoodInfoView._btnLab.text = TextData.ShopPreUp;
+            }
         }
         // obtainParam holds "fragmentId|count" per level, ';' between; the last one serves the rest.
         mPopGoodInfoView._spNum.text = string.Empty;
@@ -55,7 +62,19 @@ public class PopGoodInfoProxy : BaseViewProxy
             string[] need = levels[Mathf.Min(level, levels.Length - 1)].Split('|');
             mPopGoodInfoView._spNum.text = GetSpNum(need[0]) + "/" + need[1];
         }
-        string tip = data.level == 5 ? TextData.FiveRankLab : data.level == 3 ? TextData.ThreeRankLab : string.Empty;
+        string tip;
+        if (data.level == 5)
+        {
+            tip = TextData.FiveRankLab;
+        }
+        else if (data.level == 3)
+        {
+            tip = TextData.ThreeRankLab;
+        }
+        else
+        {
+            tip = string.Empty;
+        }
         if (!string.IsNullOrEmpty(data.universalChip))
         {
             tip += TextData.UsingMax.Replace("_", data.universalChip.Split(';')[0].Split('|')[1]);

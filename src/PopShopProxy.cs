@@ -40,7 +40,10 @@ public class PopShopProxy : BaseViewProxy
     private void Show(string title, string icon, string name, int level, string sureLab, bool two, System.Action sure, System.Action cancel)
     {
         mPopShopView._title.text = title;
-        if (icon != null) mPopShopView._icon.spriteName = icon;
+        if (icon != null)
+        {
+            mPopShopView._icon.spriteName = icon;
+        }
         mPopShopView._name.text = name;
         mPopShopView._level.gameObject.SetActive(level > 0);
         mPopShopView._level.text = "Lv." + level;
@@ -56,7 +59,10 @@ public class PopShopProxy : BaseViewProxy
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         System.Action sure = mSure;
         OnClose();
-        if (sure != null) sure();
+        if (sure != null)
+        {
+            sure();
+        }
     }
 
     private void OnClickCancel(GameObject go)
@@ -64,7 +70,10 @@ public class PopShopProxy : BaseViewProxy
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         System.Action cancel = mCancel;
         OnClose();
-        if (cancel != null) cancel();
+        if (cancel != null)
+        {
+            cancel();
+        }
     }
 
     public override void OnOpen()

@@ -58,7 +58,14 @@ public class QuestionProxy : BaseViewProxy
         mOther = string.Empty;
         mQuestionView._des.text = q.des;
         mQuestionView._index.text = (mIndex + 1) + "/" + mQuestions.Count;
-        mQuestionView._nextLab.text = mIndex == mQuestions.Count - 1 ? TextData.Confirm : "下一题";
+        if (mIndex == mQuestions.Count - 1)
+        {
+            mQuestionView._nextLab.text = TextData.Confirm;
+        }
+        else
+        {
+            mQuestionView._nextLab.text = "下一题";
+        }
         bool text = q.type == 3;
         mQuestionView._input.gameObject.SetActive(text);
         mQuestionView._input.value = string.Empty;
@@ -66,7 +73,15 @@ public class QuestionProxy : BaseViewProxy
             q.selection6, q.selection7, q.selection8, q.selection9, q.selection10 };
         for (int i = 0; i < mOptions.Length; i++)
         {
-            string des = text || i >= selections.Length || selections[i] == null ? string.Empty : selections[i];
+            string des;
+            if (text || i >= selections.Length || selections[i] == null)
+            {
+                des = string.Empty;
+            }
+            else
+            {
+                des = selections[i];
+            }
             mOptions[i].SetData(q.type != 2, des, i + 1);
         }
     }
@@ -85,7 +100,10 @@ public class QuestionProxy : BaseViewProxy
     private void OnMul(object obj)
     {
         int id = (int)obj;
-        if (!mChosen.Remove(id)) mChosen.Add(id);
+        if (!mChosen.Remove(id))
+        {
+            mChosen.Add(id);
+        }
     }
 
     private void OnInput(object obj)
@@ -97,8 +115,19 @@ public class QuestionProxy : BaseViewProxy
     {
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         QuestionBook q = mQuestions[mIndex];
-        string answer = q.type == 3 ? mQuestionView._input.value : string.Join(",", mChosen);
-        if (mOther.Length > 0) answer += "," + mOther;
+        string answer;
+        if (q.type == 3)
+        {
+            answer = mQuestionView._input.value;
+        }
+        else
+        {
+            answer = string.Join(",", mChosen);
+        }
+        if (mOther.Length > 0)
+        {
+            answer += "," + mOther;
+        }
         if (string.IsNullOrEmpty(answer))
         {
             TipsProxy.Instance.SetData(TextData.SearchQue1);

@@ -29,7 +29,14 @@ public class RankPreProxy : BaseViewProxy
     public void SetData(PsRoleRankInfo info, int rank, RankData type)
     {
         RoleId = info.roleInfo.roleId;
-        _rank.text = rank > 0 ? rank.ToString() : "未上榜";
+        if (rank > 0)
+        {
+            _rank.text = rank.ToString();
+        }
+        else
+        {
+            _rank.text = "未上榜";
+        }
         _name.text = info.roleInfo.name;
         _value.text = info.value.ToString();
         string[] face = (info.roleInfo.face ?? string.Empty).Split(',');

@@ -70,14 +70,24 @@ public class RankSvProxy : BaseViewProxy
             return;
         }
         mSelf.OnOpen();
-        mSelf.SetData(info, rank < 0 ? 0 : rank + 1, type);
+        if (rank < 0)
+        {
+            mSelf.SetData(info, 0, type);
+        }
+        else
+        {
+            mSelf.SetData(info, rank + 1, type);
+        }
     }
 
     public void SetSelftData()
     {
         PlayerInfoManager me = Singleton<PlayerInfoManager>.Instance;
         PsRoleRankInfo info = new PsRoleRankInfo();
-        info.roleInfo = new PsRoleInfo { roleId = me.RoleId, name = me.Name, face = me.Face };
+        info.roleInfo = new PsRoleInfo();
+        info.roleInfo.roleId = me.RoleId;
+        info.roleInfo.name = me.Name;
+        info.roleInfo.face = me.Face;
         mSelf.OnOpen();
         mSelf.SetData(info, 0, RankData.NONE);
     }

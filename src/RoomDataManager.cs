@@ -14,7 +14,15 @@ public class RoomDataManager : FrameBase.Singleton<RoomDataManager>, IJsonData
     /// <summary>Whether the PUBG ("eat chicken") room is open at a time of day given as HHmm.</summary>
     public bool GetEatCanOpen(int time)
     {
-        RoomData room = mDatas.Find(x => x.roomType == (int)PsRoomType.PUBG);
+        RoomData room = null;
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].roomType == (int)PsRoomType.PUBG)
+            {
+                room = mDatas[i];
+                break;
+            }
+        }
         if (room == null || string.IsNullOrEmpty(room.openTime))
         {
             return false;

@@ -37,15 +37,39 @@ public class RuneCjProxy : BaseViewProxy, IMessageHandler
 
     private static bool Free(int index)
     {
-        return GameManager.mNowTime >= (index == 0 ? GlobalMessageHandler.OneLotteryDataTime : GlobalMessageHandler.TenLotteryDataTime);
+        if (index == 0)
+        {
+            return GameManager.mNowTime >= GlobalMessageHandler.OneLotteryDataTime;
+        }
+        else
+        {
+            return GameManager.mNowTime >= GlobalMessageHandler.TenLotteryDataTime;
+        }
     }
 
     private void Show()
     {
         var lotteries = Singleton<LotteryManager>.Instance.mDatas;
-        mRuneCjView._oneCost.text = Free(0) ? TextData.Diamond_50 : lotteries[0].cost;
+        if (Free(0))
+        {
+            mRuneCjView._oneCost.text = TextData.Diamond_50;
+        }
+        else
+        {
+            mRuneCjView._oneCost.text = lotteries[0].cost;
+        }
         mRuneCjView._tenBtn.SetActive(lotteries.Count > 1);
-        if (lotteries.Count > 1) mRuneCjView._tenCost.text = Free(1) ? TextData.Diamond_50 : lotteries[1].cost;
+        if (lotteries.Count > 1)
+        {
+            if (Free(1))
+            {
+                mRuneCjView._tenCost.text = TextData.Diamond_50;
+            }
+            else
+            {
+                mRuneCjView._tenCost.text = lotteries[1].cost;
+            }
+        }
         mRuneCjView._moneyLab.text = Singleton<PlayerInfoManager>.Instance.Diamond.ToString();
     }
 

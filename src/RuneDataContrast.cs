@@ -14,8 +14,25 @@ public static class RuneDataContrast
         string[] s = stat.Split('|');
         string name;
         Names.TryGetValue(s[0], out name);
-        string value = s.Length > 1 ? "+" + s[1] : string.Empty;
-        return (name ?? s[0]) + (split ? "|" : " ") + value;
+        string value;
+        if (s.Length > 1)
+        {
+            value = "+" + s[1];
+        }
+        else
+        {
+            value = string.Empty;
+        }
+        string sep;
+        if (split)
+        {
+            sep = "|";
+        }
+        else
+        {
+            sep = " ";
+        }
+        return (name ?? s[0]) + sep + value;
     }
 
     /// <summary>Each stat's total over the runes' "statId|value;statId|value" strings.</summary>
@@ -32,7 +49,14 @@ public static class RuneDataContrast
             {
                 string[] s = stat.Split('|');
                 float v = float.Parse(s[1]);
-                all[s[0]] = all.ContainsKey(s[0]) ? all[s[0]] + v : v;
+                if (all.ContainsKey(s[0]))
+                {
+                    all[s[0]] = all[s[0]] + v;
+                }
+                else
+                {
+                    all[s[0]] = v;
+                }
             }
         }
         return all;

@@ -52,7 +52,14 @@ public class RuneSelectItemProxy : BaseViewProxy
         if (open)
         {
             string name = GlobalBagManager.AllJsonRuneDic[RuneIndexStr].name;
-            _name.value = string.IsNullOrEmpty(name) ? "符文页" + (index + 1) : name;
+            if (string.IsNullOrEmpty(name))
+            {
+                _name.value = "符文页" + (index + 1);
+            }
+            else
+            {
+                _name.value = name;
+            }
             _level.text = "Lv" + NewFabricationProxy.Instance.GetRuneLvAndData(index);
         }
         else

@@ -10,7 +10,14 @@ public class SceneFoodManager : Singleton<SceneFoodManager>
 
     public void InitGrid(int grid)
     {
-        mGrid = grid > 0 ? grid : 50f;
+        if (grid > 0)
+        {
+            mGrid = grid;
+        }
+        else
+        {
+            mGrid = 50f;
+        }
         mCells.Clear();
     }
 

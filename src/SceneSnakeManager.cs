@@ -57,7 +57,15 @@ public class SceneSnakeManager : Singleton<SceneSnakeManager>, IMessageHandler
         }
         obj.name = e.elementId.ToString();
         bool self = e.roleId == Singleton<PlayerInfoManager>.Instance.RoleId;
-        SnakeBase snake = self ? obj.AddComponent<SnakeSelf>() : obj.AddComponent<SnakeBase>();
+        SnakeBase snake;
+        if (self)
+        {
+            snake = obj.AddComponent<SnakeSelf>();
+        }
+        else
+        {
+            snake = obj.AddComponent<SnakeBase>();
+        }
         SnakeData data = new SnakeData(e.skinId, e.r, e.length, !e.dead);
         data.elementId = e.elementId;
         data.elementType = e.type;
@@ -97,7 +105,14 @@ public class SceneSnakeManager : Singleton<SceneSnakeManager>, IMessageHandler
 
     public SnakeData GetSelfSnakeData()
     {
-        return mSelf != null ? mSelf.GetSnakeData() : null;
+        if (mSelf != null)
+        {
+            return mSelf.GetSnakeData();
+        }
+        else
+        {
+            return null;
+        }
     }
 
     public int GetLiveCount()
@@ -124,7 +139,13 @@ public class SceneSnakeManager : Singleton<SceneSnakeManager>, IMessageHandler
                 list.Add(snake);
             }
         }
-        list.Sort((a, b) => b.GetHp().CompareTo(a.GetHp()));
+        list.Sort(CompareHp);
+    }
+
+    /// <summary>The higher hp first.</summary>
+    private static int CompareHp(SnakeBase a, SnakeBase b)
+    {
+        return b.GetHp().CompareTo(a.GetHp());
     }
 
     /// <summary>Tells the fight's server the player is in the room of that type.</summary>

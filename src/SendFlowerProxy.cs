@@ -49,7 +49,10 @@ public class SendFlowerProxy : BaseViewProxy, IMessageHandler
 
     private void OnClickSub(GameObject go)
     {
-        if (mNum > 1) mNum--;
+        if (mNum > 1)
+        {
+            mNum--;
+        }
         ShowNum();
     }
 

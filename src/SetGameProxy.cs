@@ -1,4 +1,3 @@
-using System;
 using FrameBase;
 using Protocol;
 using UnityEngine;
@@ -12,86 +11,208 @@ using UnityEngine;
 public class SetGameProxy : BaseViewProxy
 {
     private SetGameView mSetGameView;
-    private Choice[] mChoices;
-
-    /// <summary>A label, a drop-down button, its option panel and options, and what it sets.</summary>
-    private class Choice
-    {
-        public UILabel lab;
-        public GameObject bg;
-        public UISprite[] options;
-        public string[] texts;
-        public Func<int> get;
-        public Action<int> set;
-
-        public void Show()
-        {
-            int value = get();
-            lab.text = texts[value];
-            for (int i = 0; i < options.Length; i++)
-            {
-                options[i].spriteName = i == value ? TextData.SetGamePitchSpr : TextData.SetGameNoPitchSpr;
-            }
-        }
-    }
+    // The drop-downs, by index: voice, joystick, fight button, invites, friends, chat. Each has a
+    // label, a button that opens its option panel, the panel, its options and their texts.
+    private UILabel[] mLabs;
+    private GameObject[] mXls;
+    private GameObject[] mBgs;
+    private UISprite[][] mOptions;
+    private string[][] mTexts;
 
     public override void OnInit(GameObject obj)
     {
         mView = new SetGameView(obj);
-        SetGameView v = mSetGameView = mView as SetGameView;
-        PlayerInfoManager player = Singleton<PlayerInfoManager>.Instance;
-        mChoices = new Choice[]
+        mSetGameView = mView as SetGameView;
+        SetGameView v = mSetGameView;
+        mLabs = new UILabel[] { v._VoiceLab, v._JoystickLab, v._FightButtonLab, v._InviteLab, v._FriendLab, v._ChatLab };
+        mXls = new GameObject[] { v._VoiceXl, v._JoystickXL, v._FightButtonXL, v._InviteXL, v._FriendXL, v._ChatXL };
+        mBgs = new GameObject[] { v._VoiceBG, v._JoystickBG, v._FightButtonBG, v._InviteBG, v._FriendBG, v._ChatBG };
+        mOptions = new UISprite[][]
         {
-            Add(v._VoiceLab, v._VoiceXl, v._VoiceBG, new[] { v._Voicekq, v._Voicegb, v._Voicewifi },
-                new[] { TextData.SetGameMin, TextData.SetGameMax, TextData.SetGameVoiceWifi },
-                () => PlayerPrefs.GetInt("SetVoice", 0), i => PlayerPrefs.SetInt("SetVoice", i)),
-            Add(v._JoystickLab, v._JoystickXL, v._JoystickBG, new[] { v._Joystick1, v._Joystick2 },
-                new[] { TextData.Joystick1, TextData.Joystick2 },
-                () => GameConfig.GameJoystickType == GameConfig.JoystickType.Fixed ? 0 : 1,
-                i => { GameConfig.GameJoystickType = i == 0 ? GameConfig.JoystickType.Fixed : GameConfig.JoystickType.Free; PlayerPrefs.SetInt("SetJoystick", i); }),
-            Add(v._FightButtonLab, v._FightButtonXL, v._FightButtonBG, new[] { v._FightButton1, v._FightButton2 },
-                new[] { TextData.Left, TextData.Right },
-                () => (int)GameConfig.GameFightButtonType,
-                i => { GameConfig.GameFightButtonType = (GameConfig.FightButtonType)i; PlayerPrefs.SetInt("SetFightButton", i); }),
-            Add(v._InviteLab, v._InviteXL, v._InviteBG, new[] { v._Invite2, v._Invite3 },
-                new[] { TextData.Invite2, TextData.Invite3 },
-                () => player.SetTeam ? 0 : 1, i => SendSwitch(PsSwitchType.TEAM, player.SetTeam = i == 0)),
-            Add(v._FriendLab, v._FriendXL, v._FriendBG, new[] { v._Friend1, v._Friend2 },
-                new[] { TextData.Friend1, TextData.Friend2 },
-                () => player.SetGameFriends ? 0 : 1, i => SendSwitch(PsSwitchType.FRIEND, player.SetGameFriends = i == 0)),
-            Add(v._ChatLab, v._ChatXL, v._ChatBG, new[] { v._Chat1, v._Chat2 },
-                new[] { TextData.Chat1, TextData.Chat2 },
-                () => player.SetChat ? 1 : 0, i => SendSwitch(PsSwitchType.CHAT, player.SetChat = i == 1)),
+            new UISprite[] { v._Voicekq, v._Voicegb, v._Voicewifi },
+            new UISprite[] { v._Joystick1, v._Joystick2 },
+            new UISprite[] { v._FightButton1, v._FightButton2 },
+            new UISprite[] { v._Invite2, v._Invite3 },
+            new UISprite[] { v._Friend1, v._Friend2 },
+            new UISprite[] { v._Chat1, v._Chat2 }
         };
+        mTexts = new string[][]
+        {
+            new string[] { TextData.SetGameMin, TextData.SetGameMax, TextData.SetGameVoiceWifi },
+            new string[] { TextData.Joystick1, TextData.Joystick2 },
+            new string[] { TextData.Left, TextData.Right },
+            new string[] { TextData.Invite2, TextData.Invite3 },
+            new string[] { TextData.Friend1, TextData.Friend2 },
+            new string[] { TextData.Chat1, TextData.Chat2 }
+        };
+        for (int i = 0; i < mXls.Length; i++)
+        {
+            UIEventListener.Get(mXls[i]).onClick += OnClickXl;
+            for (int j = 0; j < mOptions[i].Length; j++)
+            {
+                UIEventListener.Get(mOptions[i][j].gameObject).onClick += OnClickOption;
+            }
+        }
         EventDelegate.Add(v._musicbgSlider.onChange, OnMusicChange);
         EventDelegate.Add(v._musicsoundSlider.onChange, OnSoundChange);
-        UIEventListener.Get(v._musicbgbtn).onClick += delegate { Toggle(v._musicbgSlider); };
-        UIEventListener.Get(v._musicsoundbtn).onClick += delegate { Toggle(v._musicsoundSlider); };
-        UIEventListener.Get(v._tuisongbtn).onClick += delegate { SetFlag("SetPush", v._tuisongSlider, v._tuisonglab, PlayerPrefs.GetInt("SetPush", 1) == 0); };
-        UIEventListener.Get(v._ShakeBtn).onClick += delegate { player.CanShake = !player.CanShake; SetFlag("SetShake", v._ShakeSlider, v._ShakeLab, player.CanShake); };
-        UIEventListener.Get(v._BaseBtn.gameObject).onClick += delegate { ShowRoot(true); };
-        UIEventListener.Get(v._ControlBtn.gameObject).onClick += delegate { ShowRoot(false); };
+        UIEventListener.Get(v._musicbgbtn).onClick += OnClickMusic;
+        UIEventListener.Get(v._musicsoundbtn).onClick += OnClickSound;
+        UIEventListener.Get(v._tuisongbtn).onClick += OnClickPush;
+        UIEventListener.Get(v._ShakeBtn).onClick += OnClickShake;
+        UIEventListener.Get(v._BaseBtn.gameObject).onClick += OnClickBase;
+        UIEventListener.Get(v._ControlBtn.gameObject).onClick += OnClickControl;
         UIEventListener.Get(v._exit).onClick += OnClickExit;
         UIEventListener.Get(v._backLogin).onClick += OnClickBackLogin;
         OnOpen();
     }
 
-    private Choice Add(UILabel lab, GameObject xl, GameObject bg, UISprite[] options, string[] texts, Func<int> get, Action<int> set)
+    /// <summary>The option a drop-down shows as chosen.</summary>
+    private int GetChoice(int index)
     {
-        Choice choice = new Choice { lab = lab, bg = bg, options = options, texts = texts, get = get, set = set };
-        UIEventListener.Get(xl).onClick += delegate { bg.SetActive(!bg.activeSelf); };
-        for (int i = 0; i < options.Length; i++)
+        PlayerInfoManager player = Singleton<PlayerInfoManager>.Instance;
+        switch (index)
         {
-            int index = i;
-            UIEventListener.Get(options[i].gameObject).onClick += delegate
-            {
-                Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
-                choice.set(index);
-                bg.SetActive(false);
-                choice.Show();
-            };
+            case 0:
+                return PlayerPrefs.GetInt("SetVoice", 0);
+            case 1:
+                if (GameConfig.GameJoystickType == GameConfig.JoystickType.Fixed)
+                {
+                    return 0;
+                }
+                return 1;
+            case 2:
+                return (int)GameConfig.GameFightButtonType;
+            case 3:
+                if (player.SetTeam)
+                {
+                    return 0;
+                }
+                return 1;
+            case 4:
+                if (player.SetGameFriends)
+                {
+                    return 0;
+                }
+                return 1;
+            default:
+                if (player.SetChat)
+                {
+                    return 1;
+                }
+                return 0;
         }
-        return choice;
+    }
+
+    /// <summary>Applies option value of drop-down index and keeps it.</summary>
+    private void SetChoice(int index, int value)
+    {
+        PlayerInfoManager player = Singleton<PlayerInfoManager>.Instance;
+        switch (index)
+        {
+            case 0:
+                PlayerPrefs.SetInt("SetVoice", value);
+                break;
+            case 1:
+                if (value == 0)
+                {
+                    GameConfig.GameJoystickType = GameConfig.JoystickType.Fixed;
+                }
+                else
+                {
+                    GameConfig.GameJoystickType = GameConfig.JoystickType.Free;
+                }
+                PlayerPrefs.SetInt("SetJoystick", value);
+                break;
+            case 2:
+                GameConfig.GameFightButtonType = (GameConfig.FightButtonType)value;
+                PlayerPrefs.SetInt("SetFightButton", value);
+                break;
+            case 3:
+                player.SetTeam = value == 0;
+                SendSwitch(PsSwitchType.TEAM, player.SetTeam);
+                break;
+            case 4:
+                player.SetGameFriends = value == 0;
+                SendSwitch(PsSwitchType.FRIEND, player.SetGameFriends);
+                break;
+            default:
+                player.SetChat = value == 1;
+                SendSwitch(PsSwitchType.CHAT, player.SetChat);
+                break;
+        }
+    }
+
+    private void ShowChoice(int index)
+    {
+        int value = GetChoice(index);
+        mLabs[index].text = mTexts[index][value];
+        for (int i = 0; i < mOptions[index].Length; i++)
+        {
+            if (i == value)
+            {
+                mOptions[index][i].spriteName = TextData.SetGamePitchSpr;
+            }
+            else
+            {
+                mOptions[index][i].spriteName = TextData.SetGameNoPitchSpr;
+            }
+        }
+    }
+
+    private void OnClickXl(GameObject go)
+    {
+        int index = System.Array.IndexOf(mXls, go);
+        mBgs[index].SetActive(!mBgs[index].activeSelf);
+    }
+
+    private void OnClickOption(GameObject go)
+    {
+        Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
+        for (int i = 0; i < mOptions.Length; i++)
+        {
+            for (int j = 0; j < mOptions[i].Length; j++)
+            {
+                if (mOptions[i][j].gameObject == go)
+                {
+                    SetChoice(i, j);
+                    mBgs[i].SetActive(false);
+                    ShowChoice(i);
+                    return;
+                }
+            }
+        }
+    }
+
+    private void OnClickMusic(GameObject go)
+    {
+        Toggle(mSetGameView._musicbgSlider);
+    }
+
+    private void OnClickSound(GameObject go)
+    {
+        Toggle(mSetGameView._musicsoundSlider);
+    }
+
+    private void OnClickPush(GameObject go)
+    {
+        SetFlag("SetPush", mSetGameView._tuisongSlider, mSetGameView._tuisonglab, PlayerPrefs.GetInt("SetPush", 1) == 0);
+    }
+
+    private void OnClickShake(GameObject go)
+    {
+        PlayerInfoManager player = Singleton<PlayerInfoManager>.Instance;
+        player.CanShake = !player.CanShake;
+        SetFlag("SetShake", mSetGameView._ShakeSlider, mSetGameView._ShakeLab, player.CanShake);
+    }
+
+    private void OnClickBase(GameObject go)
+    {
+        ShowRoot(true);
+    }
+
+    private void OnClickControl(GameObject go)
+    {
+        ShowRoot(false);
     }
 
     public override void OnOpen()
@@ -111,10 +232,10 @@ public class SetGameProxy : BaseViewProxy
 
     private void ShowChoices()
     {
-        foreach (Choice choice in mChoices)
+        for (int i = 0; i < mBgs.Length; i++)
         {
-            choice.bg.SetActive(false);
-            choice.Show();
+            mBgs[i].SetActive(false);
+            ShowChoice(i);
         }
     }
 
@@ -122,35 +243,73 @@ public class SetGameProxy : BaseViewProxy
     {
         mSetGameView._BaseRoot.SetActive(baseRoot);
         mSetGameView._ControlRoot.SetActive(!baseRoot);
-        mSetGameView._BaseBtn.spriteName = baseRoot ? TextData.SetGamePitchSpr : TextData.SetGameNoPitchSpr;
-        mSetGameView._ControlBtn.spriteName = baseRoot ? TextData.SetGameNoPitchSpr : TextData.SetGamePitchSpr;
+        if (baseRoot)
+        {
+            mSetGameView._BaseBtn.spriteName = TextData.SetGamePitchSpr;
+            mSetGameView._ControlBtn.spriteName = TextData.SetGameNoPitchSpr;
+        }
+        else
+        {
+            mSetGameView._BaseBtn.spriteName = TextData.SetGameNoPitchSpr;
+            mSetGameView._ControlBtn.spriteName = TextData.SetGamePitchSpr;
+        }
     }
 
     private void OnMusicChange()
     {
         float value = mSetGameView._musicbgSlider.value;
         Singleton<AudioManager>.Instance.MusicVolume = value;
-        mSetGameView._musiclab.text = value > 0 ? TextData.SetGameMin : TextData.SetGameMax;
+        if (value > 0)
+        {
+            mSetGameView._musiclab.text = TextData.SetGameMin;
+        }
+        else
+        {
+            mSetGameView._musiclab.text = TextData.SetGameMax;
+        }
     }
 
     private void OnSoundChange()
     {
         float value = mSetGameView._musicsoundSlider.value;
         Singleton<AudioManager>.Instance.SoundVolume = value;
-        mSetGameView._musicsoundlab.text = value > 0 ? TextData.SetGameMin : TextData.SetGameMax;
+        if (value > 0)
+        {
+            mSetGameView._musicsoundlab.text = TextData.SetGameMin;
+        }
+        else
+        {
+            mSetGameView._musicsoundlab.text = TextData.SetGameMax;
+        }
     }
 
     private static void Toggle(UISlider slider)
     {
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
-        slider.value = slider.value > 0 ? 0f : 1f;
+        if (slider.value > 0)
+        {
+            slider.value = 0f;
+        }
+        else
+        {
+            slider.value = 1f;
+        }
     }
 
     private static void SetFlag(string key, UISlider slider, UILabel lab, bool on)
     {
-        PlayerPrefs.SetInt(key, on ? 1 : 0);
-        slider.value = on ? 1f : 0f;
-        lab.text = on ? TextData.SetGameMin : TextData.SetGameMax;
+        if (on)
+        {
+            PlayerPrefs.SetInt(key, 1);
+            slider.value = 1f;
+            lab.text = TextData.SetGameMin;
+        }
+        else
+        {
+            PlayerPrefs.SetInt(key, 0);
+            slider.value = 0f;
+            lab.text = TextData.SetGameMax;
+        }
     }
 
     private static void SendSwitch(PsSwitchType type, bool status)

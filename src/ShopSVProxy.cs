@@ -49,7 +49,14 @@ public class ShopSVProxy : BaseViewProxy
         {
             mRows[i].SetActive(i < mDatas.Count);
         }
-        mSelect = mDatas.Count > 0 ? mDatas[0] : null;
+        if (mDatas.Count > 0)
+        {
+            mSelect = mDatas[0];
+        }
+        else
+        {
+            mSelect = null;
+        }
         Refresh();
         mShopSVView._grid.repositionNow = true;
         mShopSVView._sv.ResetPosition();
@@ -82,16 +89,31 @@ public class ShopSVProxy : BaseViewProxy
             ViewSkin skin = mRows[i].GetComponent<ViewSkin>();
             PsDressInfo have = GetHave(dress.id);
             bool select = mSelect != null && mSelect.id == dress.id;
+            UISprite bg = skin.GetSingleProperty("_bg") as UISprite;
             (skin.GetSingleProperty("_name") as UILabel).text = dress.name;
             (skin.GetSingleProperty("_icon") as UISprite).spriteName = dress.icon;
             if (have != null)
             {
-                (skin.GetSingleProperty("_bg") as UISprite).spriteName = select ? TextData.ShopPreHaveThisSlider : TextData.ShopPreHaveThis;
+                if (select)
+                {
+                    bg.spriteName = TextData.ShopPreHaveThisSlider;
+                }
+                else
+                {
+                    bg.spriteName = TextData.ShopPreHaveThis;
+                }
                 (skin.GetSingleProperty("_state") as UILabel).text = TextData.ShopPreHave;
             }
             else
             {
-                (skin.GetSingleProperty("_bg") as UISprite).spriteName = select ? TextData.ShopPreNoThisSlider : TextData.ShopPreNoThis;
+                if (select)
+                {
+                    bg.spriteName = TextData.ShopPreNoThisSlider;
+                }
+                else
+                {
+                    bg.spriteName = TextData.ShopPreNoThis;
+                }
                 (skin.GetSingleProperty("_state") as UILabel).text = GetPrice(dress);
             }
         }
@@ -104,7 +126,14 @@ public class ShopSVProxy : BaseViewProxy
         {
             return dress.obtainParam.Split('|')[1];
         }
-        return dress.obtainType == 2 ? TextData.ShopPreDH : TextData.ShopPreHD;
+        if (dress.obtainType == 2)
+        {
+            return TextData.ShopPreDH;
+        }
+        else
+        {
+            return TextData.ShopPreHD;
+        }
     }
 
     PsDressInfo GetHave(string dressId)

@@ -65,7 +65,14 @@ public class SiLaioPanelProxy : BaseViewProxy
         {
             foreach (KeyValuePair<string, List<GcChatMessageReceive>> room in GlobalMessageHandler.SiLiaoDic)
             {
-                if (room.Value.Exists(m => m.senderInfo.roleId == role.roleId)) AddRow(room.Key, null, role);
+                foreach (GcChatMessageReceive m in room.Value)
+                {
+                    if (m.senderInfo.roleId == role.roleId)
+                    {
+                        AddRow(room.Key, null, role);
+                        break;
+                    }
+                }
             }
         }
         base.OnOpen();
@@ -88,7 +95,10 @@ public class SiLaioPanelProxy : BaseViewProxy
     private void OnRoomId(object obj)
     {
         string roomId = obj as string;
-        if (mPendingFriend == null && mPendingRole == null) return;
+        if (mPendingFriend == null && mPendingRole == null)
+        {
+            return;
+        }
         SiliaoPreProxy row = AddRow(roomId, mPendingFriend, mPendingRole);
         mPendingFriend = null;
         mPendingRole = null;
@@ -99,14 +109,24 @@ public class SiLaioPanelProxy : BaseViewProxy
     private SiliaoPreProxy AddRow(string roomId, PsFriendInfo friend, PsRoleInfo role)
     {
         int index = mRowRooms.IndexOf(roomId);
-        if (index >= 0) return mRows[index];
+        if (index >= 0)
+        {
+            return mRows[index];
+        }
         GameObject go = Object.Instantiate(mSiLaioPanelView._FriendItem) as GameObject;
         go.transform.SetParent(mSiLaioPanelView._gridList.transform);
         go.transform.localScale = Vector3.one;
         go.SetActive(true);
         SiliaoPreProxy row = new SiliaoPreProxy();
         row.OnInit(go);
-        if (friend != null) row.SetData(friend, roomId); else row.SetData(role, roomId);
+        if (friend != null)
+        {
+            row.SetData(friend, roomId);
+        }
+        else
+        {
+            row.SetData(role, roomId);
+        }
         row.SetRed();
         mRows.Add(row);
         mRowRooms.Add(roomId);
@@ -134,7 +154,14 @@ public class SiLaioPanelProxy : BaseViewProxy
     private void ShowLines()
     {
         List<GcChatMessageReceive> lines;
-        mLines = GlobalMessageHandler.SiLiaoDic.TryGetValue(mRoomId, out lines) ? lines : new List<GcChatMessageReceive>();
+        if (GlobalMessageHandler.SiLiaoDic.TryGetValue(mRoomId, out lines))
+        {
+            mLines = lines;
+        }
+        else
+        {
+            mLines = new List<GcChatMessageReceive>();
+        }
         mSiLaioPanelView._contentwrap.SetData(mLines, mChatPres);
         mSiLaioPanelView._contentwrap.enabled = false;
         mSiLaioPanelView._contentwrap.enabled = true;
@@ -159,7 +186,10 @@ public class SiLaioPanelProxy : BaseViewProxy
     {
         string roomId = obj as string;
         int index = mRowRooms.IndexOf(roomId);
-        if (index < 0) return;
+        if (index < 0)
+        {
+            return;
+        }
         mRows[index].OnDestroy();
         mRows.RemoveAt(index);
         mRowRooms.RemoveAt(index);
@@ -252,14 +282,20 @@ public class SiLaioPanelProxy : BaseViewProxy
             TipsProxy.Instance.SetData(TextData.TipsCanLab);
             return;
         }
-        if (!CanSend()) return;
+        if (!CanSend())
+        {
+            return;
+        }
         Send(text, string.Empty);
         mSiLaioPanelView._input.value = string.Empty;
     }
 
     public void SendFace(Emotion data)
     {
-        if (!CanSend()) return;
+        if (!CanSend())
+        {
+            return;
+        }
         Send(data.id + "_" + data.Assert + "_face_" + data.InitFrame, string.Empty);
     }
 
@@ -273,7 +309,10 @@ public class SiLaioPanelProxy : BaseViewProxy
     {
         if (press)
         {
-            if (!CanSend()) return;
+            if (!CanSend())
+            {
+                return;
+            }
             mSiLaioPanelView._voiceBG.SetActive(true);
             CanVoice = false;
             SingletonExtendMono<GCVoiceManager>.Instance.StartRecording();
@@ -281,7 +320,10 @@ public class SiLaioPanelProxy : BaseViewProxy
         else
         {
             mSiLaioPanelView._voiceBG.SetActive(false);
-            if (CanVoice) return;
+            if (CanVoice)
+            {
+                return;
+            }
             CanVoice = true;
             SingletonExtendMono<GCVoiceManager>.Instance.StopRecording(SendVoice, GCVoiceSendType.WorldChat);
         }
@@ -289,7 +331,10 @@ public class SiLaioPanelProxy : BaseViewProxy
 
     private void SendVoice(string fileid)
     {
-        if (mRoomId != null) Send(string.Empty, fileid);
+        if (mRoomId != null)
+        {
+            Send(string.Empty, fileid);
+        }
     }
 
     public override void OnClose()

@@ -56,9 +56,27 @@ public class SignInProxy : BaseViewProxy
     private void ShowTab(int tab)
     {
         mSignInView._SignBG.SetActive(tab == 0);
-        if (tab == 1) mQuesy.OnOpen(); else mQuesy.OnClose();
+        if (tab == 1)
+        {
+            mQuesy.OnOpen();
+        }
+        else
+        {
+            mQuesy.OnClose();
+        }
         mSignInView._GrowBG.SetActive(tab == 2);
-        mSignInView._BGName.text = tab == 0 ? "签到" : tab == 1 ? "日常" : "成长";
+        if (tab == 0)
+        {
+            mSignInView._BGName.text = "签到";
+        }
+        else if (tab == 1)
+        {
+            mSignInView._BGName.text = "日常";
+        }
+        else
+        {
+            mSignInView._BGName.text = "成长";
+        }
         SetRed();
     }
 
@@ -68,17 +86,36 @@ public class SignInProxy : BaseViewProxy
         int signed = GlobalMessageHandler.CheckData;
         for (int i = 0; i < mDays.Length; i++)
         {
-            SetDay(mDays[i], i < rewards.Length ? rewards[i] : null, i < signed);
+            string reward = null;
+            if (i < rewards.Length)
+            {
+                reward = rewards[i];
+            }
+            SetDay(mDays[i], reward, i < signed);
         }
         if (rewards.Length > 6)
         {
             string[] seven = rewards[6].Split('|');
             ChectUpAltas.Intance.GetGoodTypeAltas(seven[0], mSignInView._OneSign7);
             mSignInView._SevenSignLab1.text = Singleton<GoodsDataManager>.Instance.GetGoodsName(seven[0]);
-            mSignInView._SevenSignLab2.text = seven.Length > 1 ? "X" + seven[1] : string.Empty;
+            if (seven.Length > 1)
+            {
+                mSignInView._SevenSignLab2.text = "X" + seven[1];
+            }
+            else
+            {
+                mSignInView._SevenSignLab2.text = string.Empty;
+            }
         }
         mSignInView._OneSigned7.SetActive(signed >= 7);
-        mSignInView._SignLab.text = GlobalMessageHandler.IsCheckData ? "今日已签到(" + signed + "天)" : "签到";
+        if (GlobalMessageHandler.IsCheckData)
+        {
+            mSignInView._SignLab.text = "今日已签到(" + signed + "天)";
+        }
+        else
+        {
+            mSignInView._SignLab.text = "签到";
+        }
         SetDayRed();
     }
 
@@ -91,7 +128,10 @@ public class SignInProxy : BaseViewProxy
         }
         day.OnOpen();
         day.SetData(reward);
-        if (signed) day.SetText(Singleton<GoodsDataManager>.Instance.GetGoodsName(reward.Split('|')[0]), "已签到");
+        if (signed)
+        {
+            day.SetText(Singleton<GoodsDataManager>.Instance.GetGoodsName(reward.Split('|')[0]), "已签到");
+        }
     }
 
     public void SetDayRed()
@@ -101,14 +141,23 @@ public class SignInProxy : BaseViewProxy
 
     private void SetRed()
     {
-        bool hyd = GlobalMessageHandler.mPsMissionList.Exists(m => m.status == 1)
-            || GlobalMessageHandler.DayActivityData >= Singleton<LivenessManager>.Instance.GetOpneBoxNeed(GlobalMessageHandler.RewardActivityData);
+        bool hyd = GlobalMessageHandler.DayActivityData >= Singleton<LivenessManager>.Instance.GetOpneBoxNeed(GlobalMessageHandler.RewardActivityData);
+        foreach (PsMission mission in GlobalMessageHandler.mPsMissionList)
+        {
+            if (mission.status == 1)
+            {
+                hyd = true;
+            }
+        }
         mSignInView._HydRed.SetActive(hyd);
         int grow = 0, growDone = 0;
         foreach (PsMission m in GlobalMessageHandler.DicGrowUp.Values)
         {
             grow++;
-            if (m.status != 0) growDone++;
+            if (m.status != 0)
+            {
+                growDone++;
+            }
         }
         mSignInView._GrowUpRed.SetActive(growDone > 0 && grow > 0 && growDone < grow);
         mSignInView._GrowUpLab.text = growDone + "/" + grow;
@@ -128,7 +177,10 @@ public class SignInProxy : BaseViewProxy
 
     private void ShowRewards(List<PsSimpleGoods> rewards)
     {
-        if (rewards == null || rewards.Count == 0) return;
+        if (rewards == null || rewards.Count == 0)
+        {
+            return;
+        }
         PopDes.Clear();
         PayPopPanelProxy.Instance.GetPopGoods0.Type = 3;
         PayPopPanelProxy.Instance.GetPopGoods0.mgoods = rewards;
@@ -153,7 +205,10 @@ public class SignInProxy : BaseViewProxy
     private void ReceiveDayHyd(object obj)
     {
         GcRewardActivity reward = obj as GcRewardActivity;
-        if (reward.errorCode != 0) return;
+        if (reward.errorCode != 0)
+        {
+            return;
+        }
         GlobalMessageHandler.DayActivityData = reward.dailyActivity;
         mQuesy.AginSort(reward.missionId);
         SetRed();
@@ -164,7 +219,10 @@ public class SignInProxy : BaseViewProxy
     {
         GcActivityRewardResult box = obj as GcActivityRewardResult;
         mQuesy.CanBtn = true;
-        if (box.errorCode != 0) return;
+        if (box.errorCode != 0)
+        {
+            return;
+        }
         GlobalMessageHandler.RewardActivityData = box.rewardActivity;
         mQuesy.InitBox();
         SetRed();
@@ -173,7 +231,10 @@ public class SignInProxy : BaseViewProxy
 
     private void UpdateMission(object obj)
     {
-        if (mSignInView._TastBG.activeSelf) mQuesy.AginSort(null);
+        if (mSignInView._TastBG.activeSelf)
+        {
+            mQuesy.AginSort(null);
+        }
         SetRed();
     }
 

@@ -37,7 +37,15 @@ public class SnakeBase : MonoBehaviour
     {
         mSnakeData = data;
         mSnakeMesh = new NewSnakeMesh(this, IsSelf);
-        Transform head = transform.childCount > 0 ? transform.GetChild(0) : transform;
+        Transform head;
+        if (transform.childCount > 0)
+        {
+            head = transform.GetChild(0);
+        }
+        else
+        {
+            head = transform;
+        }
         mHead = head.gameObject.AddComponent<SnakeHead>();
         mHead.Init(GameConfig.SnakeHeadR * mSnakeMesh.GetActorAsset().SnakeZip, IsSelf, mSnakeMesh.GetActorAsset());
         mHead.InitCollider(this, ChangeForwardByCollision, ChangeForwardByExit);
@@ -211,7 +219,18 @@ public class SnakeBase : MonoBehaviour
     {
         float step = mTurnSpeed * Time.deltaTime;
         float delta = Mathf.Repeat(mEndAngle - mCurAngle + 180f, 360f) - 180f;
-        mCurAngle = Mathf.Abs(delta) <= step ? mEndAngle : (mCurAngle + (delta > 0 ? step : -step) + 360f) % 360f;
+        if (Mathf.Abs(delta) <= step)
+        {
+            mCurAngle = mEndAngle;
+        }
+        else
+        {
+            if (delta < 0)
+            {
+                step = -step;
+            }
+            mCurAngle = (mCurAngle + step + 360f) % 360f;
+        }
         float rad = CommonUtil.AngleToRad(mCurAngle);
         mCurDirX = Mathf.Cos(rad);
         mCurDirY = Mathf.Sin(rad);

@@ -47,7 +47,10 @@ public class SnakeGuide : SnakeBase
         }
         if (mSnakeData == null || !mSnakeData.active)
         {
-            if (mDieAnimPlaying) UpdateDie();
+            if (mDieAnimPlaying)
+            {
+                UpdateDie();
+            }
             return;
         }
         if (mState != SnakeState.Idle)
@@ -56,7 +59,14 @@ public class SnakeGuide : SnakeBase
             {
                 UpdateAngle(mJoyStick.mAngle);
             }
-            TurnAndMove(isSpeedUp ? mMoveSpeed * 2f : mMoveSpeed);
+            if (isSpeedUp)
+            {
+                TurnAndMove(mMoveSpeed * 2f);
+            }
+            else
+            {
+                TurnAndMove(mMoveSpeed);
+            }
             Singleton<SceneFoodManager>.Instance.Eat(this);
         }
         base.Update();

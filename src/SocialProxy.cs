@@ -65,11 +65,24 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
         {
             bool show = i < mFriends.Count;
             mRows[i].gameObject.SetActive(show);
-            if (!show) continue;
+            if (!show)
+            {
+                continue;
+            }
             PsFriendInfo friend = mFriends[i];
             RowLab(i, "_name").text = friend.name;
-            RowLab(i, "_state").text = friend.state == PsStateType.STATE_ONLINE ? TextData.OnLine
-                : friend.state == PsStateType.STATE_FIGHTING ? TextData.Fighting : TextData.OffLine;
+            if (friend.state == PsStateType.STATE_ONLINE)
+            {
+                RowLab(i, "_state").text = TextData.OnLine;
+            }
+            else if (friend.state == PsStateType.STATE_FIGHTING)
+            {
+                RowLab(i, "_state").text = TextData.Fighting;
+            }
+            else
+            {
+                RowLab(i, "_state").text = TextData.OffLine;
+            }
         }
         mSocialView._countLab.text = mFriends.Count.ToString();
         mSocialView._grid.Reposition();
@@ -111,7 +124,9 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
             TipsProxy.Instance.SetData(TextData.SearchQue2);
             return;
         }
-        Singleton<NetMessageSendManager>.Instance.SendAddFriends(Singleton<PlayerInfoManager>.Instance.RoleId, new List<string> { id });
+        List<string> ids = new List<string>();
+        ids.Add(id);
+        Singleton<NetMessageSendManager>.Instance.SendAddFriends(Singleton<PlayerInfoManager>.Instance.RoleId, ids);
     }
 
     public void RegistMessageHandler()
@@ -136,8 +151,26 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
             return;
         }
         int error = (message as GcFriendAdd).errorCode;
-        TipsProxy.Instance.SetData(error == 0 ? TextData.AddSucessful : error == 1 ? TextData.OneKeyGZ
-            : error == 2 ? TextData.AddError1 : error == 3 ? TextData.AddError2 : TextData.NoPlayer);
+        if (error == 0)
+        {
+            TipsProxy.Instance.SetData(TextData.AddSucessful);
+        }
+        else if (error == 1)
+        {
+            TipsProxy.Instance.SetData(TextData.OneKeyGZ);
+        }
+        else if (error == 2)
+        {
+            TipsProxy.Instance.SetData(TextData.AddError1);
+        }
+        else if (error == 3)
+        {
+            TipsProxy.Instance.SetData(TextData.AddError2);
+        }
+        else
+        {
+            TipsProxy.Instance.SetData(TextData.NoPlayer);
+        }
         mSocialView._searchInput.value = string.Empty;
         Refresh();
     }

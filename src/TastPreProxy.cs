@@ -24,16 +24,41 @@ public class TastPreProxy : BaseViewProxy
         MissionManager missions = Singleton<MissionManager>.Instance;
         mTastPreView._des.text = missions.GetDes(data.missionId);
         mTastPreView._progress.text = data.progress + "/" + missions.GetReachNum(data.missionId);
-        Mission row = missions.mDatas.Find(m => m.id == data.missionId);
-        mTastPreView._hyd.text = row != null ? "+" + row.hyd : string.Empty;
+        Mission row = null;
+        for (int i = 0; i < missions.mDatas.Count; i++)
+        {
+            if (missions.mDatas[i].id == data.missionId)
+            {
+                row = missions.mDatas[i];
+                break;
+            }
+        }
+        if (row != null)
+        {
+            mTastPreView._hyd.text = "+" + row.hyd;
+        }
+        else
+        {
+            mTastPreView._hyd.text = string.Empty;
+        }
         mTastPreView._btn.SetActive(data.status != 2);
-        mTastPreView._btnLab.text = data.status == 1 ? TextData.LingQu : TextData.DayProgress;
+        if (data.status == 1)
+        {
+            mTastPreView._btnLab.text = TextData.LingQu;
+        }
+        else
+        {
+            mTastPreView._btnLab.text = TextData.DayProgress;
+        }
         mTastPreView._done.SetActive(data.status == 2);
     }
 
     private void OnClickBtn(GameObject go)
     {
-        if (mData == null || mData.status != 1) return;
+        if (mData == null || mData.status != 1)
+        {
+            return;
+        }
         Singleton<AudioManager>.Instance.PlayUIAudio("ButtonMusic");
         Singleton<NetMessageSendManager>.Instance.DayActivityGetReward(mData.missionId);
     }

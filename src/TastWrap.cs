@@ -17,11 +17,20 @@ public class TastWrap : UIWrapContent
 
     public void OnEnable()
     {
-        if (mDatas == null || mItems == null) return;
+        if (mDatas == null || mItems == null)
+        {
+            return;
+        }
         for (int i = 0; i < mItems.Count; i++)
         {
-            if (i < mDatas.Count) mItems[i].OnOpen();
-            else mItems[i].OnClose();
+            if (i < mDatas.Count)
+            {
+                mItems[i].OnOpen();
+            }
+            else
+            {
+                mItems[i].OnClose();
+            }
         }
         if (mDatas.Count > 0)
         {

@@ -92,15 +92,31 @@ public class TeamFightMainProxy : BaseViewProxy
     /// <summary>red: the red camp's kills, else the blue camp's.</summary>
     public void SetTeamKill(bool red, int count)
     {
-        (red ? mMainView._hskillLab : mMainView._zskillLab).text = count.ToString();
+        if (red)
+        {
+            mMainView._hskillLab.text = count.ToString();
+        }
+        else
+        {
+            mMainView._zskillLab.text = count.ToString();
+        }
     }
 
     public override void OnDestroy()
     {
         mData.UnRegistMessageHandler();
-        if (mRank != null) mRank.OnDestroy();
-        if (mMiniMap != null) mMiniMap.OnDestroy();
-        if (mTools != null) mTools.OnDestroy();
+        if (mRank != null)
+        {
+            mRank.OnDestroy();
+        }
+        if (mMiniMap != null)
+        {
+            mMiniMap.OnDestroy();
+        }
+        if (mTools != null)
+        {
+            mTools.OnDestroy();
+        }
         if (Instance == this)
         {
             Instance = null;

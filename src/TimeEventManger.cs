@@ -26,7 +26,14 @@ public class TimeEventManger : SingletonExtendMono<TimeEventManger>
         item.interval = interval;
         item.once = once;
         item.unscaled = unscaled;
-        item.next = (unscaled ? Time.unscaledTime : Time.time) + delay + Mathf.Max(interval, 0f);
+        if (unscaled)
+        {
+            item.next = Time.unscaledTime + delay + Mathf.Max(interval, 0f);
+        }
+        else
+        {
+            item.next = Time.time + delay + Mathf.Max(interval, 0f);
+        }
         mEvents.Add(item);
     }
 
@@ -57,7 +64,15 @@ public class TimeEventManger : SingletonExtendMono<TimeEventManger>
     {
         foreach (TimeEvent item in mEvents.ToArray())
         {
-            float now = item.unscaled ? Time.unscaledTime : Time.time;
+            float now;
+            if (item.unscaled)
+            {
+                now = Time.unscaledTime;
+            }
+            else
+            {
+                now = Time.time;
+            }
             if (now < item.next || !mEvents.Contains(item))
             {
                 continue;

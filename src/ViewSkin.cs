@@ -16,6 +16,13 @@ public class ViewSkin : MonoBehaviour
             return null;
         }
         int index = System.Array.IndexOf(names, name);
-        return index >= 0 && index < objects.Length ? objects[index] : null;
+        if (index >= 0 && index < objects.Length)
+        {
+            return objects[index];
+        }
+        else
+        {
+            return null;
+        }
     }
 }

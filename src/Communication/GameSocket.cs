@@ -67,12 +67,19 @@ namespace Communication
             {
                 Debug.LogWarning("GameSocket connect " + ip + ":" + port + " failed: " + e.Message);
                 client.Close();
-                if (gen == _generation) ReportState(ConnectionState.Disconnected);
+                if (gen == _generation)
+                {
+                    ReportState(ConnectionState.Disconnected);
+                }
                 return;
             }
             lock (_sendLock)
             {
-                if (gen != _generation) { client.Close(); return; }
+                if (gen != _generation)
+                {
+                    client.Close();
+                    return;
+                }
                 _client = client;
                 _stream = client.GetStream();
                 _connected = true;
@@ -88,18 +95,32 @@ namespace Communication
                 {
                     int id;
                     byte[] body = ReadFrame(stream, out id);
-                    if (body == null) { reason = DisconnectReason.ServerDisconnected; break; }
+                    if (body == null)
+                    {
+                        reason = DisconnectReason.ServerDisconnected;
+                        break;
+                    }
                     Type t = MessageCreate.INSTANCE.GetReceiverType(id);
                     MessageObject msg = MessageObjectPools.Instance.GetMessageObject();
                     msg.CmdID = id;
-                    msg.Obj = t == null ? null : MessageCreate.Deserialize(t, body);
+                    if (t == null)
+                    {
+                        msg.Obj = null;
+                    }
+                    else
+                    {
+                        msg.Obj = MessageCreate.Deserialize(t, body);
+                    }
                     _onMessage(msg);
                 }
             }
             catch (Exception e)
             {
                 reason = DisconnectReason.NetworkError;
-                if (gen == _generation && _connected) Debug.LogWarning("GameSocket receive: " + e.Message);
+                if (gen == _generation && _connected)
+                {
+                    Debug.LogWarning("GameSocket receive: " + e.Message);
+                }
             }
             Drop(gen, reason);
         }
@@ -108,7 +129,10 @@ namespace Communication
         {
             lock (_sendLock)
             {
-                if (gen != _generation || !_connected) return;
+                if (gen != _generation || !_connected)
+                {
+                    return;
+                }
                 _connected = false;
                 _client.Close();
             }
@@ -126,9 +150,15 @@ namespace Communication
             _onConnectState(msg);
         }
 
-        public bool IsConnected() { return _connected; }
+        public bool IsConnected()
+        {
+            return _connected;
+        }
 
-        public bool SocketConnect() { return _connected && _client != null && _client.Connected; }
+        public bool SocketConnect()
+        {
+            return _connected && _client != null && _client.Connected;
+        }
 
         public void SendMessage(MessageObject data)
         {
@@ -137,7 +167,10 @@ namespace Communication
             {
                 lock (_sendLock)
                 {
-                    if (!_connected) return;
+                    if (!_connected)
+                    {
+                        return;
+                    }
                     WriteFrame(_stream, data.CmdID, data.Obj);
                 }
             }
@@ -155,19 +188,28 @@ namespace Communication
             {
                 Interlocked.Increment(ref _generation);
                 _connected = false;
-                if (_client != null) _client.Close();
+                if (_client != null)
+                {
+                    _client.Close();
+                }
                 _client = null;
                 _stream = null;
             }
         }
 
         /// <summary>Sends a heartbeat at the next UpdateHeart.</summary>
-        public void SetSendHeart() { _sendHeartNow = true; }
+        public void SetSendHeart()
+        {
+            _sendHeartNow = true;
+        }
 
         /// <summary>Called every frame: sends heartbeats and drops a connection whose heartbeat goes unanswered.</summary>
         public void UpdateHeart()
         {
-            if (!_connected) return;
+            if (!_connected)
+            {
+                return;
+            }
             float now = Time.realtimeSinceStartup;
             if (CheckSocketLongTime && now - _waitSince > HeartTimeOut)
             {
@@ -176,7 +218,10 @@ namespace Communication
                 return;
             }
             int heartId = MessageCreate.INSTANCE.GetSenderID(typeof(Protocol.CgHeart));
-            if (heartId == 0 || (!_sendHeartNow && _lastHeartSend >= 0f && now - _lastHeartSend < HeartInterval)) return;
+            if (heartId == 0 || (!_sendHeartNow && _lastHeartSend >= 0f && now - _lastHeartSend < HeartInterval))
+            {
+                return;
+            }
             _sendHeartNow = false;
             _lastHeartSend = now;
             if (!CheckSocketLongTime)
@@ -192,7 +237,15 @@ namespace Communication
 
         public static void WriteFrame(Stream stream, int id, object msg)
         {
-            byte[] body = msg == null ? new byte[0] : MessageCreate.Serialize(msg);
+            byte[] body;
+            if (msg == null)
+            {
+                body = new byte[0];
+            }
+            else
+            {
+                body = MessageCreate.Serialize(msg);
+            }
             byte[] frame = new byte[8 + body.Length];
             PutInt(frame, 0, body.Length + 4);
             PutInt(frame, 4, id);
@@ -206,9 +259,15 @@ namespace Communication
         {
             id = 0;
             byte[] head = new byte[8];
-            if (!ReadAll(stream, head, 4, true)) return null;
+            if (!ReadAll(stream, head, 4, true))
+            {
+                return null;
+            }
             int len = GetInt(head, 0);
-            if (len < 4 || len > MaxFrame) throw new IOException("bad frame length " + len);
+            if (len < 4 || len > MaxFrame)
+            {
+                throw new IOException("bad frame length " + len);
+            }
             ReadAll(stream, head, 4, false, 4);
             id = GetInt(head, 4);
             byte[] body = new byte[len - 4];
@@ -224,7 +283,10 @@ namespace Communication
                 int n = s.Read(buf, offset + got, count - got);
                 if (n <= 0)
                 {
-                    if (eofOk && got == 0) return false;
+                    if (eofOk && got == 0)
+                    {
+                        return false;
+                    }
                     throw new EndOfStreamException();
                 }
                 got += n;

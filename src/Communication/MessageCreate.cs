@@ -16,25 +16,59 @@ namespace Communication
         // A type or id registered again keeps its first registration (the init runs once per connect).
         public void AddSenderProtocol<T>(int id)
         {
-            lock (_senderIds) if (!_senderIds.ContainsKey(typeof(T))) _senderIds[typeof(T)] = id;
+            lock (_senderIds)
+            {
+                if (!_senderIds.ContainsKey(typeof(T)))
+                {
+                    _senderIds[typeof(T)] = id;
+                }
+            }
         }
 
         public void AddReceiverProtocol<T>(int id)
         {
             lock (_receiverIds)
             {
-                if (!_receiverIds.ContainsKey(typeof(T))) _receiverIds[typeof(T)] = id;
-                lock (_receiverTypes) if (!_receiverTypes.ContainsKey(id)) _receiverTypes[id] = typeof(T);
+                if (!_receiverIds.ContainsKey(typeof(T)))
+                {
+                    _receiverIds[typeof(T)] = id;
+                }
+                lock (_receiverTypes)
+                {
+                    if (!_receiverTypes.ContainsKey(id))
+                    {
+                        _receiverTypes[id] = typeof(T);
+                    }
+                }
             }
         }
 
-        public int GetSenderID(Type t) { return Find(_senderIds, t); }
-        public int GetReceiverID(Type t) { return Find(_receiverIds, t); }
-        public Type GetReceiverType(int id) { return Find(_receiverTypes, id); }
+        public int GetSenderID(Type t)
+        {
+            return Find(_senderIds, t);
+        }
+
+        public int GetReceiverID(Type t)
+        {
+            return Find(_receiverIds, t);
+        }
+
+        public Type GetReceiverType(int id)
+        {
+            return Find(_receiverTypes, id);
+        }
 
         static TV Find<TK, TV>(Dictionary<TK, TV> map, TK key)
         {
-            lock (map) { TV v; return map.TryGetValue(key, out v) ? v : default(TV); }
+            lock (map)
+            {
+                TV v;
+                if (map.TryGetValue(key, out v))
+                {
+                    return v;
+                }
+                return default(TV);
+            }
         }
 
         public static byte[] Serialize(object msg)
@@ -49,7 +83,9 @@ namespace Communication
         public static object Deserialize(Type t, byte[] body)
         {
             using (MemoryStream ms = new MemoryStream(body))
+            {
                 return ProtoBuf.Meta.RuntimeTypeModel.Default.Deserialize(ms, null, t);
+            }
         }
     }
 }

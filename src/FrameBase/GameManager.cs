@@ -89,6 +89,12 @@ namespace FrameBase
             GameObject.DontDestroyOnLoad(go);
             GameObject.DontDestroyOnLoad(this.gameObject);
             Singleton<AudioManager>.Instance.Init();
+            // The settings screen keeps the joystick (0 fixed, 1 free) and fight-button choices.
+            if (PlayerPrefs.GetInt("SetJoystick", 1) == 0)
+            {
+                GameConfig.GameJoystickType = GameConfig.JoystickType.Fixed;
+            }
+            GameConfig.GameFightButtonType = (GameConfig.FightButtonType)PlayerPrefs.GetInt("SetFightButton", (int)GameConfig.GameFightButtonType);
 
 
       

@@ -7,8 +7,6 @@ namespace FrameBase
     /// <summary>Builds each request from its arguments and sends it under its id.</summary>
     public class NetMessageSendManager : Singleton<NetMessageSendManager>
     {
-        public static NetMessageSendManager Singleton { get { return Instance; } }
-
         void Send(object msg, bool fight = false)
         {
             SendWithId(MessageCreate.INSTANCE.GetSenderID(msg.GetType()), msg, fight);
@@ -29,49 +27,136 @@ namespace FrameBase
 
         public void SendRoleCreate(string userId)
         {
-            Send(new CgRoleCreate { userId = userId });
+            CgRoleCreate msg = new CgRoleCreate();
+            msg.userId = userId;
+            Send(msg);
         }
 
         public void SendRoleCreate(string userId, string timeStamp, string sign, string driveId, PsPlatformType platform)
         {
-            Send(new CgRoleCreate { userId = userId, timeStamp = timeStamp, sign = sign, driveId = driveId, platform = platform });
+            CgRoleCreate msg = new CgRoleCreate();
+            msg.userId = userId;
+            msg.timeStamp = timeStamp;
+            msg.sign = sign;
+            msg.driveId = driveId;
+            msg.platform = platform;
+            Send(msg);
         }
 
-        public void SendRoleInfo(string roleId) { Send(new CgRoleInfo { roleId = roleId }); }
+        public void SendRoleInfo(string roleId)
+        {
+            CgRoleInfo msg = new CgRoleInfo();
+            msg.roleId = roleId;
+            Send(msg);
+        }
 
         public void SendPlayerChangeName(string roleId, string name, string face, int sex)
         {
-            Send(new CgRoleNameChange { roleId = roleId, name = name, face = face, sex = sex });
+            CgRoleNameChange msg = new CgRoleNameChange();
+            msg.roleId = roleId;
+            msg.name = name;
+            msg.face = face;
+            msg.sex = sex;
+            Send(msg);
         }
 
-        public void SendPlayerRandomName(string roleId, int sex) { Send(new CgRoleNameRandom { roleId = roleId, sex = sex }); }
+        public void SendPlayerRandomName(string roleId, int sex)
+        {
+            CgRoleNameRandom msg = new CgRoleNameRandom();
+            msg.roleId = roleId;
+            msg.sex = sex;
+            Send(msg);
+        }
 
-        public void SendSignChange(string sign, string roleId) { Send(new CgSignChange { sign = sign, roleId = roleId }); }
+        public void SendSignChange(string sign, string roleId)
+        {
+            CgSignChange msg = new CgSignChange();
+            msg.sign = sign;
+            msg.roleId = roleId;
+            Send(msg);
+        }
 
-        public void SendFlowerRankList(string roleId) { Send(new CgFriendSendFlowerRank { roleId = roleId }); }
+        public void SendFlowerRankList(string roleId)
+        {
+            CgFriendSendFlowerRank msg = new CgFriendSendFlowerRank();
+            msg.roleId = roleId;
+            Send(msg);
+        }
 
-        public void SendGetPhone(string roleId) { Send(new CgGetPhoto { roleId = roleId }); }
+        public void SendGetPhone(string roleId)
+        {
+            CgGetPhoto msg = new CgGetPhoto();
+            msg.roleId = roleId;
+            Send(msg);
+        }
 
-        public void SendSavePhone(int index, string photo) { Send(new CgSavePhoto { index = index, photo = photo }); }
+        public void SendSavePhone(int index, string photo)
+        {
+            CgSavePhoto msg = new CgSavePhoto();
+            msg.index = index;
+            msg.photo = photo;
+            Send(msg);
+        }
 
-        public void SendDelPhone(int index) { Send(new CgDelPhoto { index = index }); }
+        public void SendDelPhone(int index)
+        {
+            CgDelPhoto msg = new CgDelPhoto();
+            msg.index = index;
+            Send(msg);
+        }
 
         public void SendRankList(PsRankGroup group, PsRankType type, int param, int start, int end)
         {
-            Send(new CgRankGet { group = group, type = type, param = param, start = start, end = end });
+            CgRankGet msg = new CgRankGet();
+            msg.group = group;
+            msg.type = type;
+            msg.param = param;
+            msg.start = start;
+            msg.end = end;
+            Send(msg);
         }
 
-        public void SendChagreCard(int type) { Send(new CgRechargeGet { type = type }); }
+        public void SendChagreCard(int type)
+        {
+            CgRechargeGet msg = new CgRechargeGet();
+            msg.type = type;
+            Send(msg);
+        }
 
-        public void SendCreateTeam(PsRoomType type) { Send(new CgRoomTeamCreate { type = type }); }
+        public void SendCreateTeam(PsRoomType type)
+        {
+            CgRoomTeamCreate msg = new CgRoomTeamCreate();
+            msg.type = type;
+            Send(msg);
+        }
 
-        public void SendMatching(PsRoomType type) { Send(new CgRoomMatch { type = type }); }
+        public void SendMatching(PsRoomType type)
+        {
+            CgRoomMatch msg = new CgRoomMatch();
+            msg.type = type;
+            Send(msg);
+        }
 
-        public void SendInvite(string roleId) { Send(new CgRoomInvite { roleId = roleId }); }
+        public void SendInvite(string roleId)
+        {
+            CgRoomInvite msg = new CgRoomInvite();
+            msg.roleId = roleId;
+            Send(msg);
+        }
 
-        public void SendAgreeInvite(string teamId) { Send(new CgRoomInviteAgree { teamId = teamId }); }
+        public void SendAgreeInvite(string teamId)
+        {
+            CgRoomInviteAgree msg = new CgRoomInviteAgree();
+            msg.teamId = teamId;
+            Send(msg);
+        }
 
-        public void TeamMemberRemove(string memberId) { Send(new CgRoomTeamMemerRemove { memberId = memberId }); }
+        public void TeamMemberRemove(string memberId)
+        {
+            CgRoomTeamMemerRemove msg = new CgRoomTeamMemerRemove();
+            msg.memberId = memberId;
+            Send(msg);
+        }
 
         public void SendGetUserState(List<string> userIds)
         {
@@ -82,77 +167,209 @@ namespace FrameBase
 
         public void SendFriendFocusList(bool online, int start, int end)
         {
-            Send(new CgFriendMyFocus { online = online, start = start, end = end });
+            CgFriendMyFocus msg = new CgFriendMyFocus();
+            msg.online = online;
+            msg.start = start;
+            msg.end = end;
+            Send(msg);
         }
 
         public void SendAddFriends(string roleId, List<string> friendIds)
         {
-            CgFriendAdd msg = new CgFriendAdd { roleId = roleId };
+            CgFriendAdd msg = new CgFriendAdd();
+            msg.roleId = roleId;
             msg.friendIds.AddRange(friendIds);
             Send(msg);
         }
 
         public void SentChat(PsChatRoomType type, string content, string roomId, string voiceId = "", bool fight = false)
         {
-            Send(new CgChatSendMessage { type = type, content = content, roomId = roomId, voiceId = voiceId }, fight);
+            CgChatSendMessage msg = new CgChatSendMessage();
+            msg.type = type;
+            msg.content = content;
+            msg.roomId = roomId;
+            msg.voiceId = voiceId;
+            Send(msg, fight);
         }
 
-        public void SendDressBuy(string dressId, int num) { Send(new CgDressBuy { dressId = dressId, num = num }); }
+        public void SendDressBuy(string dressId, int num)
+        {
+            CgDressBuy msg = new CgDressBuy();
+            msg.dressId = dressId;
+            msg.num = num;
+            Send(msg);
+        }
 
-        public void GetDressUse(string dressId, bool use) { Send(new CgDressUse { dressId = dressId, use = use }); }
+        public void GetDressUse(string dressId, bool use)
+        {
+            CgDressUse msg = new CgDressUse();
+            msg.dressId = dressId;
+            msg.use = use;
+            Send(msg);
+        }
 
-        public void SendDressUpLev(string dressId) { Send(new CgDressUpLevel { dressId = dressId }); }
+        public void SendDressUpLev(string dressId)
+        {
+            CgDressUpLevel msg = new CgDressUpLevel();
+            msg.dressId = dressId;
+            Send(msg);
+        }
 
         public void SendRuneSell(List<string> runeIds, int num)
         {
-            CgRuneSell msg = new CgRuneSell { num = num };
+            CgRuneSell msg = new CgRuneSell();
+            msg.num = num;
             msg.runeIds.AddRange(runeIds);
             Send(msg);
         }
 
-        public void SendRuneSet(string runes) { Send(new CgRuneSet { runes = runes }); }
+        public void SendRuneSet(string runes)
+        {
+            CgRuneSet msg = new CgRuneSet();
+            msg.runes = runes;
+            Send(msg);
+        }
 
-        public void SendRuneName(int page, string name) { Send(new CgRuneName { page = page, name = name }); }
+        public void SendRuneName(int page, string name)
+        {
+            CgRuneName msg = new CgRuneName();
+            msg.page = page;
+            msg.name = name;
+            Send(msg);
+        }
 
-        public void SendRuneDeblocking(int pos, int page) { Send(new CgRunePos { pos = pos, page = page }); }
+        public void SendRuneDeblocking(int pos, int page)
+        {
+            CgRunePos msg = new CgRunePos();
+            msg.pos = pos;
+            msg.page = page;
+            Send(msg);
+        }
 
         public void SendAllRunePos(List<PsRuneDress> runes, int page)
         {
-            CgRuneDress msg = new CgRuneDress { page = page };
+            CgRuneDress msg = new CgRuneDress();
+            msg.page = page;
             msg.runes.AddRange(runes);
             Send(msg);
         }
 
-        public void OpenBagBox(string id, int type) { Send(new CgBagBoxGoodsOpen { id = id, type = type }); }
+        public void OpenBagBox(string id, int type)
+        {
+            CgBagBoxGoodsOpen msg = new CgBagBoxGoodsOpen();
+            msg.id = id;
+            msg.type = type;
+            Send(msg);
+        }
 
-        public void OpenBox(string boxId) { Send(new CgLotteryBoxOpen { boxId = boxId }); }
+        public void OpenBox(string boxId)
+        {
+            CgLotteryBoxOpen msg = new CgLotteryBoxOpen();
+            msg.boxId = boxId;
+            Send(msg);
+        }
 
-        public void SendDeleBox(string boxId) { Send(new CgBoxDel { boxId = boxId }); }
+        public void SendDeleBox(string boxId)
+        {
+            CgBoxDel msg = new CgBoxDel();
+            msg.boxId = boxId;
+            Send(msg);
+        }
 
-        public void DayActivityGetReward(string missionId) { Send(new CgMissionReward { missionId = missionId }); }
+        public void DayActivityGetReward(string missionId)
+        {
+            CgMissionReward msg = new CgMissionReward();
+            msg.missionId = missionId;
+            Send(msg);
+        }
 
-        public void SendLoginRewardGet(int day, int choose) { Send(new CgLoginRewardGet { day = day, choose = choose }); }
+        public void SendLoginRewardGet(int day, int choose)
+        {
+            CgLoginRewardGet msg = new CgLoginRewardGet();
+            msg.day = day;
+            msg.choose = choose;
+            Send(msg);
+        }
 
-        public void SendNoviceBoot(string content) { Send(new CgNoviceBootUpdata { content = content }); }
+        public void SendNoviceBoot(string content)
+        {
+            CgNoviceBootUpdata msg = new CgNoviceBootUpdata();
+            msg.content = content;
+            Send(msg);
+        }
 
-        public void SendQuestionnaire(string content) { Send(new CgQuestionnaire { content = content }); }
+        public void SendQuestionnaire(string content)
+        {
+            CgQuestionnaire msg = new CgQuestionnaire();
+            msg.content = content;
+            Send(msg);
+        }
 
-        public void SendLotteryDraw(string lotteryId) { Send(new CgLotteryDraw { lotteryId = lotteryId }); }
+        public void SendLotteryDraw(string lotteryId)
+        {
+            CgLotteryDraw msg = new CgLotteryDraw();
+            msg.lotteryId = lotteryId;
+            Send(msg);
+        }
 
-        public void SendFlower(string roleId, int num) { Send(new CgFriendSendGift { roleId = roleId, num = num }); }
+        public void SendFlower(string roleId, int num)
+        {
+            CgFriendSendGift msg = new CgFriendSendGift();
+            msg.roleId = roleId;
+            msg.num = num;
+            Send(msg);
+        }
 
-        public void SendRoleSetting(PsSwitchType type, bool status) { Send(new CgRoleSettingChange { type = type, status = status }); }
+        public void SendRoleSetting(PsSwitchType type, bool status)
+        {
+            CgRoleSettingChange msg = new CgRoleSettingChange();
+            msg.type = type;
+            msg.status = status;
+            Send(msg);
+        }
 
-        public void SendCode(string code) { Send(new CgCode { code = code }); }
+        public void SendCode(string code)
+        {
+            CgCode msg = new CgCode();
+            msg.code = code;
+            Send(msg);
+        }
 
-        public void SendChatRoomCreate(PsChatRoomType type, string roleId) { Send(new CgChatRoomCreate { type = type, roleId = roleId }); }
+        public void SendChatRoomCreate(PsChatRoomType type, string roleId)
+        {
+            CgChatRoomCreate msg = new CgChatRoomCreate();
+            msg.type = type;
+            msg.roleId = roleId;
+            Send(msg);
+        }
 
-        public void SendFriendDelete(string roleId, string friendId) { Send(new CgFriendDelete { roleId = roleId, friendId = friendId }); }
+        public void SendFriendDelete(string roleId, string friendId)
+        {
+            CgFriendDelete msg = new CgFriendDelete();
+            msg.roleId = roleId;
+            msg.friendId = friendId;
+            Send(msg);
+        }
 
-        public void SendEmailOpen(string id) { Send(new CgEmailOpen { id = id }); }
+        public void SendEmailOpen(string id)
+        {
+            CgEmailOpen msg = new CgEmailOpen();
+            msg.id = id;
+            Send(msg);
+        }
 
-        public void SendEmailReward(string id) { Send(new CgEmailReward { id = id }); }
+        public void SendEmailReward(string id)
+        {
+            CgEmailReward msg = new CgEmailReward();
+            msg.id = id;
+            Send(msg);
+        }
 
-        public void SendEmailDelete(string id) { Send(new CgEmailDelete { id = id }); }
+        public void SendEmailDelete(string id)
+        {
+            CgEmailDelete msg = new CgEmailDelete();
+            msg.id = id;
+            Send(msg);
+        }
     }
 }

@@ -54,7 +54,14 @@ namespace FrameBase
         public GameObject GetUIAnchor(UIAnchorType type)
         {
             GameObject anchor;
-            return mAnchors.TryGetValue(type, out anchor) ? anchor : null;
+            if (mAnchors.TryGetValue(type, out anchor))
+            {
+                return anchor;
+            }
+            else
+            {
+                return null;
+            }
         }
 
         public void SetUIRoot(UIRoot root)
@@ -263,12 +270,26 @@ namespace FrameBase
         public UIInfo GetUI(UI_SkinID skinID)
         {
             UIInfo info;
-            return mUIs.TryGetValue(skinID, out info) && info.m_ViewBaseProxy != null ? info : null;
+            if (mUIs.TryGetValue(skinID, out info) && info.m_ViewBaseProxy != null)
+            {
+                return info;
+            }
+            else
+            {
+                return null;
+            }
         }
 
         public UI_SkinID GetCurUISkinID()
         {
-            return mCurUI != null ? mCurUI.m_SkinID : UI_SkinID.UI_None;
+            if (mCurUI != null)
+            {
+                return mCurUI.m_SkinID;
+            }
+            else
+            {
+                return UI_SkinID.UI_None;
+            }
         }
 
         public bool CheckUIOpenBySkinID(UI_SkinID skinID)

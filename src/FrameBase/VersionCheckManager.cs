@@ -15,7 +15,15 @@ namespace FrameBase
             Singleton<EventManager>.Instance.DispachEvent(GameEventDefine.Action_ChangeUpdateState, "正在检查版本...");
             string localVersion = GameConfig.gameVersion + "." + GameConfig.scriptVersion;
             string path = CommonUtil.AssetsPath + "/version";
-            string downloaded = File.Exists(path) ? File.ReadAllText(path).Trim() : localVersion;
+            string downloaded;
+            if (File.Exists(path))
+            {
+                downloaded = File.ReadAllText(path).Trim();
+            }
+            else
+            {
+                downloaded = localVersion;
+            }
             bool newVersion = downloaded != localVersion;
             GameConfig.CurGameVersion = downloaded;
             if (!newVersion)
