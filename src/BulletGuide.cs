@@ -57,7 +57,8 @@ public class BulletGuide : MonoBehaviour
 
     private static bool Near(Vector3 a, Vector3 b, float r)
     {
-        a.y = b.y = 0;
+        a.y = 0;
+        b.y = 0;
         return (a - b).magnitude <= r;
     }
 

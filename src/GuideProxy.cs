@@ -4,29 +4,41 @@ using UnityEngine;
 /// <summary>
 /// Runs one guide at a time over the screens: the screens ask GuideCheckStep / GuideRunning and
 /// call NextStep as the player does what a step asks; each step reached is saved. The last
-/// step done, or a skip, marks the guide done and, outside the menu, returns to it. The first
-/// guide is a fight in the guide scene (EnterGuideScene, in GuideProxy.Scene.cs, which comes into
-/// the build with that scene).
+/// step done, or a skip, marks the guide done and, outside the menu, returns to it.
+/// The guides that are fights take place in the guide scene: the time-limit guide from its
+/// start, the match guide from step 3 (its first steps are on the menu). There steps act on the
+/// scene: the joystick comes at the scene's first step (a move goes on), the AI snake walks to
+/// the next point of its path at the second, and in the match guide also at 13, 14 and 17 (its
+/// arrival goes on there); the time-limit guide shows the line to the AI at 3 and ends with the
+/// AI's death at 6.
 /// </summary>
-public partial class GuideProxy : BaseViewProxy
+public class GuideProxy : BaseViewProxy
 {
     public static GuideProxy Instance;
     private GuideView mGuideView;
     private GuideType mType = GuideType.None;
     private int mStep;
+    private int mAIPath;
 
     public override void OnInit(GameObject obj)
     {
         mView = new GuideView(obj);
         mGuideView = mView as GuideView;
-        UIEventListener.Get(mGuideView._next).onClick += delegate { NextStep(); };
-        UIEventListener.Get(mGuideView._skip).onClick += delegate { Finish(); };
+        UIEventListener.Get(mGuideView._next).onClick += OnClickNext;
+        UIEventListener.Get(mGuideView._skip).onClick += OnClickSkip;
         Instance = this;
         OnClose();
     }
 
-    partial void EnterGuideScene(GuideType type);
-    partial void OnShowStep();
+    private void OnClickNext(GameObject go)
+    {
+        NextStep();
+    }
+
+    private void OnClickSkip(GameObject go)
+    {
+        Finish();
+    }
 
     public void StartGuide(GuideType type)
     {
@@ -97,6 +109,67 @@ public partial class GuideProxy : BaseViewProxy
         if (SingletonExtendMono<GameSceneManager>.Instance.GetCurScene().SceneName != "MainScene")
         {
             SingletonExtendMono<GameSceneManager>.Instance.EnterScene<MainScene>("MainScene");
+        }
+    }
+
+    private void EnterGuideScene(GuideType type)
+    {
+        mAIPath = 0;
+        SingletonExtendMono<GameSceneManager>.Instance.EnterScene<GuideScene>("GuideScene");
+    }
+
+    /// <summary>The step at which the guide's scene is entered.</summary>
+    private int SceneStep()
+    {
+        if (mType == GuideType.MatchGuide)
+        {
+            return 3;
+        }
+        else
+        {
+            return 0;
+        }
+    }
+
+    private void OnShowStep()
+    {
+        if (mType == GuideType.MatchGuide && mStep == SceneStep())
+        {
+            EnterGuideScene(mType);
+            return;
+        }
+        GuideScene scene = GuideScene.Instance;
+        if (scene == null || scene.mSelf == null)
+        {
+            return;
+        }
+        if (mStep == SceneStep() + 1)
+        {
+            scene.ShowJoystal();
+            scene.ChangeSelfSnakeMove();
+        }
+        if (scene.mSnakeAI != null && (mStep == SceneStep() + 2 || (mType == GuideType.MatchGuide && (mStep == 13 || mStep == 14 || mStep == 17))))
+        {
+            scene.SetSnakeState(false, SnakeState.Normal);
+            mAIPath++;
+            scene.ChangeAIDir(mAIPath);
+        }
+        if (mType == GuideType.TimeLimitGuide && mStep == 3)
+        {
+            scene.SetGuideLine();
+        }
+        if (mType == GuideType.TimeLimitGuide && mStep == 6 && scene.mSnakeAI != null && !scene.mSnakeAI.GetActive())
+        {
+            NextStep();
+        }
+    }
+
+    /// <summary>The joystick moved: the step that asks for a move is done.</summary>
+    public void GuideMove()
+    {
+        if (mStep == SceneStep() + 1 && GuideScene.Instance != null)
+        {
+            NextStep();
         }
     }
 

@@ -28,15 +28,30 @@ public class MailProxy : BaseViewProxy, IMessageHandler
         mRows = new BaseScriptView[grid.childCount];
         for (int i = 0; i < mRows.Length; i++)
         {
-            int index = i;
             mRows[i] = new BaseScriptView(grid.GetChild(i).gameObject);
-            UIEventListener.Get(mRows[i].gameObject).onClick += delegate { OpenMail(mMails[index]); };
+            UIEventListener.Get(mRows[i].gameObject).onClick += OnClickRow;
         }
         UIEventListener.Get(mMailView._exit).onClick += OnClickExit;
         UIEventListener.Get(mMailView._getBtn).onClick += OnClickGet;
         UIEventListener.Get(mMailView._delBtn).onClick += OnClickDelete;
-        UIEventListener.Get(mMailView._closeDetail).onClick += delegate { mMailView._detail.SetActive(false); };
+        UIEventListener.Get(mMailView._closeDetail).onClick += OnClickCloseDetail;
         OnOpen();
+    }
+
+    private void OnClickRow(GameObject go)
+    {
+        for (int i = 0; i < mRows.Length; i++)
+        {
+            if (mRows[i].gameObject == go)
+            {
+                OpenMail(mMails[i]);
+            }
+        }
+    }
+
+    private void OnClickCloseDetail(GameObject go)
+    {
+        mMailView._detail.SetActive(false);
     }
 
     public override void OnOpen()

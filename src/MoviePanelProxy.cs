@@ -22,7 +22,7 @@ public class MoviePanelProxy : BaseViewProxy
         UIEventListener.Get(mMoviePanelView._close).onClick += OnClickClose;
         UIEventListener.Get(mMoviePanelView._pause).onClick += OnClickPause;
         UIEventListener.Get(mMoviePanelView._play).onClick += OnClickPlay;
-        mMoviePanelView._mobileMovieTexture.onFinished += delegate { OnClickClose(null); };
+        mMoviePanelView._mobileMovieTexture.onFinished += OnMovieFinished;
 
         mRender = mMoviePanelView._animPanel.GetComponent<MeshRenderer>();
 
@@ -39,6 +39,11 @@ public class MoviePanelProxy : BaseViewProxy
     }
 
     #region 面板相关操作
+    void OnMovieFinished(MMT.MobileMovieTexture movie)
+    {
+        OnClickClose(null);
+    }
+
     void OnClickClose(GameObject obj)
     {
         UIManager.Instance.CloseUI(UI_SkinID.UI_Movie);

@@ -40,8 +40,24 @@ public class NamePanelProxy : BaseViewProxy
     /// <summary>Hands a new bar to over on the next frame, as a loaded one would come.</summary>
     private void Later(GameObject template, LoadResourceAndInstantiateFinish over, params object[] args)
     {
-        GameObject go = NewItem(template);
-        SingletonExtendMono<TimeEventManger>.Instance.AddTimeEvent(0f, delegate { over(go, args); }, 0f, true);
+        LaterItem item = new LaterItem();
+        item.go = NewItem(template);
+        item.over = over;
+        item.args = args;
+        SingletonExtendMono<TimeEventManger>.Instance.AddTimeEvent(0f, item.Run, 0f, true);
+    }
+
+    /// <summary>A new bar and the callback it goes to.</summary>
+    private class LaterItem
+    {
+        public GameObject go;
+        public LoadResourceAndInstantiateFinish over;
+        public object[] args;
+
+        public void Run()
+        {
+            over(go, args);
+        }
     }
 
     public FightNameItemProxy AddSnakeNameUI(SnakeBase snake, bool showHp, bool enemy)

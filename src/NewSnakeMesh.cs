@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>A snake's body: keeps its points, radius and alpha; draws nothing.</summary>
+/// <summary>A snake's body: draws nothing, so it keeps none of its points, radius or alpha.</summary>
 public class NewSnakeMesh
 {
-    public List<Vector2> mPoints = new List<Vector2>();
-    public float mR;
-    public float mAlpha = 1f;
-
     private ActorAsset mAsset = new ActorAsset();
 
     public NewSnakeMesh(SnakeBase snake, bool self)
@@ -19,15 +15,11 @@ public class NewSnakeMesh
         return mAsset;
     }
 
-    /// <summary>Takes the body's point list itself, so later head moves show in it.</summary>
     public void Build(List<Vector2> points, float r)
     {
-        mPoints = points;
-        mR = r;
     }
 
     public void UpdateAlpha(float alpha)
     {
-        mAlpha = alpha;
     }
 }

@@ -12,10 +12,15 @@ public class OpenAnimPanelProxy : BaseViewProxy
     {
         mView = new OpenAnimPanelView(obj);
         mOpenAnimView = mView as OpenAnimPanelView;
-        UIEventListener.Get(mOpenAnimView._skip).onClick += delegate { Finish(); };
+        UIEventListener.Get(mOpenAnimView._skip).onClick += OnClickSkip;
         mOpenAnimView._anim.AddOnFinished(Finish);
         mOpenAnimView._anim.ResetToBeginning();
         mOpenAnimView._anim.PlayForward();
+    }
+
+    private void OnClickSkip(GameObject go)
+    {
+        Finish();
     }
 
     private void Finish()

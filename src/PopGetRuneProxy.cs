@@ -23,8 +23,13 @@ public class PopGetRuneProxy : BaseViewProxy
             mItems[i] = new GoodsProxy();
             mItems[i].OnInit(grid.GetChild(i).gameObject);
         }
-        UIEventListener.Get(mPopGetRuneView._sureBtn).onClick += delegate { OnClose(); };
+        UIEventListener.Get(mPopGetRuneView._sureBtn).onClick += OnClickSure;
         Instance = this;
+        OnClose();
+    }
+
+    private void OnClickSure(GameObject go)
+    {
         OnClose();
     }
 

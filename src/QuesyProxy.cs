@@ -4,6 +4,7 @@ using FrameBase;
 using DG.Tweening;
 using Communication;
 using Protocol;
+using SDK;
 
 /// <summary>
 /// Controller for the daily task panel: sorts missions for the task list, animates the

@@ -19,8 +19,8 @@ public class RuneCjProxy : BaseViewProxy, IMessageHandler
         mRuneCjView._bg.height = Mathf.CeilToInt(Screen.height * scale);
         mRuneCjView._bg.width = Mathf.CeilToInt(Screen.width * scale);
         UIEventListener.Get(mRuneCjView._exit).onClick += OnClickExit;
-        UIEventListener.Get(mRuneCjView._oneBtn).onClick += delegate { Draw(0); };
-        UIEventListener.Get(mRuneCjView._tenBtn).onClick += delegate { Draw(1); };
+        UIEventListener.Get(mRuneCjView._oneBtn).onClick += OnClickOne;
+        UIEventListener.Get(mRuneCjView._tenBtn).onClick += OnClickTen;
         if (PopGetRuneProxy.Instance == null)
         {
             SingletonExtendMono<UIManager>.Instance.ShowPopUI<PopGetRuneProxy>(UI_SkinID.UI_PopGetRune);
@@ -107,6 +107,16 @@ public class RuneCjProxy : BaseViewProxy, IMessageHandler
         GlobalMessageHandler.TenLotteryDataTime = draw.tenLotteryDataTime;
         Show();
         PopGetRuneProxy.Instance.SetData(draw.rewards);
+    }
+
+    private void OnClickOne(GameObject go)
+    {
+        Draw(0);
+    }
+
+    private void OnClickTen(GameObject go)
+    {
+        Draw(1);
     }
 
     private void OnClickExit(GameObject go)

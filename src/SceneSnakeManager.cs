@@ -67,7 +67,6 @@ public class SceneSnakeManager : Singleton<SceneSnakeManager>, IMessageHandler
             snake = obj.AddComponent<SnakeBase>();
         }
         SnakeData data = new SnakeData(e.skinId, e.r, e.length, !e.dead);
-        data.elementId = e.elementId;
         data.elementType = e.type;
         data.playerId = e.roleId;
         data.name = e.name;

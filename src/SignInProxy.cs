@@ -32,9 +32,9 @@ public class SignInProxy : BaseViewProxy
         mQuesy = new QuesyProxy();
         mQuesy.OnInit(mSignInView._TastBG);
         UIEventListener.Get(mSignInView._ExitBtn).onClick += OnClickExit;
-        UIEventListener.Get(mSignInView._SignBtn).onClick += delegate { ShowTab(0); };
-        UIEventListener.Get(mSignInView._TastBtn).onClick += delegate { ShowTab(1); };
-        UIEventListener.Get(mSignInView._GrowUpBtn).onClick += delegate { ShowTab(2); };
+        UIEventListener.Get(mSignInView._SignBtn).onClick += OnClickSignTab;
+        UIEventListener.Get(mSignInView._TastBtn).onClick += OnClickTastTab;
+        UIEventListener.Get(mSignInView._GrowUpBtn).onClick += OnClickGrowUpTab;
         UIEventListener.Get(mSignInView._Signspr).onClick += OnClickSign;
         Intance = this;
         OnOpen();
@@ -236,6 +236,21 @@ public class SignInProxy : BaseViewProxy
             mQuesy.AginSort(null);
         }
         SetRed();
+    }
+
+    private void OnClickSignTab(GameObject go)
+    {
+        ShowTab(0);
+    }
+
+    private void OnClickTastTab(GameObject go)
+    {
+        ShowTab(1);
+    }
+
+    private void OnClickGrowUpTab(GameObject go)
+    {
+        ShowTab(2);
     }
 
     private void OnClickExit(GameObject go)

@@ -3,6 +3,7 @@ using FrameBase;
 using DG.Tweening;
 using Communication;
 using Protocol;
+using SDK;
 
 /// <summary>
 /// Receives the server replies for sign-in, daily activity and chest rewards, and passes each

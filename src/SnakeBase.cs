@@ -65,7 +65,8 @@ public class SnakeBase : MonoBehaviour
         mPos.z = y;
         mCurDirX = dirX;
         mCurDirY = dirY;
-        mCurAngle = mEndAngle = ((float)(System.Math.Atan2(dirY, dirX) * 180.0 / System.Math.PI) + 360f) % 360f;
+        mEndAngle = ((float)(System.Math.Atan2(dirY, dirX) * 180.0 / System.Math.PI) + 360f) % 360f;
+        mCurAngle = mEndAngle;
         if (mSnakeData.nodeList2.Count == 0)
         {
             for (int i = 0; i < mSnakeData.clientNum; i++)
@@ -129,7 +130,8 @@ public class SnakeBase : MonoBehaviour
         }
         mPos.x = e.x;
         mPos.z = e.y;
-        mCurAngle = mEndAngle = e.angle;
+        mEndAngle = e.angle;
+        mCurAngle = mEndAngle;
         mSnakeData.updatePos2(e.x, e.y);
     }
 

@@ -8,7 +8,6 @@ using UnityEngine;
 /// </summary>
 public class SnakeData
 {
-    public int elementId;
     public PsElementType elementType;
     public string playerId = string.Empty;
     public string name = string.Empty;

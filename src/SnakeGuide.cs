@@ -5,7 +5,6 @@ using UnityEngine;
 public class SnakeGuide : SnakeBase
 {
     private JoyStickContol mJoyStick;
-    private float mWuDiTime;
 
     public override bool IsSelf
     {
@@ -17,15 +16,9 @@ public class SnakeGuide : SnakeBase
         mJoyStick = joyStick;
     }
 
-    /// <summary>Nothing harms the snake for time seconds.</summary>
+    /// <summary>Nothing harms the snake for time seconds; nothing in the guide asks, so it is not kept.</summary>
     public void SetWuDi(float time)
     {
-        mWuDiTime = time;
-    }
-
-    public bool IsWuDi()
-    {
-        return mWuDiTime > 0f;
     }
 
     public void UpdateCamera()
@@ -41,10 +34,6 @@ public class SnakeGuide : SnakeBase
 
     protected override void Update()
     {
-        if (mWuDiTime > 0f)
-        {
-            mWuDiTime -= Time.deltaTime;
-        }
         if (mSnakeData == null || !mSnakeData.active)
         {
             if (mDieAnimPlaying)

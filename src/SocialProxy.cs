@@ -26,11 +26,10 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
         mRows = new BaseScriptView[grid.childCount];
         for (int i = 0; i < mRows.Length; i++)
         {
-            int index = i;
             mRows[i] = new BaseScriptView(grid.GetChild(i).gameObject);
-            UIEventListener.Get(Row(i, "_info")).onClick += delegate { EveryInfoPanelProxy.Instance.SetData(mFriends[index].roleId); };
-            UIEventListener.Get(Row(i, "_chat")).onClick += delegate { OpenChat(mFriends[index]); };
-            UIEventListener.Get(Row(i, "_del")).onClick += delegate { Delete(mFriends[index]); };
+            UIEventListener.Get(Row(i, "_info")).onClick += OnClickInfo;
+            UIEventListener.Get(Row(i, "_chat")).onClick += OnClickChat;
+            UIEventListener.Get(Row(i, "_del")).onClick += OnClickDel;
         }
         UIEventListener.Get(mSocialView._exit).onClick += OnClickExit;
         UIEventListener.Get(mSocialView._addBtn).onClick += OnClickAdd;
@@ -40,6 +39,34 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
     private GameObject Row(int i, string name)
     {
         return mRows[i]._viewSkin.GetSingleProperty(name) as GameObject;
+    }
+
+    /// <summary>The friend of the row whose button name was tapped.</summary>
+    private PsFriendInfo RowFriend(GameObject go, string name)
+    {
+        for (int i = 0; i < mRows.Length; i++)
+        {
+            if (Row(i, name) == go)
+            {
+                return mFriends[i];
+            }
+        }
+        return null;
+    }
+
+    private void OnClickInfo(GameObject go)
+    {
+        EveryInfoPanelProxy.Instance.SetData(RowFriend(go, "_info").roleId);
+    }
+
+    private void OnClickChat(GameObject go)
+    {
+        OpenChat(RowFriend(go, "_chat"));
+    }
+
+    private void OnClickDel(GameObject go)
+    {
+        Delete(RowFriend(go, "_del"));
     }
 
     private UILabel RowLab(int i, string name)

@@ -49,10 +49,16 @@ namespace Communication
             Close();
             _type = type;
             int gen = Interlocked.Increment(ref _generation);
-            Thread t = new Thread(() => Run(ip, port, gen));
+            Thread t = new Thread(RunThread);
             t.IsBackground = true;
             t.Name = "GameSocket " + type;
-            t.Start();
+            t.Start(new object[] { ip, port, gen });
+        }
+
+        void RunThread(object args)
+        {
+            object[] a = (object[])args;
+            Run((string)a[0], (string)a[1], (int)a[2]);
         }
 
         void Run(string ip, string port, int gen)
@@ -296,7 +302,10 @@ namespace Communication
 
         static void PutInt(byte[] b, int at, int v)
         {
-            b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v;
+            b[at] = (byte)(v >> 24);
+            b[at + 1] = (byte)(v >> 16);
+            b[at + 2] = (byte)(v >> 8);
+            b[at + 3] = (byte)v;
         }
 
         static int GetInt(byte[] b, int at)
