@@ -57,7 +57,8 @@ public class BulletGuide : MonoBehaviour
 
     private static bool Near(Vector3 a, Vector3 b, float r)
     {
-        a.y = b.y = 0;
+        a.y = 0;
+        b.y = 0;
         return (a - b).magnitude <= r;
     }
 
@@ -82,7 +83,15 @@ public class BulletGuide : MonoBehaviour
         {
             Tower tower = pair.Value.mObj as Tower;
             Crystal crystal = pair.Value.mObj as Crystal;
-            Vector3 at = tower != null ? tower.mBuild.transform.position : crystal.mBuild.transform.position;
+            Vector3 at;
+            if (tower != null)
+            {
+                at = tower.mBuild.transform.position;
+            }
+            else
+            {
+                at = crystal.mBuild.transform.position;
+            }
             if (!Near(p, at, 15f))
             {
                 continue;

@@ -28,15 +28,30 @@ public class MailProxy : BaseViewProxy, IMessageHandler
         mRows = new BaseScriptView[grid.childCount];
         for (int i = 0; i < mRows.Length; i++)
         {
-            int index = i;
             mRows[i] = new BaseScriptView(grid.GetChild(i).gameObject);
-            UIEventListener.Get(mRows[i].gameObject).onClick += delegate { OpenMail(mMails[index]); };
+            UIEventListener.Get(mRows[i].gameObject).onClick += OnClickRow;
         }
         UIEventListener.Get(mMailView._exit).onClick += OnClickExit;
         UIEventListener.Get(mMailView._getBtn).onClick += OnClickGet;
         UIEventListener.Get(mMailView._delBtn).onClick += OnClickDelete;
-        UIEventListener.Get(mMailView._closeDetail).onClick += delegate { mMailView._detail.SetActive(false); };
+        UIEventListener.Get(mMailView._closeDetail).onClick += OnClickCloseDetail;
         OnOpen();
+    }
+
+    private void OnClickRow(GameObject go)
+    {
+        for (int i = 0; i < mRows.Length; i++)
+        {
+            if (mRows[i].gameObject == go)
+            {
+                OpenMail(mMails[i]);
+            }
+        }
+    }
+
+    private void OnClickCloseDetail(GameObject go)
+    {
+        mMailView._detail.SetActive(false);
     }
 
     public override void OnOpen()
@@ -53,7 +68,10 @@ public class MailProxy : BaseViewProxy, IMessageHandler
         {
             bool show = i < mMails.Count;
             mRows[i].gameObject.SetActive(show);
-            if (!show) continue;
+            if (!show)
+            {
+                continue;
+            }
             ViewSkin skin = mRows[i]._viewSkin;
             (skin.GetSingleProperty("_title") as UILabel).text = mMails[i].title;
             (skin.GetSingleProperty("_sender") as UILabel).text = mMails[i].sender;
@@ -133,9 +151,23 @@ public class MailProxy : BaseViewProxy, IMessageHandler
             return;
         }
         GcEmailReward reward = message as GcEmailReward;
-        if (reward.errorCode != 0) return;
-        PsEmail mail = mMails.Find(m => m.id == reward.id);
-        if (mail != null) mail.state = 2;
+        if (reward.errorCode != 0)
+        {
+            return;
+        }
+        PsEmail mail = null;
+        for (int i = 0; i < mMails.Count; i++)
+        {
+            if (mMails[i].id == reward.id)
+            {
+                mail = mMails[i];
+                break;
+            }
+        }
+        if (mail != null)
+        {
+            mail.state = 2;
+        }
         mMailView._getBtn.SetActive(false);
         PopDes.Clear();
         PayPopPanelProxy.Instance.GetPopGoods0.Type = 3;

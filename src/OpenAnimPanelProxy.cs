@@ -12,15 +12,23 @@ public class OpenAnimPanelProxy : BaseViewProxy
     {
         mView = new OpenAnimPanelView(obj);
         mOpenAnimView = mView as OpenAnimPanelView;
-        UIEventListener.Get(mOpenAnimView._skip).onClick += delegate { Finish(); };
+        UIEventListener.Get(mOpenAnimView._skip).onClick += OnClickSkip;
         mOpenAnimView._anim.AddOnFinished(Finish);
         mOpenAnimView._anim.ResetToBeginning();
         mOpenAnimView._anim.PlayForward();
     }
 
+    private void OnClickSkip(GameObject go)
+    {
+        Finish();
+    }
+
     private void Finish()
     {
-        if (mOpenAnimView == null) return;
+        if (mOpenAnimView == null)
+        {
+            return;
+        }
         mOpenAnimView = null;
         OnDestroy();
         SingletonExtendMono<UIManager>.Instance.ShowUI<ChangeNameProxy>(UI_SkinID.UI_ChangeName, UIAnchorType.Center, false, false);

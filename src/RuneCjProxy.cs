@@ -19,8 +19,8 @@ public class RuneCjProxy : BaseViewProxy, IMessageHandler
         mRuneCjView._bg.height = Mathf.CeilToInt(Screen.height * scale);
         mRuneCjView._bg.width = Mathf.CeilToInt(Screen.width * scale);
         UIEventListener.Get(mRuneCjView._exit).onClick += OnClickExit;
-        UIEventListener.Get(mRuneCjView._oneBtn).onClick += delegate { Draw(0); };
-        UIEventListener.Get(mRuneCjView._tenBtn).onClick += delegate { Draw(1); };
+        UIEventListener.Get(mRuneCjView._oneBtn).onClick += OnClickOne;
+        UIEventListener.Get(mRuneCjView._tenBtn).onClick += OnClickTen;
         if (PopGetRuneProxy.Instance == null)
         {
             SingletonExtendMono<UIManager>.Instance.ShowPopUI<PopGetRuneProxy>(UI_SkinID.UI_PopGetRune);
@@ -37,15 +37,39 @@ public class RuneCjProxy : BaseViewProxy, IMessageHandler
 
     private static bool Free(int index)
     {
-        return GameManager.mNowTime >= (index == 0 ? GlobalMessageHandler.OneLotteryDataTime : GlobalMessageHandler.TenLotteryDataTime);
+        if (index == 0)
+        {
+            return GameManager.mNowTime >= GlobalMessageHandler.OneLotteryDataTime;
+        }
+        else
+        {
+            return GameManager.mNowTime >= GlobalMessageHandler.TenLotteryDataTime;
+        }
     }
 
     private void Show()
     {
         var lotteries = Singleton<LotteryManager>.Instance.mDatas;
-        mRuneCjView._oneCost.text = Free(0) ? TextData.Diamond_50 : lotteries[0].cost;
+        if (Free(0))
+        {
+            mRuneCjView._oneCost.text = TextData.Diamond_50;
+        }
+        else
+        {
+            mRuneCjView._oneCost.text = lotteries[0].cost;
+        }
         mRuneCjView._tenBtn.SetActive(lotteries.Count > 1);
-        if (lotteries.Count > 1) mRuneCjView._tenCost.text = Free(1) ? TextData.Diamond_50 : lotteries[1].cost;
+        if (lotteries.Count > 1)
+        {
+            if (Free(1))
+            {
+                mRuneCjView._tenCost.text = TextData.Diamond_50;
+            }
+            else
+            {
+                mRuneCjView._tenCost.text = lotteries[1].cost;
+            }
+        }
         mRuneCjView._moneyLab.text = Singleton<PlayerInfoManager>.Instance.Diamond.ToString();
     }
 
@@ -83,6 +107,16 @@ public class RuneCjProxy : BaseViewProxy, IMessageHandler
         GlobalMessageHandler.TenLotteryDataTime = draw.tenLotteryDataTime;
         Show();
         PopGetRuneProxy.Instance.SetData(draw.rewards);
+    }
+
+    private void OnClickOne(GameObject go)
+    {
+        Draw(0);
+    }
+
+    private void OnClickTen(GameObject go)
+    {
+        Draw(1);
     }
 
     private void OnClickExit(GameObject go)

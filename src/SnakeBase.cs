@@ -37,7 +37,15 @@ public class SnakeBase : MonoBehaviour
     {
         mSnakeData = data;
         mSnakeMesh = new NewSnakeMesh(this, IsSelf);
-        Transform head = transform.childCount > 0 ? transform.GetChild(0) : transform;
+        Transform head;
+        if (transform.childCount > 0)
+        {
+            head = transform.GetChild(0);
+        }
+        else
+        {
+            head = transform;
+        }
         mHead = head.gameObject.AddComponent<SnakeHead>();
         mHead.Init(GameConfig.SnakeHeadR * mSnakeMesh.GetActorAsset().SnakeZip, IsSelf, mSnakeMesh.GetActorAsset());
         mHead.InitCollider(this, ChangeForwardByCollision, ChangeForwardByExit);
@@ -57,7 +65,8 @@ public class SnakeBase : MonoBehaviour
         mPos.z = y;
         mCurDirX = dirX;
         mCurDirY = dirY;
-        mCurAngle = mEndAngle = ((float)(System.Math.Atan2(dirY, dirX) * 180.0 / System.Math.PI) + 360f) % 360f;
+        mEndAngle = ((float)(System.Math.Atan2(dirY, dirX) * 180.0 / System.Math.PI) + 360f) % 360f;
+        mCurAngle = mEndAngle;
         if (mSnakeData.nodeList2.Count == 0)
         {
             for (int i = 0; i < mSnakeData.clientNum; i++)
@@ -121,7 +130,8 @@ public class SnakeBase : MonoBehaviour
         }
         mPos.x = e.x;
         mPos.z = e.y;
-        mCurAngle = mEndAngle = e.angle;
+        mEndAngle = e.angle;
+        mCurAngle = mEndAngle;
         mSnakeData.updatePos2(e.x, e.y);
     }
 
@@ -211,7 +221,18 @@ public class SnakeBase : MonoBehaviour
     {
         float step = mTurnSpeed * Time.deltaTime;
         float delta = Mathf.Repeat(mEndAngle - mCurAngle + 180f, 360f) - 180f;
-        mCurAngle = Mathf.Abs(delta) <= step ? mEndAngle : (mCurAngle + (delta > 0 ? step : -step) + 360f) % 360f;
+        if (Mathf.Abs(delta) <= step)
+        {
+            mCurAngle = mEndAngle;
+        }
+        else
+        {
+            if (delta < 0)
+            {
+                step = -step;
+            }
+            mCurAngle = (mCurAngle + step + 360f) % 360f;
+        }
         float rad = CommonUtil.AngleToRad(mCurAngle);
         mCurDirX = Mathf.Cos(rad);
         mCurDirY = Mathf.Sin(rad);

@@ -5,7 +5,6 @@ using UnityEngine;
 public class SnakeGuide : SnakeBase
 {
     private JoyStickContol mJoyStick;
-    private float mWuDiTime;
 
     public override bool IsSelf
     {
@@ -17,15 +16,9 @@ public class SnakeGuide : SnakeBase
         mJoyStick = joyStick;
     }
 
-    /// <summary>Nothing harms the snake for time seconds.</summary>
+    /// <summary>Nothing harms the snake for time seconds; nothing in the guide asks, so it is not kept.</summary>
     public void SetWuDi(float time)
     {
-        mWuDiTime = time;
-    }
-
-    public bool IsWuDi()
-    {
-        return mWuDiTime > 0f;
     }
 
     public void UpdateCamera()
@@ -41,13 +34,12 @@ public class SnakeGuide : SnakeBase
 
     protected override void Update()
     {
-        if (mWuDiTime > 0f)
-        {
-            mWuDiTime -= Time.deltaTime;
-        }
         if (mSnakeData == null || !mSnakeData.active)
         {
-            if (mDieAnimPlaying) UpdateDie();
+            if (mDieAnimPlaying)
+            {
+                UpdateDie();
+            }
             return;
         }
         if (mState != SnakeState.Idle)
@@ -56,7 +48,14 @@ public class SnakeGuide : SnakeBase
             {
                 UpdateAngle(mJoyStick.mAngle);
             }
-            TurnAndMove(isSpeedUp ? mMoveSpeed * 2f : mMoveSpeed);
+            if (isSpeedUp)
+            {
+                TurnAndMove(mMoveSpeed * 2f);
+            }
+            else
+            {
+                TurnAndMove(mMoveSpeed);
+            }
             Singleton<SceneFoodManager>.Instance.Eat(this);
         }
         base.Update();

@@ -26,11 +26,10 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
         mRows = new BaseScriptView[grid.childCount];
         for (int i = 0; i < mRows.Length; i++)
         {
-            int index = i;
             mRows[i] = new BaseScriptView(grid.GetChild(i).gameObject);
-            UIEventListener.Get(Row(i, "_info")).onClick += delegate { EveryInfoPanelProxy.Instance.SetData(mFriends[index].roleId); };
-            UIEventListener.Get(Row(i, "_chat")).onClick += delegate { OpenChat(mFriends[index]); };
-            UIEventListener.Get(Row(i, "_del")).onClick += delegate { Delete(mFriends[index]); };
+            UIEventListener.Get(Row(i, "_info")).onClick += OnClickInfo;
+            UIEventListener.Get(Row(i, "_chat")).onClick += OnClickChat;
+            UIEventListener.Get(Row(i, "_del")).onClick += OnClickDel;
         }
         UIEventListener.Get(mSocialView._exit).onClick += OnClickExit;
         UIEventListener.Get(mSocialView._addBtn).onClick += OnClickAdd;
@@ -40,6 +39,34 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
     private GameObject Row(int i, string name)
     {
         return mRows[i]._viewSkin.GetSingleProperty(name) as GameObject;
+    }
+
+    /// <summary>The friend of the row whose button name was tapped.</summary>
+    private PsFriendInfo RowFriend(GameObject go, string name)
+    {
+        for (int i = 0; i < mRows.Length; i++)
+        {
+            if (Row(i, name) == go)
+            {
+                return mFriends[i];
+            }
+        }
+        return null;
+    }
+
+    private void OnClickInfo(GameObject go)
+    {
+        EveryInfoPanelProxy.Instance.SetData(RowFriend(go, "_info").roleId);
+    }
+
+    private void OnClickChat(GameObject go)
+    {
+        OpenChat(RowFriend(go, "_chat"));
+    }
+
+    private void OnClickDel(GameObject go)
+    {
+        Delete(RowFriend(go, "_del"));
     }
 
     private UILabel RowLab(int i, string name)
@@ -65,11 +92,24 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
         {
             bool show = i < mFriends.Count;
             mRows[i].gameObject.SetActive(show);
-            if (!show) continue;
+            if (!show)
+            {
+                continue;
+            }
             PsFriendInfo friend = mFriends[i];
             RowLab(i, "_name").text = friend.name;
-            RowLab(i, "_state").text = friend.state == PsStateType.STATE_ONLINE ? TextData.OnLine
-                : friend.state == PsStateType.STATE_FIGHTING ? TextData.Fighting : TextData.OffLine;
+            if (friend.state == PsStateType.STATE_ONLINE)
+            {
+                RowLab(i, "_state").text = TextData.OnLine;
+            }
+            else if (friend.state == PsStateType.STATE_FIGHTING)
+            {
+                RowLab(i, "_state").text = TextData.Fighting;
+            }
+            else
+            {
+                RowLab(i, "_state").text = TextData.OffLine;
+            }
         }
         mSocialView._countLab.text = mFriends.Count.ToString();
         mSocialView._grid.Reposition();
@@ -111,7 +151,9 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
             TipsProxy.Instance.SetData(TextData.SearchQue2);
             return;
         }
-        Singleton<NetMessageSendManager>.Instance.SendAddFriends(Singleton<PlayerInfoManager>.Instance.RoleId, new List<string> { id });
+        List<string> ids = new List<string>();
+        ids.Add(id);
+        Singleton<NetMessageSendManager>.Instance.SendAddFriends(Singleton<PlayerInfoManager>.Instance.RoleId, ids);
     }
 
     public void RegistMessageHandler()
@@ -136,8 +178,26 @@ public class SocialProxy : BaseViewProxy, IMessageHandler
             return;
         }
         int error = (message as GcFriendAdd).errorCode;
-        TipsProxy.Instance.SetData(error == 0 ? TextData.AddSucessful : error == 1 ? TextData.OneKeyGZ
-            : error == 2 ? TextData.AddError1 : error == 3 ? TextData.AddError2 : TextData.NoPlayer);
+        if (error == 0)
+        {
+            TipsProxy.Instance.SetData(TextData.AddSucessful);
+        }
+        else if (error == 1)
+        {
+            TipsProxy.Instance.SetData(TextData.OneKeyGZ);
+        }
+        else if (error == 2)
+        {
+            TipsProxy.Instance.SetData(TextData.AddError1);
+        }
+        else if (error == 3)
+        {
+            TipsProxy.Instance.SetData(TextData.AddError2);
+        }
+        else
+        {
+            TipsProxy.Instance.SetData(TextData.NoPlayer);
+        }
         mSocialView._searchInput.value = string.Empty;
         Refresh();
     }
