@@ -36,6 +36,7 @@ namespace GameServer
             s.Send(new GcRoleCreate { newUser = isNew, roleInfo = Info(role) });
             s.Send(new GcRoleInfo { roleInfo = Info(role) });
             SettingHandlers.Push(s);
+            s.Send(new GcRoleRecords { itemWinNum = role.ItemWins, boxCancelTime = role.BoxesDeleted });
             s.Send(new GcNoviceBoot { content = role.Guide });
             s.SendBag();
             s.Send(new GcEmailNum { num = role.Mails.Count(x => x.state == 0) });

@@ -1,4 +1,4 @@
-// Server stand-in: teams per room type, invitations, matching that fills a room, cancel, member removal, team mates for team chat.
+// Server stand-in: teams per room type, invitations, matching that fills a room (and makes its fight), cancel, member removal, team mates for team chat.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -111,6 +111,7 @@ namespace GameServer
             foreach (Team t in state.Teams)
                 if (t.Matching && t.Type == team.Type && players + t.Members.Count <= size) { room.Add(t); players += t.Members.Count; }
             if (players < size) return;
+            FightHandlers.Room(state, team.Type, room);
             foreach (Team t in room)
             {
                 t.Matching = false;

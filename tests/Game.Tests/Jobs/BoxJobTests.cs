@@ -9,16 +9,17 @@ namespace Game.Tests
         public void WarehouseBoxOpensWithItsKeyNotWithoutAndWeeklyBoxOpens()
         {
             using var server = new Server();
-            server.Play("sdk", "boxuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4");
-            var role = server.Host.State.Roles.Values.Single(r => r.UserId == "boxuser");
-            role.Guide += (role.Guide == "" ? "" : ";") + "4:16"; // the open-box guide is behind it, so the warehouse opens
+            server.Host.State.FightSeconds = 5;
             const string box0 = "click Camera/Center/WarehouseBox/boxes/_item0/_box", next = "click Camera/Center/GetGoodsPanel/_Next";
-            string[] shows = server.Play("sdk", "boxuser", "wait 6", "click WareHouseBox", "wait 2", "show",
-                box0, "wait 2", "click _buybtn", "wait 2", next, "wait 1", next, "wait 1", next, "wait 2", "show",
+            string[] shows = server.Play("sdk", "boxuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip",
+                "wait 4", "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 5", "click WareHouseBox", "wait 2", "show", // a whole free fight: the open-box guide opens the warehouse
+                "click _skip", box0, "wait 2", "click _buybtn", "wait 2", next, "wait 1", next, "wait 1", next, "wait 2", "show",
                 "click Camera/Center/OpenBox/_close", "wait 1", box0, "wait 2", "click _buybtn", "wait 2", "show",
                 "click Camera/Center/PopNoKey/_rightbtn", "wait 1", "click _exitw", "wait 2", "click WeekBtn", "wait 3", "click _goldBtn", "wait 5", "show")
                 .Split("\nCamera\n");
+            var role = server.Host.State.Roles.Values.Single(r => r.UserId == "boxuser");
             const string slot = "WarehouseBox/boxes/_item";
+            Assert.Contains("Guide(Clone)/_tip text=\"新手引导 6/16\"", shows[1]); // the open-box guide runs
             Assert.Contains(slot + "1/_name text=\"普通宝箱\"", shows[1]); // the server's boxes: two common ones (one key), a legendary, a rare
             Assert.Contains(slot + "3/_name text=\"稀有宝箱\"", shows[1]);
             Assert.Contains("OpenBox/_item0/_name", shows[2]); // opened with the key: its rewards, and it left the list

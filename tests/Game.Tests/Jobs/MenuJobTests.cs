@@ -1,3 +1,4 @@
+using System.Linq;
 using GameServer;
 using Xunit;
 
@@ -14,21 +15,19 @@ namespace Game.Tests
             Role role = state.CreateRole(account);
             role.Name = "菜单侠";
             role.New = false;
-            role.Level = 4;
-            role.RewardLevel = 3; // level 4's reward (20 diamonds) is still due
-            role.Diamond = 345;
+            state.FightSeconds = 5;
             state.Bulletins.Add("今晚八点维护");
             state.Mail(role, "维护补偿", "请查收", "系统");
-            string output = server.Play("sdk", "menuuser", "wait 4", "click _skip", "wait 3", "show",
-                "click _SureBtn", "wait 2", "click ShopBtn", "wait 2", "show");
+            string[] fight = { "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 5" };
+            string output = server.Play("sdk", "menuuser", new[] { "wait 4", "click _skip", "wait 3", "show" }.Concat(fight).Concat(fight)
+                .Concat(new[] { "show", "click _SureBtn", "wait 2", "show" }).ToArray()); // two fights: level 2, its reward due
             Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"菜单侠\"", output);
-            Assert.Contains("MenuView/TweenTopLeft/LevelLab text=\"4\"", output);
+            Assert.Contains("MenuView/TweenTopLeft/LevelLab text=\"2\"", output);
             Assert.Contains("MenuView/_Xialabtn/_Xialared", output); // one unread mail
             Assert.Contains("BulltinNoticePanel/text text=\"今晚八点维护\"", output);
-            Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "_NowLV text=\"4\"")); // shown, then taken
-            Assert.Contains("ShopPanel/DiamondLab text=\"365\"", output);
-            Assert.Equal(4, role.RewardLevel);
-            Assert.Equal(365, role.Diamond);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "_NowLV text=\"2\"")); // shown, then taken
+            Assert.Contains("PopGoodsShow/_BoxName text=\"铜钥匙\"", output);
+            Assert.Equal(2, role.RewardLevel);
         }
     }
 }
