@@ -8,8 +8,8 @@ namespace Game.Tests
         [Theory]
         [InlineData("FightInBtn", "TeamFightMainView", @"towerName\(Clone\)/hpLabel text=""(?!2500)\d+/2500""")] // MATCH: a tower's health falls
         [InlineData("PiPeiInBtn", "FightMainView", "FightMainView/rank/item0/length text=\"20\"")] // FIGHT
-        [InlineData("AwardBtn", "FightEatView", "FightEatView/inner")] // PUBG: the circle
-        [InlineData("HappyBtn", "FightMainView", "FightMainView/time text=")] // the item room, against the clock
+        [InlineData("AwardBtn", "FightEatView", "FightEatView/topdes text=\"安全区")] // PUBG: the circle's countdown
+        [InlineData("HappyBtn", "FightMainView", "FightMainView/time text=\"00:(?!00)")] // the item room, against the clock
         public void MatchLeadsIntoTheFightAndBackToTheMenu(string button, string main, string shown)
         {
             using var server = new Server();

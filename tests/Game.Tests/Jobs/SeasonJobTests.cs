@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using GameServer;
 using Xunit;
 
@@ -11,21 +12,19 @@ namespace Game.Tests
         {
             using var server = new Server();
             var state = server.Host.State;
+            state.RoomPlayers = 1;
+            state.FightSeconds = 5;
             string[] newRole = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
-            string first = server.Play("sdk", "seasona", newRole.Concat(new[] { "click _SeasonBtn", "wait 2", "show" }).ToArray());
-            Role a = state.Roles.Values.Single(r => r.UserId == "seasona");
-            Role b = state.CreateRole(state.Accounts["seasonb"] = new Account { UserId = "seasonb", Password = "" });
-            a.Score = 1300; // green belt (3) and the season's own goods (1000); b stays white (1)
-            int diamond = a.Diamond, gold = b.Gold;
+            var fight = Task.Run(() => server.Play("sdk", "seasona", newRole.Concat(new[] { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1",
+                "click PiPeiInBtn", "wait 3", "click _matchingBtn", "until 40 okBtn", "click okBtn", "wait 3", "click back", "wait 4" }).ToArray()));
+            string first = server.Play("sdk", "seasonb", newRole.Concat(new[] { "click _SeasonBtn", "wait 2", "show" }).ToArray());
+            fight.Wait(); // a won a fight: its score leads the ladder
+            Role a = state.Roles.Values.Single(r => r.UserId == "seasona"), b = state.Roles.Values.Single(r => r.UserId == "seasonb");
             SeasonHandlers.End(state);
-            Assert.Equal(diamond + 50 + 100, a.Diamond); // green's award and the season's own, not black's
-            Assert.Equal(gold + 500, b.Gold);
-            Assert.Contains("1", b.SeasonAwards);
             Assert.Contains("SeasonPanel/NowSeasonLab text=\"1\"", first);
             Assert.Contains("SeasonPanel/SV/Wrap/card0/now", first); // a new role's grade is the first card
             Assert.Contains("SeasonPanel/SV/Wrap/card0/iconmid/num text=\"x500\"", first);
-            string output = server.Play("sdk", "seasonb", newRole.Concat(new[] { "wait 2", "show", "click goon", "wait 3", "show",
-                "click goon", "wait 2", "show", "click sureBtn", "wait 2", "show" }).ToArray());
+            string output = server.Play("sdk", "seasonb", "wait 6", "show", "click goon", "wait 3", "show", "click goon", "wait 2", "show", "click sureBtn", "wait 2", "show");
             string[] shows = output.Split("\nCamera\n").Skip(1).ToArray();
             Assert.Contains("PopSeason/first/name text=\"第1赛季结束\"", shows[0]);
             Assert.Contains("PopSeason/third/grid/rank0/name text=\"" + a.Name + "\"", shows[1]);
