@@ -62,7 +62,8 @@ namespace GameServer
         {
             Fight f;
             lock (Fights) Fights.TryGetValue(s, out f);
-            if (f != null) lock (f) change(f.Own[s]);
+            PsMapElement e;
+            if (f != null) lock (f) if (f.Own.TryGetValue(s, out e)) change(e);
         }
 
         /// <summary>The fight of a room the matching filled: the first team red, then teams red while red holds half the players at most, the rest blue.</summary>
@@ -171,7 +172,11 @@ namespace GameServer
                 msg.elements.AddRange(f.Snakes);
                 msg.towers.AddRange(f.Towers);
                 msg.crystals.AddRange(f.Crystals);
-                foreach (Session s in f.Own.Keys.Where(s => !Connected(s)).ToList()) f.Own.Remove(s);
+                foreach (Session s in f.Own.Keys.Where(s => !Connected(s)).ToList())
+                {
+                    f.Own.Remove(s);
+                    lock (Fights) Fights.Remove(s);
+                }
                 to = f.Own.Keys.ToList();
                 foreach (Session s in to)
                 {

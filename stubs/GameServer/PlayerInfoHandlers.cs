@@ -1,4 +1,4 @@
-// Server stand-in: a role's information: signature, photos, flowers given and received.
+// Server stand-in: a role's information: signature, photos, flowers given and received, fight records.
 using System;
 using System.Collections.Generic;
 using System.Linq;
