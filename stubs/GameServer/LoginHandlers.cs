@@ -34,6 +34,7 @@ namespace GameServer
             s.Send(new GcRoleCreate { newUser = role.New, roleInfo = Info(role) });
             s.Send(new GcRoleInfo { roleInfo = Info(role) });
             SettingHandlers.Push(s);
+            s.Send(new GcRoleRecords { itemWinNum = role.ItemWins, boxCancelTime = role.BoxesDeleted });
             s.Send(new GcNoviceBoot { content = role.Guide });
             s.SendBag();
             state.HandOutMail(role);

@@ -13,7 +13,8 @@ namespace Game.Tests
             server.Host.State.RoomPlayers = 2;
             // The mate waits on its menu for the invitation, then for the team's line and the room.
             var mate = Task.Run(() => server.Play("sdk", "mate", [.. ChatJobTests.Login, "until 120 /okBtn", "click okBtn",
-                "until 60 TeamPre0/_content text=\"hello\"", "show", "until 60 RunningPanel/item1", "show"]));
+                "until 60 TeamPre0/_content text=\"hello\"", "show", "until 60 RunningPanel/item1", "show",
+                "until 40 snakeName(Clone)/name", "wait 2", "show"]));
             server.Until(ChatJobTests.AtMenu(server, "mate"));
             var b = server.Host.State.Roles.Values.Single(r => r.UserId == "mate");
             // The lead follows the mate, matches alone and cancels, invites the mate, says hello in the team chat and matches.
@@ -22,7 +23,8 @@ namespace Game.Tests
                 "wait 1", "click PiPeiInBtn", "wait 3", "click _matchingBtn", "wait 4", "click _CanelMatch", "wait 2", "show",
                 "click Camera/Center/MatchingView/content/matchFriendPanel/sv/wrap/item0/_inviteBtn", "until 60 Scrollview/item1/_playerInfo/_name",
                 "show", "click _teamchatbtn", "wait 2", "type Camera/Center/ChatPanel/Win/TeamBG/_chatinput hello", "click _SendBtn", "wait 1",
-                "click ExitChatBtn", "wait 3", "click _matchingBtn", "until 60 RunningPanel/item1", "show"]);
+                "click ExitChatBtn", "wait 3", "click _matchingBtn", "until 60 RunningPanel/item1", "show",
+                "until 40 snakeName(Clone)/name", "drag ball 0 100", "wait 2", "show"]);
             string mated = await mate;
             var a = server.Host.State.Roles.Values.Single(r => r.UserId == "lead");
             string running = "RunningPanel/item0 text=\"" + a.Name + "\"\nCamera/Center/RunningPanel/item1 text=\"" + b.Name + "\"";
@@ -32,6 +34,13 @@ namespace Game.Tests
             Assert.Contains("TeamPre0/_content text=\"hello\"", mated);
             Assert.Contains(running, leader);
             Assert.Contains(running, mated);
+            foreach (string game in new[] { leader, mated }) // one fight: both snakes in each game, no AI's
+            {
+                Assert.Contains("snakeName(Clone)/name text=\"" + a.Name + "\"\n", game);
+                Assert.Contains("snakeName(Clone)/name text=\"" + b.Name + "\"\n", game);
+                Assert.DoesNotContain("电脑甲", game);
+            }
+            Assert.True(a.Snake.angle == 90 && b.Snake.angle == 0); // the leader's joystick turned the leader's snake
         }
     }
 }
