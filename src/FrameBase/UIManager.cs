@@ -8,6 +8,7 @@ namespace FrameBase
     /// Loads, shows and closes the screens (ShowUI) and pop-ups (ShowPopUI). A screen shown with
     /// isLater becomes the current one; the one it covers is kept and reopened when it closes. One
     /// shown without isLater lies over the current one, which is reopened when the last such closes.
+    /// A closed screen is hidden and kept, its proxy with it, and shown again by the next ShowUI.
     /// </summary>
     public class UIManager : SingletonExtendMono<UIManager>
     {
@@ -188,7 +189,15 @@ namespace FrameBase
             {
                 return;
             }
-            DestroyUI(info);
+            if (info.m_ViewBaseProxy == null)
+            {
+                DestroyUI(info);
+            }
+            else
+            {
+                mLaterUI.Remove(info);
+                info.m_ViewBaseProxy.OnClose();
+            }
             if (mCurUI == info)
             {
                 mCurUI = null;
@@ -212,12 +221,21 @@ namespace FrameBase
         {
             foreach (UIInfo other in mUIs.Values)
             {
-                if (!other.m_IsPop && other != cur && !mLaterUI.Contains(other))
+                if (!other.m_IsPop && other != cur && !mLaterUI.Contains(other) && IsShown(other))
                 {
                     return true;
                 }
             }
             return false;
+        }
+
+        private bool IsShown(UIInfo info)
+        {
+            if (info.m_ViewBaseProxy == null)
+            {
+                return true;
+            }
+            return info.m_ViewBaseProxy.mView != null && info.m_ViewBaseProxy.mView.IsOpen();
         }
 
         private void DestroyUI(UIInfo info)
