@@ -3,6 +3,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using GameServer;
 
@@ -10,10 +11,15 @@ namespace Game.Tests
 {
     public sealed class Server : IDisposable
     {
+        // A new role named, its opening skipped, at its menu.
+        public static readonly string[] Login = { "until 30 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
+            "until 30 _skip", "click _skip", "wait 4" };
+
         public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
+        readonly string prefs = Directory.CreateTempSubdirectory("prefs").FullName; // each test's games start with no settings kept
 
         // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
-        // A step is a command, or a condition on what the server holds that is waited for (60 s at most) before the next commands.
+        // A step is a command, a list of them, or a condition on what the server holds that is waited for (60 s at most) before the next commands.
         public string Play(string login, string account, params object[] steps)
         {
             var start = new ProcessStartInfo("dotnet")
@@ -26,7 +32,7 @@ namespace Game.Tests
             start.ArgumentList.Add(login);
             start.Environment["http_proxy"] = "http://127.0.0.1:" + Host.HttpPort;
             start.Environment["PHONE_ACCOUNT"] = account;
-            start.Environment["PLAYERPREFS_FILE"] = Path.Combine(Path.GetTempPath(), "prefs-" + account + ".json");
+            start.Environment["PLAYERPREFS_FILE"] = Path.Combine(prefs, account + ".json");
             var output = new StringBuilder();
             using var game = Process.Start(start);
             game.OutputDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
@@ -36,6 +42,7 @@ namespace Game.Tests
             foreach (object step in steps)
             {
                 if (step is Func<bool> holds) Until(holds);
+                else if (step is string[] many) foreach (string command in many) game.StandardInput.WriteLine(command);
                 else game.StandardInput.WriteLine(step);
             }
             game.StandardInput.WriteLine("quit");
@@ -50,7 +57,7 @@ namespace Game.Tests
         {
             System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + Host.HttpPort);
             SDK.Phone.Account = account;
-            Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + account + ".json"));
+            Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(prefs, account + ".json"));
             var output = new StringWriter();
             var driver = new Player.Driver(login);
             foreach (string command in commands) driver.Execute(command, output);
@@ -64,6 +71,16 @@ namespace Game.Tests
             while (!holds() && bound.Elapsed.TotalSeconds < 60) System.Threading.Thread.Sleep(100);
         }
 
-        public void Dispose() => Host.Stop();
+        // The user's role is online at its menu: the menu has asked for its role, which took the bulletins due at login.
+        public Func<bool> AtMenu(string user) => () =>
+        {
+            lock (Host.State) return Host.State.Sessions.Values.Any(s => s.Role.UserId == user && !s.Role.BulletinsDue);
+        };
+
+        public void Dispose()
+        {
+            Host.Stop();
+            Directory.Delete(prefs, true);
+        }
     }
 }

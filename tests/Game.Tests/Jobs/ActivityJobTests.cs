@@ -10,7 +10,7 @@ namespace Game.Tests
         {
             using var server = new Server();
             const string A = "ActivityPanel/missonSv/grid/MissonPre(Clone)/", T = "SignInPanel/_TastBG/", Q = "Camera/Center/Question/";
-            string[] shows = server.Play("sdk", "actuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+            string[] shows = server.Play("sdk", "actuser", Server.Login,
                 "click _activityBtn", "wait 3", "show", "click _getbtn", "wait 2", "show", "click _Exit", "wait 1",
                 "click SignBtn", "wait 2", "click _TastBtn", "wait 1", "click Camera/Center/" + T + "sv/wrap/Item0/_btn", "wait 2", "click _HydBox1", "wait 2", "show",
                 "click _ExitBtn", "wait 1", "click _Xialabtn", "wait 1", "show", "click Question", "wait 2",

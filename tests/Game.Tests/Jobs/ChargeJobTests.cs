@@ -12,10 +12,11 @@ namespace Game.Tests
         {
             using var server = new Server();
             const string Item0 = "click Camera/Center/PayPanel/grid/item0";
-            string[] shows = server.Play("sdk", "payuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+            string[] shows = server.Play("sdk", "payuser", Server.Login,
                 "click PayBtn", "wait 2", "show", Item0, "wait 0.3", "show", "click exit", "wait 1", "click FirstNtn", "wait 2", "click ChagreBtn", "wait 1", "show").Split("\nCamera\n");
             Assert.Contains("PayPanel/grid/item0/name text=\"充值60点券", shows[1]);
             Assert.Contains("PayPanel/grid/item3/num text=\"¥198\"", shows[1]);
+            Assert.Contains("Phone pay 1 充值60点券 600", shows[1]); // the phone takes hundredths
             Assert.Contains("充值失败", shows[2]);
             Assert.Contains("Camera/Center/PayPanel", shows[3]); // no charge yet: the first-charge button sends to the pay panel
             var role = server.Host.State.Roles.Values.Single(r => r.UserId == "payuser");

@@ -7,16 +7,7 @@ namespace Game.Tests
 {
     public class ChatJobTests
     {
-        // A new role named, its opening skipped, at its menu.
-        internal static readonly string[] Login = { "until 30 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
-            "until 30 _skip", "click _skip", "wait 4" };
         const string Rows = "Camera/Center/ChatPanel/Win/WordBG/SV/Table/";
-
-        // The user's role is online at its menu: the menu has asked for its role, which took the bulletins due at login.
-        internal static Func<bool> AtMenu(Server server, string user) => () =>
-        {
-            lock (server.Host.State) return server.Host.State.Sessions.Values.Any(s => s.Role.UserId == user && !s.Role.BulletinsDue);
-        };
 
         [Fact]
         public async Task WorldLinesFacesAndVoiceReachBothPlayers()
@@ -24,10 +15,10 @@ namespace Game.Tests
             using var server = new Server();
             // A sends an empty line (refused), a line once B is at its menu, and a voice message after B's face and the chat's
             // 10 s between lines; B sees the line on its menu's ticker, opens the chat, sends a face and plays A's voice.
-            var a = Task.Run(() => server.Play("sdk", "chata", [.. Login, "click _WordChat", "wait 1", "click SendBtn", AtMenu(server, "chatb"),
+            var a = Task.Run(() => server.Play("sdk", "chata", [.. Server.Login, "click _WordChat", "wait 1", "click SendBtn", server.AtMenu("chatb"),
                 "type SendInput 你好", "click SendBtn", "wait 10", "until 60 " + Rows + "w1/L/L_face", "drag WorldVoice 0 0",
                 "until 20 " + Rows + "w2/R/R_Voice", "show"]));
-            var b = Task.Run(() => server.Play("sdk", "chatb", [.. Login, "until 60 ChatTable/row0/ContentLab text=\"你好\"", "show",
+            var b = Task.Run(() => server.Play("sdk", "chatb", [.. Server.Login, "until 60 ChatTable/row0/ContentLab text=\"你好\"", "show",
                 "click _WordChat", "wait 1", "click _ChatFaceBtn", "click _faceitem", "until 60 " + Rows + "w2/L/L_Voice",
                 "click " + Rows + "w2/L/L_Voice", "wait 1", "show"]));
             string outA = await a, outB = await b;

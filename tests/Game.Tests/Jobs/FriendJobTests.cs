@@ -12,14 +12,14 @@ namespace Game.Tests
         {
             using var server = new Server();
             // B waits on its menu for a private line (its chat's red dot), then reads its world tab and its private tab.
-            var playB = Task.Run(() => server.Play("sdk", "friendb", [.. ChatJobTests.Login, "until 90 TweenBottomLeftChat/ChatNotice",
+            var playB = Task.Run(() => server.Play("sdk", "friendb", [.. Server.Login, "until 90 TweenBottomLeftChat/ChatNotice",
                 "click _WordChat", "wait 1", "show", "click SiLiaoBtn", "wait 1",
                 "click Camera/Center/ChatPanel/Win/SiLiaoBG/List/_gridList/_FriendItem/_btnpre", "wait 1", "show"]));
-            server.Until(ChatJobTests.AtMenu(server, "friendb"));
+            server.Until(server.AtMenu("friendb"));
             var roles = server.Host.State.Roles.Values;
             var b = roles.Single(r => r.UserId == "friendb");
             // A adds B by the id B's info shows, opens a private chat from the friends list, sends an empty line (refused) and a line.
-            string outA = server.Play("sdk", "frienda", [.. ChatJobTests.Login, "click FriendsBtn", "wait 1", "type _searchInput friendb",
+            string outA = server.Play("sdk", "frienda", [.. Server.Login, "click FriendsBtn", "wait 1", "type _searchInput friendb",
                 "click _addBtn", "wait 1", "show", "click Camera/Center/SocialPanel/_grid/friend0/_chat", "wait 2", "click _sendBtn",
                 "type _input 悄悄话", "click _sendBtn", "wait 2"]);
             string outB = await playB;
@@ -38,11 +38,11 @@ namespace Game.Tests
         {
             using var server = new Server();
             server.Host.State.RoomPlayers = 1;
-            server.Play("sdk", "fighter", ChatJobTests.Login);
+            server.Play("sdk", "fighter", Server.Login);
             var a = server.Host.State.Roles.Values.Single(r => r.UserId == "fighter");
             // B follows A and watches its friends on the matching screen; A sees its fan, then fights a while and leaves.
             const string State = "matchFriendPanel/sv/wrap/item0/_state text=";
-            var playB = Task.Run(() => server.Play("sdk", "watcher", [.. ChatJobTests.Login, "click FriendsBtn", "wait 1", "type _searchInput fighter",
+            var playB = Task.Run(() => server.Play("sdk", "watcher", [.. Server.Login, "click FriendsBtn", "wait 1", "type _searchInput fighter",
                 "click _addBtn", "wait 1", "click _exit", "wait 1", "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1",
                 "click PiPeiInBtn", "until 40 " + State + "\"游戏中\"", "until 40 " + State + "\"离线\""]));
             string outA = server.Play("sdk", "fighter", "wait 6", (Func<bool>)(() => a.Fans == 1), "click PlayerInfoBtn", "wait 3", "show",

@@ -10,7 +10,7 @@ namespace Game.Tests
         {
             using var server = new Server();
             server.Host.Take("--gift", "VIP888/202002|50");
-            string output = server.Play("sdk", "giftuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+            string output = server.Play("sdk", "giftuser", Server.Login,
                 "click _ShareBtn", "wait 2", "type _codeInput VIP888", "click _codeBtn", "wait 2", "show", "click sureBtn",
                 "click _ShareBtn", "wait 2", "type _codeInput VIP888", "click _codeBtn", "until 3 验证码已失效或已使用",
                 "type _codeInput NOPE", "wait 1", "click _codeBtn", "until 3 验证码已失效或已使用");

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -10,7 +9,6 @@ namespace Game.Tests
         public void NewRolePlaysTheTutorialToTheMenuAndIsNotOfferedItAgain()
         {
             using var server = new Server();
-            File.Delete(Path.Combine(Path.GetTempPath(), "prefs-guideuser.json"));
             string[] shows = server.Play("sdk", "guideuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 5", "show",
                 "drag ball 50 0", "wait 1", "show", "click _next", "wait 1", "click _next", "wait 1", "click _next", "wait 1", "click _next", "wait 1", "show",
                 "click _next", "wait 4", "show").Split("\nCamera\n");

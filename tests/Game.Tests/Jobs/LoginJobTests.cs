@@ -10,7 +10,7 @@ namespace Game.Tests
         {
             using var server = new Server();
             string output = server.Play("sdk", "sdkuser",
-                "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4", "show");
+                Server.Login, "show");
             var role = server.Host.State.Roles.Values.Single(r => r.UserId == "sdkuser");
             Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"" + role.Name + "\"", output);
             Assert.DoesNotContain("玩家", role.Name); // the default name gave way to the random one

@@ -12,13 +12,13 @@ namespace Game.Tests
             using var server = new Server();
             server.Host.State.RoomPlayers = 2;
             // The mate waits on its menu for the invitation, then for the team's line and the room.
-            var mate = Task.Run(() => server.Play("sdk", "mate", [.. ChatJobTests.Login, "until 120 /okBtn", "click okBtn",
+            var mate = Task.Run(() => server.Play("sdk", "mate", [.. Server.Login, "until 120 /okBtn", "click okBtn",
                 "until 60 TeamPre0/_content text=\"hello\"", "show", "until 60 RunningPanel/item1", "show",
                 "until 40 snakeName(Clone)/name", "wait 2", "show"]));
-            server.Until(ChatJobTests.AtMenu(server, "mate"));
+            server.Until(server.AtMenu("mate"));
             var b = server.Host.State.Roles.Values.Single(r => r.UserId == "mate");
             // The lead follows the mate, matches alone and cancels, invites the mate, says hello in the team chat and matches.
-            string leader = server.Play("sdk", "lead", [.. ChatJobTests.Login, "click FriendsBtn", "wait 1", "type _searchInput " + b.RoleId,
+            string leader = server.Play("sdk", "lead", [.. Server.Login, "click FriendsBtn", "wait 1", "type _searchInput " + b.RoleId,
                 "click _addBtn", "wait 1", "click Camera/Center/SocialPanel/_exit", "wait 1", "click FightBtn", "wait 1", "click _FightTiShiClose",
                 "wait 1", "click PiPeiInBtn", "wait 3", "click _matchingBtn", "wait 4", "click _CanelMatch", "wait 2", "show",
                 "click Camera/Center/MatchingView/content/matchFriendPanel/sv/wrap/item0/_inviteBtn", "until 60 Scrollview/item1/_playerInfo/_name",

@@ -13,7 +13,7 @@ namespace Game.Tests
             server.Host.State.FightSeconds = 5;
             server.Host.Take("--notice", "今晚八点维护", "--mail", "维护补偿/请查收/202002|20");
             string[] fight = { "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 5" };
-            string output = server.Play("sdk", "menuuser", [.. ChatJobTests.Login, "show", .. fight, .. fight, "show", "click _SureBtn", "wait 2", "show"]); // two fights: level 2, its reward due
+            string output = server.Play("sdk", "menuuser", [.. Server.Login, "show", .. fight, .. fight, "show", "click _SureBtn", "wait 2", "show"]); // two fights: level 2, its reward due
             Role role = server.Host.State.Roles.Values.Single(r => r.UserId == "menuuser");
             Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"" + role.Name + "\"", output);
             Assert.Contains("MenuView/TweenTopLeft/LevelLab text=\"2\"", output);

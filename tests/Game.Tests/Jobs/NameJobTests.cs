@@ -10,7 +10,7 @@ namespace Game.Tests
         {
             using var server = new Server();
             server.Play("sdk", "unnamed", "wait 4");
-            string output = server.Play("sdk", "unnamed", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4", "show");
+            string output = server.Play("sdk", "unnamed", Server.Login, "show");
             var role = server.Host.State.Roles.Values.Single(r => r.UserId == "unnamed");
             Assert.DoesNotContain("玩家", role.Name);
             Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"" + role.Name + "\"", output);

@@ -10,13 +10,12 @@ namespace Game.Tests
         public void OwnInfoSignPhotoHeadAndAnotherRolesInfoWithFlowers()
         {
             using var server = new Server();
-            string[] newRole = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
-            server.Play("sdk", "infoa", newRole);
+            server.Play("sdk", "infoa", Server.Login);
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "infoa");
             var account = server.Host.State.Accounts["infob"] = new Account { UserId = "infob", Password = "" };
             Role b = server.Host.State.CreateRole(account);
             b.Love = 3;
-            string output = server.Play("sdk", "infob", newRole.Concat(new[] {
+            string output = server.Play("sdk", "infob", Server.Login.Concat(new[] {
                 "click PlayerInfoBtn", "wait 3", "type Sign 天天向上", "wait 1", "click Picture0", "wait 1", "click PhoneBtn", "wait 2",
                 "click ExitBtn", "wait 2", "click PlayerInfoBtn", "wait 3", "show",
                 "click Picture0", "wait 1", "click del", "click D", "wait 1", "click ChangeHeadBtn", "wait 2",

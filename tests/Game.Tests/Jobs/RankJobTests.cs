@@ -11,12 +11,11 @@ namespace Game.Tests
         public void RankListsBothRolesInOrderPerTypeAndPeriod()
         {
             using var server = new Server();
-            string[] newRole = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
-            server.Play("sdk", "ranka", newRole);
+            server.Play("sdk", "ranka", Server.Login);
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "ranka");
             a.Score = 1200;
             a.Ranks[(PsRankGroup.RANK_ALL, PsRankType.RANK_LADDER)] = 1500;
-            string output = server.Play("sdk", "rankb", newRole.Concat(new[] { "click RankBtn", "wait 2", "show",
+            string output = server.Play("sdk", "rankb", Server.Login.Concat(new[] { "click RankBtn", "wait 2", "show",
                 "click FlowerBtn", "wait 2", "show", "click ScoreBtn", "wait 1", "click HistoryBtn", "wait 2", "show" }).ToArray());
             Role b = server.Host.State.Roles.Values.Single(r => r.UserId == "rankb");
             string[] shows = output.Split("Camera/Center/RankPanel\n").Skip(1).ToArray();

@@ -11,7 +11,7 @@ namespace Game.Tests
             const string Fab = "Camera/Center/RunePanel/Fab/";
             using var server = new Server();
             string output = server.Play("sdk", "runeuser",
-                "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+                Server.Login,
                 "click RuneBtn", "wait 3", "click " + Fab + "blue0", "wait 1", "show",
                 "click " + Fab + "side/RuneChnage/sv/grid/rune0", "wait 1", "click Exit", "wait 2", "click RuneBtn", "wait 3",
                 "click RunePageBtn", "wait 1", "type " + Fab + "RuneSelect/pages/item0/name 攻击页", "wait 1",
@@ -42,7 +42,7 @@ namespace Game.Tests
         {
             using var server = new Server();
             string output = server.Play("sdk", "drawuser",
-                "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+                Server.Login,
                 "click LuckCJBtn", "wait 2", "click _oneBtn", "wait 2", "show", "click _oneBtn", "wait 1", "click _oneBtn", "wait 1",
                 "click _oneBtn", "wait 1", "click _oneBtn", "until 2 点券不足", "click _sureBtn", "click _exit", "wait 2",
                 "click RuneBtn", "wait 3", "click MakeBtn", "wait 2", "show");

@@ -14,10 +14,9 @@ namespace Game.Tests
             var state = server.Host.State;
             state.RoomPlayers = 1;
             state.FightSeconds = 5;
-            string[] newRole = { "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4" };
-            var fight = Task.Run(() => server.Play("sdk", "seasona", newRole.Concat(new[] { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1",
+            var fight = Task.Run(() => server.Play("sdk", "seasona", Server.Login.Concat(new[] { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1",
                 "click PiPeiInBtn", "wait 3", "click _matchingBtn", "until 40 okBtn", "click okBtn", "wait 3", "click back", "wait 4" }).ToArray()));
-            string first = server.Play("sdk", "seasonb", newRole.Concat(new[] { "click _SeasonBtn", "wait 2", "show" }).ToArray());
+            string first = server.Play("sdk", "seasonb", Server.Login.Concat(new[] { "click _SeasonBtn", "wait 2", "show" }).ToArray());
             fight.Wait(); // a won a fight: its score leads the ladder
             Role a = state.Roles.Values.Single(r => r.UserId == "seasona"), b = state.Roles.Values.Single(r => r.UserId == "seasonb");
             SeasonHandlers.End(state);

@@ -9,7 +9,7 @@ namespace Game.Tests
         public void DressBoughtWithGoldIsOwnedAndWornTooLittleGoldBuysNothing()
         {
             using var server = new Server();
-            string[] shows = server.Play("sdk", "shopuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+            string[] shows = server.Play("sdk", "shopuser", Server.Login,
                 "click ShopBtn", "wait 3", "click WingBtn", "wait 1", "show", "click _BuyBtn", "wait 1", "show", "click _payBtn", "wait 2",
                 "click Camera/Center/PopPanel/sureBtn", "wait 1", "show", "click ExitShopBtn", "wait 2", "click WeekBtn", "wait 3", "show").Split("\nCamera\n");
             const string row = "ShopPanel/ScrollView/Grid/item(Clone)/";

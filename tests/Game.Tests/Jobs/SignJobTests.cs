@@ -9,7 +9,7 @@ namespace Game.Tests
         public void FirstLoginDayTakenOnceLaterDayNotReachedSignInOnceADay()
         {
             using var server = new Server();
-            string[] shows = server.Play("sdk", "signuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip", "wait 4",
+            string[] shows = server.Play("sdk", "signuser", Server.Login,
                 "click LoginDay", "wait 2", "show", "click _GetBtn", "wait 2", "show", "click _item1", "wait 1", "show", "click _Exit", "wait 1",
                 "click SignBtn", "wait 2", "click _Signspr", "wait 2", "show", "click _Signspr", "wait 0.3", "show").Split("\nCamera\n");
             Assert.Contains("LoginMoreDay/_GetBtn/lab text=\"领取奖励\"", shows[1]);
