@@ -33,7 +33,7 @@ public class FrameworkTests
     }
 
     [Fact]
-    public void APopUpOverAScreenAndCloseUIOfEach()
+    public void APopUpOverAScreenAndCloseUIOfEachKeepsItForTheNextShow()
     {
         UIManager ui = Start();
         ui.ShowUI<TestScreen>(UI_SkinID.UI_Menu, UIAnchorType.Center);
@@ -41,17 +41,19 @@ public class FrameworkTests
         ui.ShowPopUI<NoticeProxy>(UI_SkinID.UI_Notice, i => ((NoticeProxy)i.m_ViewBaseProxy).InitNoticeOne("t", "text", null, "OK"));
         Run(0.2f);
         Assert.Equal(UI_SkinID.UI_Shop, ui.GetCurUISkinID());
-        Assert.True(ui.CheckUIOpenBySkinID(UI_SkinID.UI_Notice));
         Assert.Equal("text", NoticeProxy.Instance.mView._this.transform.Find("content").GetComponent<UILabel>().text);
         ui.CloseUI(UI_SkinID.UI_Notice);
-        Assert.Null(ui.GetUI(UI_SkinID.UI_Notice));
+        Assert.False(ui.CheckUIOpenBySkinID(UI_SkinID.UI_Notice));
         Assert.Equal(UI_SkinID.UI_Shop, ui.GetCurUISkinID());
         var menu = (TestScreen)ui.GetUI(UI_SkinID.UI_Menu).m_ViewBaseProxy;
+        var shop = (TestScreen)ui.GetUI(UI_SkinID.UI_Shop).m_ViewBaseProxy;
         ui.CloseUI(UI_SkinID.UI_Shop);
-        Run(0.1f);
-        Assert.Null(ui.GetUI(UI_SkinID.UI_Shop));
+        Assert.False(ui.CheckUIOpenBySkinID(UI_SkinID.UI_Shop));
         Assert.Equal(UI_SkinID.UI_Menu, ui.GetCurUISkinID());
         Assert.Equal(2, menu.opens);
+        ui.ShowUI<OtherScreen>(UI_SkinID.UI_Shop, UIAnchorType.Center);
+        Assert.Same(shop, ui.GetUI(UI_SkinID.UI_Shop).m_ViewBaseProxy); // the closed screen, shown again
+        Assert.Equal(2, shop.opens);
     }
 
     [Fact]

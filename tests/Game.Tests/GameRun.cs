@@ -7,6 +7,9 @@ using System.Linq;
 using System.Text;
 using GameServer;
 
+// The job tests run the game in real time in their own processes; one at a time keeps their timing.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Game.Tests
 {
     public sealed class Server : IDisposable
@@ -19,7 +22,7 @@ namespace Game.Tests
         readonly string prefs = Directory.CreateTempSubdirectory("prefs").FullName; // each test's games start with no settings kept
 
         // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
-        // A step is a command, a list of them, or a condition on what the server holds that is waited for (60 s at most) before the next commands.
+        // A step is a command, a list of them, or a condition on the server waited for (60 s at most) before the next commands.
         public string Play(string login, string account, params object[] steps)
         {
             var start = new ProcessStartInfo("dotnet")

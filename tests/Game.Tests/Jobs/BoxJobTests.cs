@@ -11,8 +11,7 @@ namespace Game.Tests
             using var server = new Server();
             server.Host.State.FightSeconds = 5;
             const string box0 = "click Camera/Center/WarehouseBox/boxes/_item0/_box", next = "click Camera/Center/GetGoodsPanel/_Next";
-            string[] shows = server.Play("sdk", "boxuser", "wait 4", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn", "wait 4", "click _skip",
-                "wait 4", "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 5", "click WareHouseBox", "wait 2", "show", // a whole free fight: the open-box guide opens the warehouse
+            string[] shows = server.Play("sdk", "boxuser", Server.Login, "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 5", "click WareHouseBox", "wait 2", "show", // after a whole free fight the open-box guide opens it
                 "click _skip", box0, "wait 2", "click _buybtn", "wait 2", next, "wait 1", next, "wait 1", next, "wait 2", "show",
                 "click Camera/Center/OpenBox/_close", "wait 1", box0, "wait 2", "click _buybtn", "wait 2", "show",
                 "click Camera/Center/PopNoKey/_rightbtn", "wait 1", "click _exitw", "wait 2", "click WeekBtn", "wait 3", "click _goldBtn", "wait 5", "show")

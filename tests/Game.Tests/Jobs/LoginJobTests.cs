@@ -27,5 +27,16 @@ namespace Game.Tests
             Assert.NotNull(server.Host.State.Accounts["inneruser"].Role);
             Assert.Contains("ChangeNamePanel/RandomNameBtn", output);
         }
+
+        [Fact]
+        public void RoleLeftUnnamedIsOfferedTheNameAgain()
+        {
+            using var server = new Server();
+            server.Play("sdk", "unnamed", "wait 4");
+            string output = server.Play("sdk", "unnamed", Server.Login, "show");
+            var role = server.Host.State.Roles.Values.Single(r => r.UserId == "unnamed");
+            Assert.DoesNotContain("玩家", role.Name);
+            Assert.Contains("MenuView/TweenTopLeft/NameLab text=\"" + role.Name + "\"", output);
+        }
     }
 }
