@@ -49,15 +49,7 @@ public class LivenessManager : FrameBase.Singleton<LivenessManager>, IJsonData
 
     public string GetBoxOpenStateSpr(int need)
     {
-        Liveness l = null;
-        for (int i = 0; i < mDatas.Count; i++)
-        {
-            if (mDatas[i].need == need)
-            {
-                l = mDatas[i];
-                break;
-            }
-        }
+        Liveness l = GetByNeed(need);
         if (l == null)
         {
             return string.Empty;
@@ -70,15 +62,7 @@ public class LivenessManager : FrameBase.Singleton<LivenessManager>, IJsonData
 
     public string GetBoxCloseStateSpr(int need)
     {
-        Liveness l = null;
-        for (int i = 0; i < mDatas.Count; i++)
-        {
-            if (mDatas[i].need == need)
-            {
-                l = mDatas[i];
-                break;
-            }
-        }
+        Liveness l = GetByNeed(need);
         if (l == null)
         {
             return string.Empty;
@@ -87,5 +71,17 @@ public class LivenessManager : FrameBase.Singleton<LivenessManager>, IJsonData
         {
             return l.closeSpr;
         }
+    }
+
+    private Liveness GetByNeed(int need)
+    {
+        for (int i = 0; i < mDatas.Count; i++)
+        {
+            if (mDatas[i].need == need)
+            {
+                return mDatas[i];
+            }
+        }
+        return null;
     }
 }
