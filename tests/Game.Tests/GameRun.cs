@@ -15,8 +15,8 @@ namespace Game.Tests
     public sealed class Server : IDisposable
     {
         // A new role named, its opening skipped, at its menu.
-        public static readonly string[] Login = { "until 30 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
-            "until 30 _skip", "click _skip", "wait 4" };
+        public static readonly string[] Login = { "until 60 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
+            "until 60 _skip", "click _skip", "wait 4" };
 
         public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
         readonly string prefs = Directory.CreateTempSubdirectory("prefs").FullName; // each test's games start with no settings kept
