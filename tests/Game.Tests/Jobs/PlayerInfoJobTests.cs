@@ -10,17 +10,17 @@ namespace Game.Tests
         public void OwnInfoSignPhotoHeadAndAnotherRolesInfoWithFlowers()
         {
             using var server = new Server();
+            server.Host.Take("--gift", "LOVE/202007|3");
             server.Play("sdk", "infoa", Server.Login);
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "infoa");
-            var account = server.Host.State.Accounts["infob"] = new Account { UserId = "infob", Password = "" };
-            Role b = server.Host.State.CreateRole(account);
-            b.Love = 3;
-            string output = server.Play("sdk", "infob", Server.Login.Concat(new[] {
+            string output = server.Play("sdk", "infob", Server.Login.Concat(new[] { // three love from a gift code, one sent as a flower
+                "click _ShareBtn", "wait 2", "type _codeInput LOVE", "click _codeBtn", "wait 2", "click sureBtn", "wait 1",
                 "click PlayerInfoBtn", "wait 3", "type Sign 天天向上", "wait 1", "click Picture0", "wait 1", "click PhoneBtn", "wait 2",
                 "click ExitBtn", "wait 2", "click PlayerInfoBtn", "wait 3", "show",
                 "click Picture0", "wait 1", "click del", "click D", "wait 1", "click ChangeHeadBtn", "wait 2",
                 "click Camera/Center/ChangeHead/faceGrid/1/spr", "click sure", "wait 2", "click ExitBtn", "wait 2",
                 "click RankBtn", "wait 2", "click item0", "wait 2", "show", "click sendflower", "wait 1", "click send", "wait 2" }).ToArray());
+            Role b = server.Host.State.Roles.Values.Single(r => r.UserId == "infob");
             string[] shows = output.Split("\nCamera\n").Skip(1).ToArray();
             Assert.Contains("BasicInfoBG/NameLab text=\"" + b.Name + "\"", shows[0]);
             Assert.Contains("BasicInfoBG/Sign/label text=\"天天向上\"", shows[0]);

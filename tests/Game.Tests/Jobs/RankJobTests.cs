@@ -1,6 +1,5 @@
 using System.Linq;
 using GameServer;
-using Protocol;
 using Xunit;
 
 namespace Game.Tests
@@ -11,10 +10,11 @@ namespace Game.Tests
         public void RankListsBothRolesInOrderPerTypeAndPeriod()
         {
             using var server = new Server();
-            server.Play("sdk", "ranka", Server.Login);
+            server.Host.State.RoomPlayers = 1;
+            server.Host.State.FightSeconds = 5;
+            server.Play("sdk", "ranka", [.. Server.Login, "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1", "click PiPeiInBtn", "wait 3",
+                "click _matchingBtn", "until 40 okBtn", "click okBtn", "wait 3"]); // a 3v3 won: the ladder's 30
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "ranka");
-            a.Score = 1200;
-            a.Ranks[(PsRankGroup.RANK_ALL, PsRankType.RANK_LADDER)] = 1500;
             string output = server.Play("sdk", "rankb", Server.Login.Concat(new[] { "click RankBtn", "wait 2", "show",
                 "click FlowerBtn", "wait 2", "show", "click ScoreBtn", "wait 1", "click HistoryBtn", "wait 2", "show" }).ToArray());
             Role b = server.Host.State.Roles.Values.Single(r => r.UserId == "rankb");
@@ -22,12 +22,12 @@ namespace Game.Tests
             Assert.Equal(3, shows.Length);
             string grid = "RankPanel/body/scroll/grid/";
             Assert.Contains(grid + "item0/name text=\"" + a.Name + "\"", shows[0]);
-            Assert.Contains(grid + "item0/value text=\"1200\"", shows[0]);
+            Assert.Contains(grid + "item0/value text=\"30\"", shows[0]);
             Assert.Contains(grid + "item1/name text=\"" + b.Name + "\"", shows[0]);
             Assert.Contains("RankPanel/body/self/rank text=\"2\"", shows[0]);
             Assert.DoesNotContain(grid + "item", shows[1]); // nobody has received flowers
             Assert.Contains("RankPanel/body/self/rank text=\"未上榜\"", shows[1]);
-            Assert.Contains(grid + "item0/value text=\"1500\"", shows[2]); // the all-time ladder, asked anew
+            Assert.Contains(grid + "item0/value text=\"30\"", shows[2]); // the all-time ladder, asked anew
         }
     }
 }

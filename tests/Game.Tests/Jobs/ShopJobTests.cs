@@ -22,11 +22,12 @@ namespace Game.Tests
             var role = server.Host.State.Roles.Values.Single(r => r.UserId == "shopuser");
             Assert.Equal(1, role.Dresses.Single(d => d.dressId == "102001").dressing);
 
-            role.Gold = 100;
-            string output = server.Play("sdk", "shopuser", "wait 6", "click ShopBtn", "wait 3", "click Body", "wait 1", "click _BuyBtn", "wait 1", "show");
+            // 花纹 for 400 of the 700 left, then 金蛇 for 500 is too dear
+            string output = server.Play("sdk", "shopuser", "until 60 ShopBtn", "click ShopBtn", "wait 3", "click Body", "wait 1", "click _BuyBtn", "wait 1",
+                "click _payBtn", "wait 2", "click Camera/Center/PopPanel/sureBtn", "wait 1", "click SkinBtn", "wait 1", "click item#3", "wait 1", "click _BuyBtn", "wait 1", "show");
             Assert.Contains("PopNotEnoughBG/_desLab text=\"金币不足,是否去充值\"", output);
-            Assert.Equal(100, role.Gold);
-            Assert.DoesNotContain(role.Dresses, d => d.dressId == "121019");
+            Assert.Equal(300, role.Gold);
+            Assert.DoesNotContain(role.Dresses, d => d.dressId == "101014");
         }
     }
 }
