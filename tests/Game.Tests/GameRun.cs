@@ -17,12 +17,15 @@ namespace Game.Tests
         // A new role named, its opening skipped, at its menu.
         public static readonly string[] Login = { "until 60 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
             "until 60 _skip", "click _skip", "wait 4" };
+        // From the menu, a 3v3 matched and played to its end (a room of one wins it against the AI snakes).
+        public static readonly string[] Fight3v3 = { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1", "click PiPeiInBtn", "wait 3",
+            "click _matchingBtn", "until 40 okBtn", "click okBtn", "wait 3" };
 
         public readonly ServerHost Host = ServerHost.Start("127.0.0.1", 0, 0);
         readonly string prefs = Directory.CreateTempSubdirectory("prefs").FullName; // each test's games start with no settings kept
 
-        // Runs the game with the given login mode and phone account, types the commands, then quits; returns its output.
-        // A step is a command, a list of them, or a condition on the server waited for (60 s at most) before the next commands.
+        // Runs the game (login mode, phone account), types the steps, quits; returns its output. A step is a command, a list
+        // of them, or a condition on the server waited for (60 s at most) before the next commands.
         public string Play(string login, string account, params object[] steps)
         {
             var start = new ProcessStartInfo("dotnet")
@@ -74,7 +77,7 @@ namespace Game.Tests
             while (!holds() && bound.Elapsed.TotalSeconds < 60) System.Threading.Thread.Sleep(100);
         }
 
-        // The user's role is online at its menu: the menu has asked for its role, which took the bulletins due at login.
+        // The user's role is at its menu: the menu asked for its role, taking the bulletins due at login.
         public Func<bool> AtMenu(string user) => () =>
         {
             lock (Host.State) return Host.State.Sessions.Values.Any(s => s.Role.UserId == user && !s.Role.BulletinsDue);

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -13,8 +12,7 @@ namespace Game.Tests
         public async Task WorldLinesFacesAndVoiceReachBothPlayers()
         {
             using var server = new Server();
-            // A sends an empty line (refused), a line once B is at its menu, and a voice message after B's face and the chat's
-            // 10 s between lines; B sees the line on its menu's ticker, opens the chat, sends a face and plays A's voice.
+            // A: an empty line (refused), a line, a voice (10 s later, as the chat allows); B: the ticker, a face, A's voice.
             var a = Task.Run(() => server.Play("sdk", "chata", [.. Server.Login, "click _WordChat", "wait 1", "click SendBtn", server.AtMenu("chatb"),
                 "type SendInput 你好", "click SendBtn", "wait 10", "until 60 " + Rows + "w1/L/L_face", "drag WorldVoice 0 0",
                 "until 20 " + Rows + "w2/R/R_Voice", "show"]));

@@ -17,8 +17,8 @@ namespace Game.Tests
             server.Host.State.FightSeconds = 10;
             string[] match = button == "HappyBtn" ? new[] { "click HappyBtn" } : button == "AwardBtn" ? new[] { "click AwardBtn", "wait 2", "click startBtn" }
                 : new[] { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1", "click " + button, "wait 3", "click _matchingBtn" };
-            string output = server.Play("sdk", button, Server.Login
-                .Concat(match).Concat(new[] { "wait 6", "show", "drag ball 0 100", "wait 12", "click okBtn", "wait 3", "show", "click back", "wait 4", "show" }).ToArray());
+            string output = server.Play("sdk", button, Server.Login, match,
+                "wait 6", "show", "drag ball 0 100", "wait 12", "click okBtn", "wait 3", "show", "click back", "wait 4", "show");
             var role = server.Host.State.Roles.Values.Single(r => r.UserId == button);
             Assert.Contains("Camera/Center/" + main + "/", output);
             Assert.Matches(shown, output);

@@ -11,14 +11,14 @@ namespace Game.Tests
         public async Task AddedFriendGetsPrivateLineOnly()
         {
             using var server = new Server();
-            // B waits on its menu for a private line (its chat's red dot), then reads its world tab and its private tab.
+            // B waits for a private line (its chat's red dot), then reads its world and private tabs.
             var playB = Task.Run(() => server.Play("sdk", "friendb", [.. Server.Login, "until 90 TweenBottomLeftChat/ChatNotice",
                 "click _WordChat", "wait 1", "show", "click SiLiaoBtn", "wait 1",
                 "click Camera/Center/ChatPanel/Win/SiLiaoBG/List/_gridList/_FriendItem/_btnpre", "wait 1", "show"]));
             server.Until(server.AtMenu("friendb"));
             var roles = server.Host.State.Roles.Values;
             var b = roles.Single(r => r.UserId == "friendb");
-            // A adds B by the id B's info shows, opens a private chat from the friends list, sends an empty line (refused) and a line.
+            // A adds B by the id B's info shows and sends it an empty line (refused) and a line.
             string outA = server.Play("sdk", "frienda", [.. Server.Login, "click FriendsBtn", "wait 1", "type _searchInput friendb",
                 "click _addBtn", "wait 1", "show", "click Camera/Center/SocialPanel/_grid/friend0/_chat", "wait 2", "click _sendBtn",
                 "type _input 悄悄话", "click _sendBtn", "wait 2"]);

@@ -17,7 +17,7 @@ namespace Game.Tests
                 "until 40 snakeName(Clone)/name", "wait 2", "show"]));
             server.Until(server.AtMenu("mate"));
             var b = server.Host.State.Roles.Values.Single(r => r.UserId == "mate");
-            // The lead follows the mate, matches alone and cancels, invites the mate, says hello in the team chat and matches.
+            // The lead follows the mate, matches and cancels, invites the mate, says hello to the team and matches.
             string leader = server.Play("sdk", "lead", [.. Server.Login, "click FriendsBtn", "wait 1", "type _searchInput " + b.RoleId,
                 "click _addBtn", "wait 1", "click Camera/Center/SocialPanel/_exit", "wait 1", "click FightBtn", "wait 1", "click _FightTiShiClose",
                 "wait 1", "click PiPeiInBtn", "wait 3", "click _matchingBtn", "wait 4", "click _CanelMatch", "wait 2", "show",

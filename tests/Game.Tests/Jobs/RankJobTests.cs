@@ -12,11 +12,10 @@ namespace Game.Tests
             using var server = new Server();
             server.Host.State.RoomPlayers = 1;
             server.Host.State.FightSeconds = 5;
-            server.Play("sdk", "ranka", [.. Server.Login, "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1", "click PiPeiInBtn", "wait 3",
-                "click _matchingBtn", "until 40 okBtn", "click okBtn", "wait 3"]); // a 3v3 won: the ladder's 30
+            server.Play("sdk", "ranka", Server.Login, Server.Fight3v3); // a 3v3 won: the ladder's 30
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "ranka");
-            string output = server.Play("sdk", "rankb", Server.Login.Concat(new[] { "click RankBtn", "wait 2", "show",
-                "click FlowerBtn", "wait 2", "show", "click ScoreBtn", "wait 1", "click HistoryBtn", "wait 2", "show" }).ToArray());
+            string output = server.Play("sdk", "rankb", Server.Login, "click RankBtn", "wait 2", "show",
+                "click FlowerBtn", "wait 2", "show", "click ScoreBtn", "wait 1", "click HistoryBtn", "wait 2", "show");
             Role b = server.Host.State.Roles.Values.Single(r => r.UserId == "rankb");
             string[] shows = output.Split("Camera/Center/RankPanel\n").Skip(1).ToArray();
             Assert.Equal(3, shows.Length);

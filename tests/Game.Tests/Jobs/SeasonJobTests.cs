@@ -14,9 +14,8 @@ namespace Game.Tests
             var state = server.Host.State;
             state.RoomPlayers = 1;
             state.FightSeconds = 5;
-            var fight = Task.Run(() => server.Play("sdk", "seasona", Server.Login.Concat(new[] { "click FightBtn", "wait 1", "click _FightTiShiClose", "wait 1",
-                "click PiPeiInBtn", "wait 3", "click _matchingBtn", "until 40 okBtn", "click okBtn", "wait 3", "click back", "wait 4" }).ToArray()));
-            string first = server.Play("sdk", "seasonb", Server.Login.Concat(new[] { "click _SeasonBtn", "wait 2", "show" }).ToArray());
+            var fight = Task.Run(() => server.Play("sdk", "seasona", Server.Login, Server.Fight3v3, "click back", "wait 4"));
+            string first = server.Play("sdk", "seasonb", Server.Login, "click _SeasonBtn", "wait 2", "show");
             fight.Wait(); // a won a fight: its score leads the ladder
             Role a = state.Roles.Values.Single(r => r.UserId == "seasona"), b = state.Roles.Values.Single(r => r.UserId == "seasonb");
             SeasonHandlers.End(state);
