@@ -8,7 +8,8 @@ namespace FrameBase
     /// Loads, shows and closes the screens (ShowUI) and pop-ups (ShowPopUI). A screen shown with
     /// isLater becomes the current one; the one it covers is kept and reopened when it closes. One
     /// shown without isLater lies over the current one, which is reopened when the last such closes.
-    /// A closed screen is hidden and kept, its proxy with it, and shown again by the next ShowUI.
+    /// A closed screen is hidden and kept, its proxy with it, and shown again by the next ShowUI;
+    /// a closed pop-up is destroyed, so its next ShowPopUI makes it afresh.
     /// </summary>
     public class UIManager : SingletonExtendMono<UIManager>
     {
@@ -191,6 +192,11 @@ namespace FrameBase
             }
             if (info.m_ViewBaseProxy == null)
             {
+                DestroyUI(info);
+            }
+            else if (info.m_IsPop)
+            {
+                info.m_ViewBaseProxy.OnClose();
                 DestroyUI(info);
             }
             else

@@ -33,7 +33,7 @@ public class FrameworkTests
     }
 
     [Fact]
-    public void APopUpOverAScreenAndCloseUIOfEachKeepsItForTheNextShow()
+    public void APopUpOverAScreenIsMadeAfreshAfterCloseUIAndAClosedScreenIsKept()
     {
         UIManager ui = Start();
         ui.ShowUI<TestScreen>(UI_SkinID.UI_Menu, UIAnchorType.Center);
@@ -42,8 +42,13 @@ public class FrameworkTests
         Run(0.2f);
         Assert.Equal(UI_SkinID.UI_Shop, ui.GetCurUISkinID());
         Assert.Equal("text", NoticeProxy.Instance.mView._this.transform.Find("content").GetComponent<UILabel>().text);
+        NoticeProxy notice = NoticeProxy.Instance;
         ui.CloseUI(UI_SkinID.UI_Notice);
-        Assert.False(ui.CheckUIOpenBySkinID(UI_SkinID.UI_Notice));
+        Assert.Null(ui.GetUI(UI_SkinID.UI_Notice));
+        ui.ShowPopUI<NoticeProxy>(UI_SkinID.UI_Notice);
+        Run(0.2f);
+        Assert.NotSame(notice, ui.GetUI(UI_SkinID.UI_Notice).m_ViewBaseProxy); // a closed pop-up, made afresh
+        ui.CloseUI(UI_SkinID.UI_Notice);
         Assert.Equal(UI_SkinID.UI_Shop, ui.GetCurUISkinID());
         var menu = (TestScreen)ui.GetUI(UI_SkinID.UI_Menu).m_ViewBaseProxy;
         var shop = (TestScreen)ui.GetUI(UI_SkinID.UI_Shop).m_ViewBaseProxy;
