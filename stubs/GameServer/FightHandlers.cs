@@ -1,4 +1,4 @@
-// Server stand-in: the fight rooms: each role's snake moved by its own moves, AI snakes in a room of one, towers and crystals, the circle, the end and its results.
+// Server stand-in: the fight rooms: each role's snake moved by its own moves, AI snakes in a room of one, towers and crystals, the circle, the end and its results, the way back into a fight still running.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,7 +43,7 @@ namespace GameServer
 
     public static class FightHandlers
     {
-        const int StateId = 1207, FightShowId = 1126, PubgJoinId = 1135, CircleMoveId = 1136, BattleOverId = 1140;
+        const int StateId = 1207, FightShowId = 1126, PubgJoinId = 1135, CircleMoveId = 1136, BattleOverId = 1140, BattleReplyId = 1232;
         const float Tick = 0.1f, Speed = 60f, MapLength = 1000f;
 
         static readonly Dictionary<Session, Fight> Fights = new Dictionary<Session, Fight>();
@@ -120,7 +120,17 @@ namespace GameServer
             }
         }
 
-        /// <summary>A connection enters its role's fight (a fight of its own when the role was matched into none of this type); the first one starts it.</summary>
+        /// <summary>Offers the role's fight that still runs (GcBattleReply: its type, this game server as "host:port"); false when none runs.</summary>
+        public static bool Offer(ServerState state, Session s)
+        {
+            Fight f = s.Role?.Fight;
+            if (f == null || f.Timer == null || f.Over) return false;
+            s.Send(BattleReplyId, new GcBattleReply { type = f.Type, serverInfo = state.GameHost + ":" + state.GamePort });
+            return true;
+        }
+
+        /// <summary>A connection enters its role's fight (a fight of its own when the role was matched into none of this type, or back into
+        /// the one it left while that still runs); the first one starts it.</summary>
         static void Enter(ServerState state, Session s, CbEnterBattleRoom m)
         {
             Role role;
@@ -149,7 +159,8 @@ namespace GameServer
         }
 
         /// <summary>A tick: snakes go forward (AIs turn now and then, all turn back at the map's edge), the first blue tower loses health,
-        /// the state goes to every connection still there; at the end the roles get their results and the connections the end.</summary>
+        /// the state goes to every connection still there; the fight runs its length whether its roles' games are there or not; at the end
+        /// all its roles get their results and the connections the end.</summary>
         static void Step(ServerState state, Fight f)
         {
             GcMapElementStateUpdate msg = new GcMapElementStateUpdate();
@@ -184,7 +195,7 @@ namespace GameServer
                         s.Send(CircleMoveId, new GcCircleMove { x = 500, y = 500, r = 150, time = 10, stopTime = 10 });
                     s.Send(StateId, msg);
                 }
-                f.Over = f.Time >= f.Seconds || to.Count == 0;
+                f.Over = f.Time >= f.Seconds;
                 if (!f.Over) return;
                 f.Timer.Dispose();
             }
@@ -192,7 +203,7 @@ namespace GameServer
             lock (state)
             {
                 foreach (Role r in f.Roles) if (r.Fight == f) r.Fight = null;
-                if (to.Count > 0) Results(f);
+                Results(f);
             }
             foreach (Session s in to) s.Send(BattleOverId, null);
         }

@@ -44,6 +44,7 @@ namespace GameServer
             ActivityHandlers.Tell(s);
             ChatHandlers.Tell(s);
             RuneHandlers.Tell(s);
+            FightHandlers.Offer(state, s);
         }
 
         /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed.</summary>

@@ -1,4 +1,4 @@
-// Server stand-in: teams per room type, invitations, matching that fills a room (and makes its fight), cancel, member removal, team mates for team chat.
+// Server stand-in: the battle check (the countdown, or the offer of the role's fight still running), teams per room type, invitations, matching that fills a room (and makes its fight), cancel, member removal, team mates for team chat.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +33,7 @@ namespace GameServer
 
         public static void Register(GameTcpServer server, ServerState state)
         {
-            server.On<CgRoomCancel>(CheckId, (s, m) => { if (s.Role != null) s.Send(CountdownId, null); });
+            server.On<CgRoomCancel>(CheckId, (s, m) => { if (s.Role != null && !FightHandlers.Offer(state, s)) s.Send(CountdownId, null); });
             server.On<CgRoomTeamCreate>((s, m) => Create(state, s, m.type));
             server.On<CgRoomInvite>((s, m) => Invite(state, s, m.roleId));
             server.On<CgRoomInviteAgree>((s, m) => Agree(state, s, m.teamId));
