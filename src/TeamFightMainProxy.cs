@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The fight's main screen (team and single rooms): kills, the fight's time, and its parts: the
-/// rank list, the mini map, the item notice and the damage numbers.
+/// rank list, the mini map, the item notice, the damage numbers and the team fight's scoreboard.
+/// Kill counts come with each death (GcRoomFightCountUpdate).
 /// </summary>
 public class TeamFightMainProxy : BaseViewProxy
 {
@@ -51,6 +52,11 @@ public class TeamFightMainProxy : BaseViewProxy
         {
             UIEventListener.Get(mMainView._speed.gameObject).onPress += OnPressSpeed;
         }
+        if (mMainView._rankBtn != null)
+        {
+            UIEventListener.Get(mMainView._rankBtn).onClick = OnClickRankBtn;
+        }
+        Singleton<EventManager>.Instance.AddEventListener(GameEventDefine.Action_TeamFightKillCount, UpdateKillCount);
         mView.SetUpdateDelegate(UpdateTime);
         OnOpen();
     }
@@ -58,6 +64,31 @@ public class TeamFightMainProxy : BaseViewProxy
     private void OnPressSpeed(GameObject go, bool pressed)
     {
         Singleton<SceneSnakeManager>.Instance.SendSpeedUp(pressed);
+    }
+
+    /// <summary>Opens the scoreboard, or closes it when open.</summary>
+    private void OnClickRankBtn(GameObject go)
+    {
+        if (SingletonExtendMono<UIManager>.Instance.CheckUIOpenBySkinID(UI_SkinID.UI_TeamRank))
+        {
+            SingletonExtendMono<UIManager>.Instance.CloseUI(UI_SkinID.UI_TeamRank);
+        }
+        else
+        {
+            SingletonExtendMono<UIManager>.Instance.ShowPopUI<TeamRankProxy>(UI_SkinID.UI_TeamRank, TeamRankShown);
+        }
+    }
+
+    /// <summary>The open scoreboard asks the fight for the room's counts (GcRoomFightShow fills it).</summary>
+    private void TeamRankShown(UIInfo info)
+    {
+        Singleton<NetMessageSendManager>.Instance.SendNullMessage<CgRoomFightShow>(1125, Singleton<SceneSnakeManager>.Instance.mFightSocket);
+    }
+
+    private void UpdateKillCount(object obj)
+    {
+        GcRoomFightCountUpdate data = obj as GcRoomFightCountUpdate;
+        SetFightDataInfo(data.team);
     }
 
     private void UpdateTime()
@@ -105,6 +136,7 @@ public class TeamFightMainProxy : BaseViewProxy
     public override void OnDestroy()
     {
         mData.UnRegistMessageHandler();
+        Singleton<EventManager>.Instance.RemoveEventListener(GameEventDefine.Action_TeamFightKillCount, UpdateKillCount);
         if (mRank != null)
         {
             mRank.OnDestroy();

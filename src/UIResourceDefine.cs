@@ -33,6 +33,7 @@ public class UIResourceDefine
         { UI_SkinID.UI_Shop,"ShopPanel"},
         { UI_SkinID.UI_Notice,"NoticePanel"},
         {UI_SkinID.UI_TeamFightMain,"TeamFightMainView"},
+        {UI_SkinID.UI_TeamRank,"TeamRankView"},
         {UI_SkinID.UI_Chat,"ChatPanel"},
         {UI_SkinID.UI_ChangeName,"ChangeNamePanel"},
         {UI_SkinID.UI_VicPre,"FightVic"},

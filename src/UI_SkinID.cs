@@ -84,6 +84,7 @@ public enum UI_SkinID
     UI_SocialPanel,
     UI_TastPre,
     UI_TeamFightMain,
+    UI_TeamRank,
     UI_TipSpr,
     UI_Tips,
     UI_VicPre,

@@ -1,4 +1,4 @@
-// Server stand-in: the fight rooms: each role's snake moved by its own moves, AI snakes in a room of one, towers and crystals, the circle, the end and its results.
+// Server stand-in: the fight rooms: each role's snake moved by its own moves, AI snakes in a room of one, deaths, rebirths and kill counts, towers and crystals, the circle, the end and its results.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -24,6 +24,7 @@ namespace GameServer
         public Fight Fight;
         /// <summary>Records of the fights played to their end.</summary>
         public int Rounds, Mvp, ItemWins;
+        public int Kills;
         public long FightScore;
     }
 
@@ -36,6 +37,13 @@ namespace GameServer
         public readonly List<PsMapElement> Snakes = new List<PsMapElement>();
         public readonly List<PsMapTower> Towers = new List<PsMapTower>();
         public readonly List<PsMapCrystal> Crystals = new List<PsMapCrystal>();
+        /// <summary>Each snake's start, its body as the game draws it (its last head positions, head first, as many as its length),
+        /// while dead the time it is reborn, and its kills and deaths in the room's counts.</summary>
+        public readonly Dictionary<PsMapElement, (float x, float y)> Starts = new Dictionary<PsMapElement, (float x, float y)>();
+        public readonly Dictionary<PsMapElement, List<(float x, float y)>> Bodies = new Dictionary<PsMapElement, List<(float x, float y)>>();
+        public readonly Dictionary<PsMapElement, float> Rebirths = new Dictionary<PsMapElement, float>();
+        public readonly Dictionary<PsMapElement, PsFightCountMember> Members = new Dictionary<PsMapElement, PsFightCountMember>();
+        public PsFightCountTeam Counts;
         public float Time, Seconds;
         public Timer Timer;
         public bool Over;
@@ -43,8 +51,8 @@ namespace GameServer
 
     public static class FightHandlers
     {
-        const int StateId = 1207, FightShowId = 1126, PubgJoinId = 1135, CircleMoveId = 1136, BattleOverId = 1140;
-        const float Tick = 0.1f, Speed = 60f, MapLength = 1000f;
+        const int StateId = 1207, FightShowId = 1126, CountUpdateId = 1127, PubgJoinId = 1135, CircleMoveId = 1136, BattleOverId = 1140;
+        const float Tick = 0.1f, Speed = 60f, MapLength = 1000f, RebirthSeconds = 3f;
 
         static readonly Dictionary<Session, Fight> Fights = new Dictionary<Session, Fight>();
         static readonly Random Rand = new Random();
@@ -55,6 +63,7 @@ namespace GameServer
             server.On<CbEnterBattleRoom>((s, m) => Enter(state, s, m));
             server.On<CgMapElementMove>((s, m) => Own(s, e => e.angle = m.angle));
             server.On<CgMapElementSpeedup>((s, m) => Own(s, e => e.speedUp = m.isSpeedup));
+            server.On<CgRoomFightShow>((s, m) => Show(s));
         }
 
         /// <summary>Changes the snake of the role that sent the request.</summary>
@@ -64,6 +73,14 @@ namespace GameServer
             lock (Fights) Fights.TryGetValue(s, out f);
             PsMapElement e;
             if (f != null) lock (f) if (f.Own.TryGetValue(s, out e)) change(e);
+        }
+
+        /// <summary>The room's kills and deaths, to the connection that asks (the team fight's scoreboard opening).</summary>
+        static void Show(Session s)
+        {
+            Fight f;
+            lock (Fights) Fights.TryGetValue(s, out f);
+            if (f != null) lock (f) s.Send(FightShowId, new GcRoomFightShow { team = Team(f) });
         }
 
         /// <summary>The fight of a room the matching filled: the first team red, then teams red while red holds half the players at most, the rest blue.</summary>
@@ -134,21 +151,63 @@ namespace GameServer
             }
             lock (f) f.Own[s] = role.Snake;
             lock (Fights) Fights[s] = f;
-            if (m.type == PsRoomType.MATCH) s.Send(FightShowId, new GcRoomFightShow { team = Team(f) });
+            if (m.type == PsRoomType.MATCH) lock (f) s.Send(FightShowId, new GcRoomFightShow { team = Team(f) });
             if (m.type == PsRoomType.PUBG)
                 s.Send(PubgJoinId, new GcPubgJoin { x = 500, y = 500, r = 500, newX = 500, newY = 500, newR = 300, nextR = 150, isMove = false, time = ServerState.NowMs() + 5000 });
             if (f.Timer == null) f.Timer = new Timer(_ => Step(state, f), null, 0, (int)(Tick * 1000));
         }
 
+        /// <summary>The room's kill and death counts, a member a snake, made the first time they are asked for.</summary>
         static PsFightCountTeam Team(Fight f)
         {
-            PsFightCountTeam team = new PsFightCountTeam();
+            if (f.Counts != null) return f.Counts;
+            f.Counts = new PsFightCountTeam();
             foreach (PsMapElement e in f.Snakes)
-                (e.camp == PsCampType.CAMP_RED ? team.reds : team.blues).Add(new PsFightCountMember { roleInfo = new PsRoleInfo { roleId = e.roleId, name = e.name } });
-            return team;
+            {
+                f.Members[e] = new PsFightCountMember { roleInfo = new PsRoleInfo { roleId = e.roleId, name = e.name } };
+                (e.camp == PsCampType.CAMP_RED ? f.Counts.reds : f.Counts.blues).Add(f.Members[e]);
+            }
+            return f.Counts;
         }
 
-        /// <summary>A tick: snakes go forward (AIs turn now and then, all turn back at the map's edge), the first blue tower loses health,
+        /// <summary>Each living snake whose head meets another camp's snake (in a room of one camp any other snake), its head within
+        /// both radii of the other's body, dies: the other's owner gets the kill and its camp the kill count. True when one died.</summary>
+        static bool Collide(Fight f)
+        {
+            bool died = false;
+            foreach (PsMapElement e in f.Snakes.Where(e => !e.dead))
+            {
+                bool oneCamp = f.Snakes.All(o => o.camp == e.camp);
+                PsMapElement killer = f.Snakes.FirstOrDefault(o => o != e && !o.dead && (oneCamp || o.camp != e.camp) && Meets(e, o, f.Bodies[o]));
+                if (killer == null) continue;
+                e.dead = true;
+                f.Rebirths[e] = f.Time + RebirthSeconds;
+                PsFightCountTeam team = Team(f);
+                if (killer.camp == PsCampType.CAMP_RED) team.redKillCount++;
+                else team.blueKillCount++;
+                f.Members[killer].koCount++;
+                f.Members[e].deathCount++;
+                died = true;
+            }
+            return died;
+        }
+
+        /// <summary>Whether e's head is within both radii of the line through the other's body points.</summary>
+        static bool Meets(PsMapElement e, PsMapElement other, List<(float x, float y)> body)
+        {
+            for (int i = 0; i < body.Count; i++)
+            {
+                (float x, float y) a = body[i], b = body[Math.Min(i + 1, body.Count - 1)];
+                float dx = b.x - a.x, dy = b.y - a.y, lengthSquared = dx * dx + dy * dy;
+                float t = lengthSquared == 0 ? 0 : Math.Clamp(((e.x - a.x) * dx + (e.y - a.y) * dy) / lengthSquared, 0, 1);
+                float px = a.x + t * dx - e.x, py = a.y + t * dy - e.y;
+                if (px * px + py * py <= (e.r + other.r) * (e.r + other.r)) return true;
+            }
+            return false;
+        }
+
+        /// <summary>A tick: snakes go forward (AIs turn now and then, all turn back at the map's edge), a head meeting another snake dies
+        /// (the room is sent its counts) and is reborn at its start after a few seconds, the first blue tower loses health,
         /// the state goes to every connection still there; at the end the roles get their results and the connections the end.</summary>
         static void Step(ServerState state, Fight f)
         {
@@ -160,13 +219,28 @@ namespace GameServer
                 f.Time += Tick;
                 foreach (PsMapElement e in f.Snakes)
                 {
+                    if (!f.Starts.ContainsKey(e))
+                    {
+                        f.Starts[e] = (e.x, e.y);
+                        f.Bodies[e] = new List<(float x, float y)>();
+                    }
+                    if (e.dead && f.Time < f.Rebirths[e]) continue;
+                    if (e.dead)
+                    {
+                        e.dead = false;
+                        (e.x, e.y) = f.Starts[e];
+                        f.Bodies[e].Clear();
+                    }
                     if (e.roleId.Length == 0 && Rand.Next(20) == 0) e.angle = (e.angle + Rand.Next(-60, 61) + 360) % 360;
                     double rad = e.angle * Math.PI / 180;
                     float x = e.x + (float)Math.Cos(rad) * Speed * (e.speedUp ? 2 : 1) * Tick;
                     float y = e.y + (float)Math.Sin(rad) * Speed * (e.speedUp ? 2 : 1) * Tick;
                     if (x < 10 || y < 10 || x > MapLength - 10 || y > MapLength - 10) e.angle = (e.angle + 180) % 360;
                     else { e.x = x; e.y = y; }
+                    f.Bodies[e].Insert(0, (e.x, e.y));
+                    if (f.Bodies[e].Count > e.length) f.Bodies[e].RemoveAt(e.length);
                 }
+                bool died = Collide(f);
                 foreach (PsMapTower t in f.Towers)
                     if (t.camp == PsCampType.CAMP_BLUE && t.hp > 0 && (int)(f.Time * 10) % 10 == 0) { t.hp = Math.Max(0, t.hp - 100); break; }
                 msg.elements.AddRange(f.Snakes);
@@ -183,6 +257,7 @@ namespace GameServer
                     if (f.Type == PsRoomType.PUBG && Math.Abs(f.Time - 5f) < Tick / 2)
                         s.Send(CircleMoveId, new GcCircleMove { x = 500, y = 500, r = 150, time = 10, stopTime = 10 });
                     s.Send(StateId, msg);
+                    if (died) s.Send(CountUpdateId, new GcRoomFightCountUpdate { team = Team(f) });
                 }
                 f.Over = f.Time >= f.Seconds || to.Count == 0;
                 if (!f.Over) return;
@@ -209,7 +284,7 @@ namespace GameServer
 
         /// <summary>Each role's result: in FIGHT and MATCH the camp with more tower and crystal health left wins, elsewhere the longest snakes;
         /// a win gives 80 experience (60 else) and 50 gold (20 else), in a team room 10 experience more; FIGHT, MATCH and PUBG move the score
-        /// by +30 or -10 (not below 0); the records count the round, an item room's win and the mvp (the winning camp's longest snake).</summary>
+        /// by +30 or -10 (not below 0); the records count the round, the kills, an item room's win and the mvp (the winning camp's longest snake).</summary>
         static void Results(Fight f)
         {
             bool team = f.Type == PsRoomType.FIGHT || f.Type == PsRoomType.MATCH;
@@ -222,6 +297,7 @@ namespace GameServer
                 r.Gold += won ? 50 : 20;
                 if (team || f.Type == PsRoomType.PUBG) r.Score = Math.Max(0, r.Score + (won ? 30 : -10));
                 r.Rounds++;
+                r.Kills += f.Members.Values.Where(m => m.roleInfo.roleId == r.RoleId).Sum(m => m.koCount);
                 if (won && f.Type == PsRoomType.ITEM) r.ItemWins++;
                 if (won && f.Snakes.First(x => x.camp == e.camp && !f.Snakes.Any(y => y.camp == e.camp && y.length > x.length)) == e) r.Mvp++;
                 r.FightScore = Math.Max(r.FightScore, r.Score);

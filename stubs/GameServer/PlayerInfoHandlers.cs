@@ -15,7 +15,7 @@ namespace GameServer
         /// <summary>Photo slots 0-3: the picture (base64 as sent), null when empty.</summary>
         public readonly string[] Photos = new string[4];
 
-        public PsRoleDetail Detail() { return new PsRoleDetail { flowers = Flowers, fightScore = FightScore, mvp = Mvp, roundCount = Rounds }; }
+        public PsRoleDetail Detail() { return new PsRoleDetail { flowers = Flowers, fightScore = FightScore, mvp = Mvp, roundCount = Rounds, killNum = Kills }; }
     }
 
     public static class PlayerInfoHandlers
