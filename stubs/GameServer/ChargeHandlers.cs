@@ -1,6 +1,7 @@
-// Server stand-in: charges paid on the phone (Charge and MonthlyCard tables), monthly cards' daily diamonds, the first-charge gift, share and ad rewards, gift codes.
+// Server stand-in: charges paid on the phone (Charge and MonthlyCard tables), monthly cards' daily diamonds and the month-card heads, the first-charge gift, share and ad rewards, gift codes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Protocol;
 
 namespace GameServer
@@ -28,6 +29,7 @@ namespace GameServer
         const long Day = 86400000L;
         static readonly List<Charge> Charges = Tables.Load<Charge>("Charge");
         static readonly List<MonthlyCard> Cards = Tables.Load<MonthlyCard>("MonthlyCard");
+        static readonly List<Face> Faces = Tables.Load<Face>("Face");
 
         public static void Register(GameTcpServer server, ServerState state)
         {
@@ -65,6 +67,14 @@ namespace GameServer
             s.Send(table);
             s.Send(Info(s.Role));
             s.Send(new GcRoleShare { today = Today(s.Role).ShareToday, totle = s.Role.ShareTotal });
+            SendFaces(s);
+        }
+
+        /// <summary>The heads the role has beyond the open ones: the month-card heads (Face rows of type 1, lockType 2) while its month card runs.</summary>
+        static void SendFaces(Session s)
+        {
+            IEnumerable<string> heads = s.Role.MonthEnd > ServerState.NowMs() ? Faces.Where(f => f.type == 1 && f.lockType == 2).Select(f => f.id) : new string[0];
+            s.Send(new GcFaceId { facelist = string.Join(",", heads) });
         }
 
         static GcRechargeInfo Info(Role r)
@@ -97,6 +107,7 @@ namespace GameServer
             s.Send(new GcRecharge { errorCode = id });
             s.SendCurrency();
             s.SendBag();
+            if (id == 11) SendFaces(s);
         }
 
         /// <summary>Type 1 the first-charge gift (once, after a charge); 11 and 12 a card's diamonds, once a day while it runs.</summary>

@@ -24,6 +24,7 @@ namespace GameServer
         public Fight Fight;
         /// <summary>Records of the fights played to their end.</summary>
         public int Rounds, Mvp, ItemWins;
+        public int Kills;
         public long FightScore;
     }
 
@@ -224,6 +225,7 @@ namespace GameServer
                 r.Rounds++;
                 if (won && f.Type == PsRoomType.ITEM) r.ItemWins++;
                 if (won && f.Snakes.First(x => x.camp == e.camp && !f.Snakes.Any(y => y.camp == e.camp && y.length > x.length)) == e) r.Mvp++;
+                SeasonHandlers.Fought(r, won && team);
                 r.FightScore = Math.Max(r.FightScore, r.Score);
                 Level row;
                 while ((row = Levels.Find(x => x.id == r.Level.ToString())) != null && r.Exp >= row.exp && Levels.Exists(x => x.id == (r.Level + 1).ToString()))

@@ -1,10 +1,16 @@
-// Server stand-in: role login and creation (with the pushes that follow it), names, heartbeat and time sync.
+// Server stand-in: role login and creation (with the pushes that follow it), the role's records, names and the rename price, heartbeat and time sync.
 using System;
 using System.Linq;
 using Protocol;
 
 namespace GameServer
 {
+    public partial class Role
+    {
+        /// <summary>Names given so far, the first naming included: the client's changeNameNum.</summary>
+        public int NameChanges;
+    }
+
     public static class LoginHandlers
     {
         const int HeartReplyId = 1067;
@@ -34,7 +40,7 @@ namespace GameServer
             s.Send(new GcRoleCreate { newUser = role.New, roleInfo = Info(role) });
             s.Send(new GcRoleInfo { roleInfo = Info(role) });
             SettingHandlers.Push(s);
-            s.Send(new GcRoleRecords { itemWinNum = role.ItemWins, boxCancelTime = role.BoxesDeleted });
+            SendRecords(s);
             s.Send(new GcNoviceBoot { content = role.Guide });
             s.SendBag();
             state.HandOutMail(role);
@@ -43,10 +49,27 @@ namespace GameServer
             SeasonHandlers.Tell(s);
             ActivityHandlers.Tell(s);
             ChatHandlers.Tell(s);
-            RuneHandlers.Tell(s);
         }
 
-        /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed.</summary>
+        /// <summary>The role's counts in one message (the client keeps the last one sent): at login and again when one changes.</summary>
+        public static void SendRecords(Session s)
+        {
+            Role r = s.Role;
+            s.Send(new GcRoleRecords { lotteryNum = r.Draws.ToString(), changeNameNum = r.NameChanges, oneLotteryDataTime = RuneHandlers.FreeAt(r, 0),
+                tenLotteryDataTime = RuneHandlers.FreeAt(r, 1), itemWinNum = r.ItemWins, boxCancelTime = r.BoxesDeleted });
+        }
+
+        /// <summary>The role's counts to its session, when it is online.</summary>
+        public static void SendRecords(Role r)
+        {
+            Session s;
+            if (r.State.Sessions.TryGetValue(r.RoleId, out s)) SendRecords(s);
+        }
+
+        /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed, 4 too few diamonds for the rename's price. A new role's first
+        /// naming and a face change (the name kept, from the head picker) are free; a rename costs the Setting table's freeNameNum
+        /// price at the role's count of names given, the first naming included, as the client reads changeNameNum (1 free, 2 the
+        /// third price, past the list its last).</summary>
         static void NameChange(ServerState state, Session s, CgRoleNameChange m)
         {
             Role role = s.Role;
@@ -56,12 +79,20 @@ namespace GameServer
             if (name.Length == 0 || name.Length > 6) code = 3;
             else foreach (char c in name) if (!char.IsLetterOrDigit(c)) code = 3;
             if (code == 1 && state.NameTaken(name, role)) code = 2;
+            bool named = role.New || name != role.Name;
+            string[] prices = Tables.Settings.Find(x => x.key == "freeNameNum").value.Split(';');
+            int price = named && !role.New ? int.Parse(prices[Math.Min(role.NameChanges, prices.Length - 1)]) : 0;
+            if (code == 1 && role.Diamond < price) code = 4;
             if (code == 1)
             {
+                if (named) role.NameChanges++;
+                role.Diamond -= price;
                 role.Name = name;
                 role.Face = m.face ?? "";
                 role.Sex = m.sex;
                 role.New = false;
+                if (price > 0) s.SendCurrency();
+                if (named) SendRecords(s);
             }
             s.Send(new GcRoleNameChange { errorCode = code, name = role.Name, face = role.Face, sex = role.Sex });
         }

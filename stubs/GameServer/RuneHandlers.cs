@@ -37,14 +37,8 @@ namespace GameServer
             server.On<CgLotteryDraw>((s, m) => Draw(s, m));
         }
 
-        /// <summary>At role login: the role's records (the draws' free times, the bag's box deletions).</summary>
-        public static void Tell(Session s)
-        {
-            Role r = s.Role;
-            s.Send(new GcRoleRecords { lotteryNum = r.Draws.ToString(), oneLotteryDataTime = FreeAt(r, 0), tenLotteryDataTime = FreeAt(r, 1), boxCancelTime = r.BoxesDeleted });
-        }
-
-        static long FreeAt(Role r, int row)
+        /// <summary>When the draw of the Lottery table's row given is free again (ms; 0 free now).</summary>
+        public static long FreeAt(Role r, int row)
         {
             long at;
             return row < Lotteries.Count && r.DrawFreeAt.TryGetValue(Lotteries[row].id, out at) ? at : 0;
@@ -76,6 +70,7 @@ namespace GameServer
                 }
                 s.SendCurrency();
                 s.SendBag();
+                LoginHandlers.SendRecords(s);
             }
             answer.oneLotteryDataTime = FreeAt(r, 0);
             answer.tenLotteryDataTime = FreeAt(r, 1);

@@ -1,4 +1,4 @@
-// Server stand-in: the seasons of the game's Season table: each role's ladder score, the end of a season with its grade award given once.
+// Server stand-in: the seasons of the game's Season table: each role's ladder score, the end of a season with its grade award given once and its fights' counts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,10 @@ namespace GameServer
         public readonly HashSet<string> SeasonAwards = new HashSet<string>();
         /// <summary>The end of a season the role has not been told of yet.</summary>
         public GcSeasonOver SeasonOver;
+        /// <summary>Fights won in the team rooms (FIGHT, MATCH: the season's 对战 wins).</summary>
+        public int TeamWins;
+        /// <summary>The season's counts as they stood when the running season began.</summary>
+        public Dictionary<string, int> SeasonFrom = new Dictionary<string, int>();
     }
 
     public partial class ServerState
@@ -49,7 +53,8 @@ namespace GameServer
         }
 
         /// <summary>Ends the running season: keeps each role's score and place, gives the reached grade's award once,
-        /// moves this season's counts to the last season's, and tells the roles (those offline at their next login);
+        /// moves this season's counts to the last season's (its ranks; its fights' kills, mvps, team and item room wins in the end's
+        /// message), and tells the roles (those offline at their next login);
         /// after a season without a table row (no awards) it sends the new season's id negated, as the client reads it.</summary>
         public static void End(ServerState state)
         {
@@ -68,12 +73,28 @@ namespace GameServer
                     r.Ranks.Remove(k);
                 }
                 r.Ranks[(PsRankGroup.RANK_LAST, PsRankType.RANK_LADDER)] = r.Score;
-                var past = new Dictionary<string, int> { { "killcount", 0 }, { "mvp", 0 }, { "duizhanWinCount", 0 }, { "itemWinNumber", 0 } };
+                var past = Counts(r);
+                foreach (string k in past.Keys.ToList()) past[k] -= r.SeasonFrom.TryGetValue(k, out int from) ? from : 0;
                 foreach (var kv in r.Seasons[id]) past[kv.Key] = kv.Value;
                 r.SeasonOver = new GcSeasonOver { result = row != null ? int.Parse(id) : -(int.Parse(id) + 1), lastSeason = JsonMapper.ToJson(past) };
             }
+            foreach (Role r in state.Roles.Values) r.SeasonFrom = Counts(r);
             state.SeasonId++;
             foreach (Session s in state.Sessions.Values.ToList()) Tell(s);
+        }
+
+        /// <summary>The counts the season's end tells of, as the role's fights have made them so far.</summary>
+        static Dictionary<string, int> Counts(Role r)
+        {
+            return new Dictionary<string, int> { { "killcount", r.Kills }, { "mvp", r.Mvp }, { "duizhanWinCount", r.TeamWins }, { "itemWinNumber", r.ItemWins } };
+        }
+
+        /// <summary>A fight of the role's played to its end (its results counted): a team room's win counts too; the role's records
+        /// go to it again.</summary>
+        public static void Fought(Role r, bool teamWin)
+        {
+            if (teamWin) r.TeamWins++;
+            LoginHandlers.SendRecords(r);
         }
 
         /// <summary>Tells the session's role of the season that ended since it last heard; called at role login too.</summary>

@@ -27,11 +27,13 @@ namespace Game.Tests
             SDK.Phone.PayNextOrder();
             string output = server.PlayHere("sdk", "payuser", "wait 6", "click PayBtn", "wait 2", Item0, "wait 2", "click exit", "wait 1",
                 "click CardBtn", "wait 3", "click _MonthMidBtn", "wait 2", "click _MonthMidBtn", "wait 2", "click _MonthMidBtn", "wait 0.3", "show",
-                "click _Exit", "wait 1", "click FirstNtn", "wait 2", "click ChagreBtn", "wait 2");
+                "click _Exit", "wait 1", "click PlayerInfoBtn", "wait 3", "click ChangeHeadBtn", "wait 2", "click Camera/Center/ChangeHead/faceGrid/3/spr",
+                "click sure", "wait 2", "click ExitBtn", "wait 2", "click FirstNtn", "wait 2", "click ChagreBtn", "wait 2");
             Assert.Contains("请明日再来领取", output);
             Assert.Equal(new[] { 1, 11 }, role.Recharged);
             Assert.Equal(DateTime.Now.ToString("yyyyMMdd"), role.MonthTaken);
             Assert.Equal(2, role.RechargeFirst);
+            Assert.StartsWith("3,", role.Face); // the month-card head, open while the card runs
             Assert.Equal(100 + 60 + 60 + 300 + 100 + 100, role.Diamond); // charge with first extra, card now and today, first-charge gift
         }
     }

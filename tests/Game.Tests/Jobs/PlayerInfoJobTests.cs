@@ -7,12 +7,16 @@ namespace Game.Tests
     public class PlayerInfoJobTests
     {
         [Fact]
-        public void OwnInfoSignPhotoHeadAndAnotherRolesInfoWithFlowers()
+        public void OwnInfoItemWinsSignPhotoHeadAndAnotherRolesInfoWithFlowers()
         {
             using var server = new Server();
             server.Host.Take("--gift", "LOVE/202007|3");
-            server.Play("sdk", "infoa", Server.Login);
+            server.Host.State.FightSeconds = 5;
+            string[] data = { "click PlayerInfoBtn", "wait 3", "click MyInfoBtn", "wait 2", "show" };
+            string won = server.Play("sdk", "infoa", Server.Login, "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 4", data);
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "infoa");
+            Assert.Contains("MyInfoBG/NumberBG/FiveLab text=\"1\"", won); // the item room won against the AI snakes
+            Assert.Contains("MyInfoBG/NumberBG/FiveLab text=\"1\"", server.Play("sdk", "infoa", "wait 6", data));
             string output = server.Play("sdk", "infob", [.. Server.Login, // three love from a gift code, one sent as a flower
                 "click _ShareBtn", "wait 2", "type _codeInput LOVE", "click _codeBtn", "wait 2", "click sureBtn", "wait 1",
                 "click PlayerInfoBtn", "wait 3", "type Sign 天天向上", "wait 1", "click Picture0", "wait 1", "click PhoneBtn", "wait 2",

@@ -14,9 +14,9 @@ namespace Game.Tests
             var state = server.Host.State;
             state.RoomPlayers = 1;
             state.FightSeconds = 5;
-            var fight = Task.Run(() => server.Play("sdk", "seasona", Server.Login, Server.Fight3v3, "click back", "wait 4"));
-            string first = server.Play("sdk", "seasonb", Server.Login, "click _SeasonBtn", "wait 2", "show");
-            fight.Wait(); // a won a fight: its score leads the ladder
+            var fight = Task.Run(() => server.Play("sdk", "seasonb", Server.Login, Server.Fight3v3, "click back", "wait 4"));
+            string first = server.Play("sdk", "seasona", Server.Login, "click _SeasonBtn", "wait 2", "show");
+            fight.Wait(); // b won a fight: its score leads the ladder
             Role a = state.Roles.Values.Single(r => r.UserId == "seasona"), b = state.Roles.Values.Single(r => r.UserId == "seasonb");
             SeasonHandlers.End(state);
             Assert.Contains("SeasonPanel/NowSeasonLab text=\"1\"", first);
@@ -24,9 +24,10 @@ namespace Game.Tests
             Assert.Contains("SeasonPanel/SV/Wrap/card0/iconmid/num text=\"x500\"", first);
             string output = server.Play("sdk", "seasonb", "wait 6", "show", "click goon", "wait 3", "show", "click goon", "wait 2", "show", "click sureBtn", "wait 2", "show");
             string[] shows = output.Split("\nCamera\n").Skip(1).ToArray();
+            Assert.Contains("mvp1\nduizhanWinCount1\nitemWinNumber0\nscore30\n", output); // the season's fight, in the counts the pop-up logs
             Assert.Contains("PopSeason/first/name text=\"第1赛季结束\"", shows[0]);
-            Assert.Contains("PopSeason/third/grid/rank0/name text=\"" + a.Name + "\"", shows[1]);
-            Assert.Contains("PopSeason/third/grid/rank1/name text=\"" + b.Name + "\"", shows[1]);
+            Assert.Contains("PopSeason/third/grid/rank0/name text=\"" + b.Name + "\"", shows[1]);
+            Assert.Contains("PopSeason/third/grid/rank1/name text=\"" + a.Name + "\"", shows[1]);
             Assert.Contains("PopPanel/grid/item0/num text=\"X500\"", shows[2]);
             Assert.Contains("PopSeason/final/name text=\"第2赛季开启\"", shows[3]);
         }
