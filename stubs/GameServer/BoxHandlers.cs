@@ -96,6 +96,7 @@ namespace GameServer
             r.BoxesDeleted++;
             r.Goods.Remove(box);
             s.SendBag();
+            LoginHandlers.SendRecords(s);
         }
 
         static DateTime WeekStart(DateTime day) { return day.AddDays(-(((int)day.DayOfWeek + 6) % 7)); }
