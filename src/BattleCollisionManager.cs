@@ -39,38 +39,31 @@ public class BattleCollisionManager : Singleton<BattleCollisionManager>
         }
         foreach (float[] b in mBoxes)
         {
-            float dx;
-            if (x < b[0])
-            {
-                dx = b[0] - x;
-            }
-            else if (x > b[0] + b[2])
-            {
-                dx = x - b[0] - b[2];
-            }
-            else
-            {
-                dx = 0;
-            }
-            float dy;
-            if (y < b[1])
-            {
-                dy = b[1] - y;
-            }
-            else if (y > b[1] + b[3])
-            {
-                dy = y - b[1] - b[3];
-            }
-            else
-            {
-                dy = 0;
-            }
+            float dx = Gap(x, b[0], b[2]);
+            float dy = Gap(y, b[1], b[3]);
             if (dx * dx + dy * dy < r * r)
             {
                 return true;
             }
         }
         return false;
+    }
+
+    /// <summary>How far v lies outside the span from start, size long; 0 inside it.</summary>
+    private static float Gap(float v, float start, float size)
+    {
+        if (v < start)
+        {
+            return start - v;
+        }
+        else if (v > start + size)
+        {
+            return v - start - size;
+        }
+        else
+        {
+            return 0;
+        }
     }
 
     public void Clear()

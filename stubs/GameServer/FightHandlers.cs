@@ -278,7 +278,7 @@ namespace GameServer
             lock (state)
             {
                 foreach (Role r in f.Roles) if (r.Fight == f) r.Fight = null;
-                Results(f);
+                Results(state, f);
             }
             foreach (Session s in to) s.Send(BattleOverId, null);
         }
@@ -296,7 +296,7 @@ namespace GameServer
         /// <summary>Each role's result: in FIGHT and MATCH the camp with more tower and crystal health left wins, elsewhere the longest snakes;
         /// a win gives 80 experience (60 else) and 50 gold (20 else), in a team room 10 experience more; FIGHT, MATCH and PUBG move the score
         /// by +30 or -10 (not below 0); the records count the round, the kills, an item room's win and the mvp (the winning camp's longest snake).</summary>
-        static void Results(Fight f)
+        static void Results(ServerState state, Fight f)
         {
             bool team = f.Type == PsRoomType.FIGHT || f.Type == PsRoomType.MATCH;
             foreach (Role r in f.Roles)
@@ -311,7 +311,7 @@ namespace GameServer
                 r.Kills += f.Members.Values.Where(m => m.roleInfo.roleId == r.RoleId).Sum(m => m.koCount);
                 if (won && f.Type == PsRoomType.ITEM) r.ItemWins++;
                 if (won && f.Snakes.First(x => x.camp == e.camp && !f.Snakes.Any(y => y.camp == e.camp && y.length > x.length)) == e) r.Mvp++;
-                SeasonHandlers.Fought(r, won && team);
+                SeasonHandlers.Fought(state, r, won && team);
                 r.FightScore = Math.Max(r.FightScore, r.Score);
                 Level row;
                 while ((row = Levels.Find(x => x.id == r.Level.ToString())) != null && r.Exp >= row.exp && Levels.Exists(x => x.id == (r.Level + 1).ToString()))

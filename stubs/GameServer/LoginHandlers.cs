@@ -61,10 +61,10 @@ namespace GameServer
         }
 
         /// <summary>The role's counts to its session, when it is online.</summary>
-        public static void SendRecords(Role r)
+        public static void SendRecords(ServerState state, Role r)
         {
             Session s;
-            if (r.State.Sessions.TryGetValue(r.RoleId, out s)) SendRecords(s);
+            if (state.Sessions.TryGetValue(r.RoleId, out s)) SendRecords(s);
         }
 
         /// <summary>errorCode 1 done, 2 name taken, 3 name not allowed, 4 too few diamonds for the rename's price. A new role's first

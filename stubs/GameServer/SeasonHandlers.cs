@@ -91,10 +91,10 @@ namespace GameServer
 
         /// <summary>A fight of the role's played to its end (its results counted): a team room's win counts too; the role's records
         /// go to it again.</summary>
-        public static void Fought(Role r, bool teamWin)
+        public static void Fought(ServerState state, Role r, bool teamWin)
         {
             if (teamWin) r.TeamWins++;
-            LoginHandlers.SendRecords(r);
+            LoginHandlers.SendRecords(state, r);
         }
 
         /// <summary>Tells the session's role of the season that ended since it last heard; called at role login too.</summary>

@@ -32,8 +32,6 @@ namespace GameServer
         public readonly List<PsGoodsInfo> Goods = new List<PsGoodsInfo>();
         public readonly List<PsDressInfo> Dresses = new List<PsDressInfo>();
         public string RunePages = "", RuneRooms = "";
-        /// <summary>The state the role is kept in: its session, when online, is State.Sessions[RoleId].</summary>
-        public ServerState State;
     }
 
     /// <summary>Lock the state object while reading or changing it.</summary>
@@ -51,7 +49,7 @@ namespace GameServer
 
         public Role CreateRole(Account account)
         {
-            Role role = new Role { State = this, RoleId = (_nextRoleId++).ToString(), UserId = account.UserId, CreateTime = NowMs() };
+            Role role = new Role { RoleId = (_nextRoleId++).ToString(), UserId = account.UserId, CreateTime = NowMs() };
             role.Name = "玩家" + role.RoleId;
             account.Role = role;
             Roles[role.RoleId] = role;
