@@ -16,7 +16,7 @@ namespace Game.Tests
             state.RoomPlayers = 1;
             state.FightSeconds = 5;
             var fight = Task.Run(() => server.Play("sdk", "seasonb", Server.Login, Server.Fight3v3, "click back", "wait 4"));
-            string first = server.Play("sdk", "seasona", Server.Login, "click _SeasonBtn", "wait 2", "show");
+            string first = server.Play("sdk", "seasona", Server.Login, "until 30 _SeasonBtn", "click _SeasonBtn", "until 20 NowSeasonLab", "show");
             fight.Wait(); // b won a fight: its score leads the ladder
             Role a = state.Roles.Values.Single(r => r.UserId == "seasona"), b = state.Roles.Values.Single(r => r.UserId == "seasonb");
             SeasonHandlers.End(state);
