@@ -37,6 +37,7 @@ public class ActivityPanelProxy : BaseViewProxy
     /// </summary>
     string MissIDs = string.Empty;
     List<string> sortIDs = new List<string>();
+    Coroutine mCreatMissCo;
     public override void OnInit(GameObject obj)
     {
         this.mView = new ActivityPanelView(obj);
@@ -155,10 +156,9 @@ public class ActivityPanelProxy : BaseViewProxy
         long lTime = long.Parse(astr + "0000");
         System.TimeSpan toNow = new System.TimeSpan(lTime);
         System.DateTime targetDt = dt0.Add(toNow);
-        string aa = targetDt.ToShortDateString() + "";
+        string aa = targetDt.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "";
         string kk = targetDt.ToLongTimeString() + "";
-        // The date is split on '/' and read as month/day/year, so this depends on the current
-        // culture's short date pattern.
+        // The date is written month/day/year in every culture, then split on '/'.
         string[] dd = aa.Split('/');
         string[] tt = kk.Split(':');
         mStringBuilder.Remove(0, mStringBuilder.Length);
@@ -194,6 +194,10 @@ public class ActivityPanelProxy : BaseViewProxy
         // the middle group and gets a row.
         string[] IDss = MissIDs.Split(';');
         int len = IDss.Length;
+        if (mCreatMissCo != null)
+        {
+            SingletonExtendMono<ResourceManager>.Instance.StopCoroutine(mCreatMissCo);
+        }
         sortIDs.Clear();
         //根据进度进行分类
         for (int i = 0; i < len; i++)
@@ -226,7 +230,7 @@ public class ActivityPanelProxy : BaseViewProxy
                 continue;
             }
         }
-        SingletonExtendMono<ResourceManager>.Instance.StartCoroutine(CreatMiss());
+        mCreatMissCo = SingletonExtendMono<ResourceManager>.Instance.StartCoroutine(CreatMiss());
     }
     /// <summary>
     /// Fills the mission rows from sortIDs, one row per frame, reusing pooled rows and
@@ -243,8 +247,8 @@ public class ActivityPanelProxy : BaseViewProxy
                 for (int i = 0; i < count; i++)
                 {
                     MissonProxs[i].SetData(sortIDs[i]);
-                    // Only rows reused in this branch get OnOpen, which reopens rows closed by an
-                    // earlier, shorter list. Rows reused in the other branch are not reopened.
+                    // Reused rows get OnOpen, which reopens rows closed by an earlier, shorter
+                    // list.
                     MissonProxs[i].OnOpen(); ;
                     mActivityPanelView._missonSv.ResetPosition();
                     mActivityPanelView._missongrid.repositionNow = true;
@@ -262,6 +266,7 @@ public class ActivityPanelProxy : BaseViewProxy
                 for (int i = 0; i < prelen; i++)
                 {
                     MissonProxs[i].SetData(sortIDs[i]);
+                    MissonProxs[i].OnOpen();
                     mActivityPanelView._missonSv.ResetPosition();
                     mActivityPanelView._missongrid.repositionNow = true;
                     yield return null;
@@ -368,7 +373,7 @@ public class ActivityPanelProxy : BaseViewProxy
             }
             if (i < 0)
             {
-                break;
+                continue;
             }
         }
         int activitylen = GlobalMessageHandler.ActivityList.Count;

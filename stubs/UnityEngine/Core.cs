@@ -241,6 +241,7 @@ namespace UnityEngine
             Engine.Step(co);
             return co;
         }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         internal void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
     }
 
