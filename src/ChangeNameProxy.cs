@@ -112,7 +112,9 @@ public class ChangeNameProxy : BaseViewProxy
                 }
                 else
                 {
-                    if (mChangeNameView.BoySpr.activeInHierarchy)
+                    // The gender buttons are hidden on a rename, so the highlight's own state, set
+                    // from the stored sex in OnOpen, is read.
+                    if (mChangeNameView.BoySpr.activeSelf)
                     {
                         PlayerInfoManager.Instance.Sex = 1;
                     }
@@ -253,8 +255,9 @@ public class ChangeNameProxy : BaseViewProxy
     {
         // Placed 3 above the top popup so it draws over it.
         thisPanel.depth = FrameBase.UIManager.Instance.GetShowPopUIDepth() + 3;
-        mChangeNameView.BoySpr.SetActive(true);
-        mChangeNameView.GirlSpr.SetActive(false);
+        bool isBoy = PlayerInfoManager.Instance.IsNew || PlayerInfoManager.Instance.Sex == 1;
+        mChangeNameView.BoySpr.SetActive(isBoy);
+        mChangeNameView.GirlSpr.SetActive(!isBoy);
         // Handlers and listeners are added on every open; OnClose removes the listeners but not
         // the message handlers.
         mChangeNameViewData.RegistMessageHandler();

@@ -24,6 +24,7 @@ namespace Game.Tests
             Assert.Contains("SureChangeNameBtn/RMBValue text=\"100\"", shows[4]);
             Assert.Contains("TipsPanel/move/text text=\"点券不足\"", shows[4]);
             Assert.Equal(50, role.Diamond); // the second rename cost 50, the third was refused
+            Assert.Equal(1, role.Sex); // the free rename kept the boy chosen when the role was named
             Assert.Contains("PlayerInfoNewPanel/body/BasicInfoBG/NameLab text=\"" + role.Name + "\"", shows[4]);
         }
 
