@@ -75,12 +75,12 @@ public class ChangePresProxy : FrameBase.BaseViewProxy
 
     }
     /// <summary>
-    /// Marks this tile as the current selection only when its id equals the given id; every other
-    /// tile clears its mark.
+    /// Marks this tile as the current selection only when its id equals the given id and it is
+    /// unlocked; every other tile clears its mark.
     /// </summary>
     public void SetID(string id)
     {
-        if (id == ID)
+        if (id == ID && HaveLock)
         {
             mChangePresView._click.SetActive(true);
         }
