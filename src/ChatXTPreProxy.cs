@@ -45,13 +45,17 @@ public class ChatXTPreProxy : BaseViewProxy
 	}
 	public void  SetData(string str)
 	{
-		// Length above 1 still reads Info[2], so a two-field string such as "id#name" throws here.
+		// A two-field string such as "id#name" has no text part, so the label is left empty.
 		Info =str.Split('#');
 		if(Info.Length>1)
 		{
 			RoleID =Info[0];
 			Pname = Info[1];
-			Data= Info[2] ;
+			Data = string.Empty;
+			if (Info.Length > 2)
+			{
+				Data = Info[2];
+			}
 
 			mChatXTPreView._Lab.text =Data;
 
@@ -106,15 +110,15 @@ public class ChatXTPreProxy : BaseViewProxy
 	}
 
 	/// <summary>
-	/// Counts non-overlapping occurrences: for "aaaa" and "aa" it returns 2. An empty findStr never
-	/// moves startIndex, so the loop would not end.
+	/// Counts non-overlapping occurrences: for "aaaa" and "aa" it returns 2. An empty findStr
+	/// counts as 0.
 	/// </summary>
 	int GetNameCount(string str,string findStr)
 	{
 		int num =0;
 
 		int startIndex=0;
-		while (startIndex < str.Length)
+		while (findStr.Length > 0 && startIndex < str.Length)
 		{
 			int pos =str.IndexOf(findStr,startIndex);
 			if(pos!=-1)
