@@ -214,13 +214,17 @@ public class CommunicationCenter
             return;
         }
 
-        List<IMessageHandler> handlers = RegistMessage[id];
+        List<IMessageHandler> handlers = new List<IMessageHandler>(RegistMessage[id]);
 
-        // A handler that registers or unregisters for the same id while running changes this list
-        // mid-loop.
+        // The loop runs over a copy, so a handler that registers or unregisters for the same id
+        // while running does not change this list mid-loop; one that an earlier handler
+        // unregistered is skipped.
         for(int i = 0; i < handlers.Count; ++i)
         {
-            handlers[i].HandleMessage(data.Obj, id);
+            if (RegistMessage.ContainsKey(id) && RegistMessage[id].Contains(handlers[i]))
+            {
+                handlers[i].HandleMessage(data.Obj, id);
+            }
         }
     }
 
