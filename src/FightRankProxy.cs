@@ -147,9 +147,14 @@ public class FightRankProxy : BaseViewProxy
         string roleId = Singleton<PlayerInfoManager>.Instance.RoleId;
         for (int i = this.mFrameIndex; i < this.mFrameIndex + 3; i++)
         {
-            if (i >= 10 || i >= this.mRankSnakeList.Count)
+            if (i >= 10)
             {
                 break;
+            }
+            if (i >= this.mRankSnakeList.Count)
+            {
+                this.mRankList[i].SetHiden();
+                continue;
             }
 
             snakeBase = this.mRankSnakeList[i];
