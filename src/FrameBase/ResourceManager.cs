@@ -890,9 +890,8 @@ namespace FrameBase
                 }
 
                 Object obj = abr.asset;
-                // A null asset is cached as null when inMemory is true, and func still receives
-                // null.
-                if (inMemory && !mRealLoad.ContainsKey(fileName))
+                // A null asset is not cached, and func still receives null.
+                if (inMemory && obj != null && !mRealLoad.ContainsKey(fileName))
                 {
                     mRealLoad.Add(fileName, obj);
                 }
@@ -1131,11 +1130,13 @@ namespace FrameBase
                 }
 
                 Object obj = abr.asset;
-                // When the asset is missing, only an error is logged and func is not called,
-                // unlike the other loaders.
+                // When the asset is missing, an error is logged, the bundle is registered and func
+                // receives null, like the other loaders.
                 if (obj == null)
                 {
                     Debug.LogError(fileName + " is null");
+                    AddAssetBundleData(curAssetBundle, assetBundleName);
+                    func(null, data);
                 }
                 else
                 {
@@ -1145,8 +1146,8 @@ namespace FrameBase
                     }
 
                     var gameObject = Instantiate(obj) as GameObject;
-                    // The main bundle is registered only after a successful instantiate. A bundle
-                    // that loaded but gave no asset stays untracked.
+                    // The main bundle is registered after a successful instantiate, and also above
+                    // when it gave no asset.
                     if (curAssetBundle != null)
                     {
                         AddAssetBundleData(curAssetBundle, assetBundleName);
@@ -1321,7 +1322,7 @@ namespace FrameBase
             if (mNewAssetBundleMap.ContainsKey(_assetBundleName) )
             {
                 mMonster = mNewAssetBundleMap[_assetBundleName].mAssetBundle.LoadAsset(fileName + fileExtend, typeof(Object));
-                if (CheckInMemory(loadType))
+                if (CheckInMemory(loadType) && mMonster != null)
                 {
                     mRealLoad.Add(fileName, mMonster);
                 }
@@ -1352,11 +1353,15 @@ namespace FrameBase
             {
                 mMonster = curAssetBundle.LoadAsset(fileName + fileExtend, typeof(Object));
                 // A freshly loaded bundle is registered unless it was read for a prefab, except
-                // for snake skins. An unregistered bundle is not unloaded by ClearAssetBundle, and
-                // the next call loads it from disk again.
+                // for snake skins. An unregistered bundle is unloaded at once with false, which
+                // keeps the loaded asset, so the next call loads it from disk again.
                 if(!fileExtend.Equals(TextData.Asset_Prefab) || loadType == LoadType.Type_SnakeSkin)
                 {
                     AddAssetBundleData(curAssetBundle, _assetBundleName);
+                }
+                else
+                {
+                    curAssetBundle.Unload(false);
                 }
             }
             
@@ -1374,9 +1379,8 @@ namespace FrameBase
                 }
             }
 
-            // When both sources fail, null is cached for fileName, and later calls return null
-            // from the cache without retrying.
-            if (CheckInMemory(loadType))
+            // When both sources fail, nothing is cached for fileName, so later calls retry.
+            if (CheckInMemory(loadType) && mMonster != null)
             {
                 mRealLoad.Add(fileName, mMonster);
             }
@@ -1386,7 +1390,7 @@ namespace FrameBase
 
         /// <summary>
         /// Same as the overload above, with the bundle chosen by load type. Every fresh prefab
-        /// bundle goes unregistered, snake skins included.
+        /// bundle is unloaded at once rather than registered, snake skins included.
         /// </summary>
         public Object LoadResources(string fileName, LoadType loadType, string fileExtend)
         {
@@ -1402,7 +1406,7 @@ namespace FrameBase
             if (mNewAssetBundleMap.ContainsKey(bundleName) )
             {
                 mMonster = mNewAssetBundleMap[bundleName].mAssetBundle.LoadAsset(fileName + fileExtend, typeof(Object));
-                if (CheckInMemory(loadType))
+                if (CheckInMemory(loadType) && mMonster != null)
                 {
                     mRealLoad.Add(fileName, mMonster);
                 }
@@ -1436,6 +1440,10 @@ namespace FrameBase
                 {
                     AddAssetBundleData(curAssetBundle, bundleName);
                 }
+                else
+                {
+                    curAssetBundle.Unload(false);
+                }
             }
             
             if (mMonster == null)
@@ -1450,7 +1458,7 @@ namespace FrameBase
                 }
             }
 
-            if (CheckInMemory(loadType))
+            if (CheckInMemory(loadType) && mMonster != null)
             {
                 mRealLoad.Add(fileName, mMonster);
             }
@@ -1502,11 +1510,12 @@ namespace FrameBase
 
         /// <summary>
         /// Unloads only bundles not marked as kept in memory, so shader and font bundles survive.
-        /// The asset cache is left as it is.
+        /// The asset cache is emptied, since unloading destroys cached assets.
         /// </summary>
         public void ClearAssetBundle()
         {
             ClearList.Clear();
+            mRealLoad.Clear();
             foreach (var item in mNewAssetBundleMap)
             {
                 if (!item.Value.mIsInMemory)
