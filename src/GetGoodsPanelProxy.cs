@@ -234,7 +234,7 @@ LoadType.Type_UnFightEffect, new ResourceManager.LoadResourceFinish(LoadEffectLi
     private void OpenBegin() {
         SingletonExtendMono<TimeEventManger>.Instance.RemoveTimeEvent(OpenBegin);
         mGetGoodsPanelView._Next.SetActive(true);
-        if (TranGood.type == 3) {
+        if (TranGood.type == 3 && mGetGoodsPanelView._Scroll.gameObject.activeSelf) {
             // Shows the totals that already include this batch, as the second step of the
             // animation started in UpDataEffect.
             mGetGoodsPanelView._Scroll.fillAmount = (1f * CurCount) / NeedCount;
