@@ -63,6 +63,15 @@ public class HpHudManager : Singleton<HpHudManager>
         {
             ResourceManager.Instance.LoadEffect("100000017", LoadType.Type_FightEffect, LoadEffectOver, TextData.Asset_Prefab);
         }
+        else
+        {
+            UIEffectQueue queue = mEffectControl.gameObject.AddComponent<UIEffectQueue>();
+            queue.basewidget = killLabel.gameObject;
+            queue.rendererOffset = -1;
+            mEffectControl.transform.SetParent(killLabel.transform);
+            mEffectControl.transform.localPosition = CommonUtil.V3Zero;
+            mEffectControl.transform.localScale = CommonUtil.V3One;
+        }
     }
 
     /// <summary>
@@ -201,11 +210,17 @@ public class HpHudManager : Singleton<HpHudManager>
     }
 
     /// <summary>
-    /// Expects mSkillCount to be set already; the effect is drawn one renderer slot behind the kill
-    /// label and starts playing as soon as it is attached.
+    /// Takes the kill label in args[1] when mSkillCount is not set yet; the effect is drawn one
+    /// renderer slot behind the kill label and starts playing as soon as it is attached.
     /// </summary>
     private void LoadEffectOver(GameObject obj, params object[] args)
     {
+        if (mSkillCount == null)
+        {
+            GameObject label = args[1] as GameObject;
+            mSkillCount = label.AddComponent<UILabelMove>();
+            mSkillCount.mUILabel = label.GetComponent<UILabel>();
+        }
         mEffectControl = obj.AddComponent<EffectControl>();
         UIEffectQueue queue = mEffectControl.gameObject.AddComponent<UIEffectQueue>();
         GameObject parent = mSkillCount.mUILabel.gameObject;
@@ -226,8 +241,8 @@ public class HpHudManager : Singleton<HpHudManager>
         mEffectControl = SceneEffectManager.Instance.Pop("100000017", false);
         if (mEffectControl == null)
         {
-            // When the pool is empty this path goes to LoadEffectOver, which never assigns
-            // mSkillCount from obj.
+            // When the pool is empty this path goes to LoadEffectOver, which takes obj, passed
+            // as args[1], for mSkillCount.
             ResourceManager.Instance.LoadEffect("100000017", LoadType.Type_FightEffect, LoadEffectOver,TextData.Asset_Prefab, args[0], obj);
         }
         else
