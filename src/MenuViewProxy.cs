@@ -2302,14 +2302,14 @@ public class MenuViewProxy : BaseViewProxy
     }
     #region 活动btn1检测开启
     /// <summary>
-    /// Places the activity button at the next free slot of the top-right row. It uses the current
-    /// PlayNum count of visible buttons.
+    /// Places the activity button at the next free slot of the top-right row. It uses the
+    /// TmpTween count of visible buttons from the last layout.
     /// </summary>
     public void SetActivity()
     {
         if (mMenuView._activityBtn.activeInHierarchy == false)
         {
-            int xp = VxInit + Vx * PlayNum;
+            int xp = VxInit + Vx * TmpTween.Count;
             mMenuView._activityBtn.transform.localPosition = new Vector3(xp, VyInit, 0);
             mMenuView._activityBtn.SetActive(true);
             mMenuView._ActivityRed.SetActive(true);
