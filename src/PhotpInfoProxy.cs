@@ -88,14 +88,16 @@ public class PhotpInfoProxy : FrameBase.BaseViewProxy
         SetClickBtnSpr(local);
         if (IsMy)
         {
-            ClickLocal = local;
             if (PlayerInfoNewProxy.Instance.phonetex[local] == null)
             {
                 mPhotpInfoView._tesSv.gameObject.SetActive(false);
                 mPhotpInfoView._notex.SetActive(true);
+                mPhotpInfoView._del.SetActive(false);
+                mPhotpInfoView._D.SetActive(false);
             }
             else
             {
+                ClickLocal = local;
                 mPhotpInfoView._tesSv.gameObject.SetActive(true);
                 mPhotpInfoView._tesSv.ResetPosition();
                 mPhotpInfoView._notex.SetActive(false);
@@ -134,6 +136,8 @@ public class PhotpInfoProxy : FrameBase.BaseViewProxy
             {
                 mPhotpInfoView._tesSv.gameObject.SetActive(false);
                 mPhotpInfoView._notex.SetActive(true);
+                mPhotpInfoView._del.SetActive(false);
+                mPhotpInfoView._D.SetActive(false);
             }
             else
             {
