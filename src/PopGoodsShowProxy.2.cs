@@ -27,6 +27,7 @@ public class PopGoodsShowProxy : BaseViewProxy
     private Vector3 fromPos;
     private Vector3 BoxToPos;
     private bool IsLVUp;
+    private bool ShowRequested;
     public PopGoodsShowProxy()
     {
 
@@ -81,13 +82,13 @@ public class PopGoodsShowProxy : BaseViewProxy
         }
         GroryLightBoxs.SetActive(false);
         EffectOK = true;
-        if (IsLVUp)
+        if (ShowRequested && IsLVUp)
         {
             SetBoxShow(LV, AC);
         }
-        else
+        else if (ShowRequested)
         {
-            // With no request made yet, this shows an empty BoxID at Vector3.zero.
+            // Replays the last final-box request.
             SetFinalBoxShow(BoxID, BoxPos);
         }
     }
@@ -216,6 +217,7 @@ public class PopGoodsShowProxy : BaseViewProxy
     public void SetBoxShow(int lv, System.Action ac = null)
     {
         IsLVUp = true;
+        ShowRequested = true;
         LV = lv;
         AC = ac;
         if (EffectOK)
@@ -256,6 +258,7 @@ public class PopGoodsShowProxy : BaseViewProxy
     public void SetFinalBoxShow(string id, Vector3 pos)
     {
         IsLVUp = false;
+        ShowRequested = true;
         BoxID = id;
         BoxPos = pos;
         if (EffectOK)
