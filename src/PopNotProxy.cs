@@ -79,6 +79,9 @@ public class PopNotProxy : BaseViewProxy
         mPopNotView._waitBtn.SetActive(true);
         mPopNotView._payBtn.SetActive(true);
         mPopNotView._sureBtn.SetActive(false);
+        mPopNotView._money1.gameObject.SetActive(false);
+        mPopNotView._money2.gameObject.SetActive(false);
+        mPopNotView._money3.gameObject.SetActive(false);
         mPopNotView._desLab.text = des1;
         mPopNotView._des1.text = des2;
         mPopNotView._des2.text = des3;
