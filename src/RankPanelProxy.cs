@@ -381,8 +381,7 @@ public class RankPanelProxy : BaseViewProxy
                 // mRankData must be set before sending, because the reply handler uses it to
                 // decide which cache the reply belongs to.
                 this.mRankData = RankData.DWNOW;
-                // The today list is reused whenever it is non-empty. The season lists are reused
-                // only if the own-row record is also filled.
+                // Each list is reused whenever it is non-empty.
                 if (mDWNowRank == null || mDWNowRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
@@ -394,7 +393,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 2)
             {
                 this.mRankData = RankData.DWHISTORY;
-                if (mDWHistoryRank == null || mDWHistoryRank.Count == 0 || this.MyDataDWHistoryRank.selfInfo == null)
+                if (mDWHistoryRank == null || mDWHistoryRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
@@ -405,7 +404,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 3)
             {
                 this.mRankData = RankData.DWTHIS;
-                if (mDWThisSeasonRank == null || mDWThisSeasonRank.Count == 0 || this.MyDataDWThisSeasonRank.selfInfo == null)
+                if (mDWThisSeasonRank == null || mDWThisSeasonRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
@@ -416,7 +415,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 4)
             {
                 this.mRankData = RankData.DWLAST;
-                if (mDWLastSeasonRank == null || mDWLastSeasonRank.Count == 0 || this.MyDataDWLastSeasonRank.selfInfo == null)
+                if (mDWLastSeasonRank == null || mDWLastSeasonRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
@@ -507,7 +506,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 3)
                 {
                     this.mRankData = RankData.JSPWTHIS;
-                    if (mJSPWThisSeasonRank == null || mJSPWThisSeasonRank.Count == 0 || this.MyDataJSPWThisSeasonRank.selfInfo == null)
+                    if (mJSPWThisSeasonRank == null || mJSPWThisSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
                     else
                     {
@@ -518,7 +517,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 4)
                 {
                     this.mRankData = RankData.JSPWLAST;
-                    if (mJSPWLastSeasonRank == null || mJSPWLastSeasonRank.Count == 0 || this.MyDataJSPWLastSeasonRank.selfInfo == null)
+                    if (mJSPWLastSeasonRank == null || mJSPWLastSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
                     else
                     {
@@ -566,7 +565,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 3)
                 {
                     this.mRankData = RankData.JSDZTHIS;
-                    if (mJSDZThisSeasonRank == null || mJSDZThisSeasonRank.Count == 0 || this.MyDataJSDZThisSeasonRank.selfInfo == null)
+                    if (mJSDZThisSeasonRank == null || mJSDZThisSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
                     else
                     {
@@ -577,7 +576,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 4)
                 {
                     this.mRankData = RankData.JSDZLAST;
-                    if (mJSDZLastSeasonRank == null || mJSDZLastSeasonRank.Count == 0 || this.MyDataJSDZLastSeasonRank.selfInfo == null)
+                    if (mJSDZLastSeasonRank == null || mJSDZLastSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST,Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
                     else
                     {
@@ -625,7 +624,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 3)
                 {
                     this.mRankData = RankData.JSXSTHIS;
-                    if (mJSXSThisSeasonRank == null || mJSXSThisSeasonRank.Count == 0 || this.MyDataJSXSThisSeasonRank.selfInfo == null)
+                    if (mJSXSThisSeasonRank == null || mJSXSThisSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
                     else
                     {
@@ -636,7 +635,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 4)
                 {
                     this.mRankData = RankData.JSXSLAST;
-                    if (mJSXSLastSeasonRank == null || mJSXSLastSeasonRank.Count == 0 || this.MyDataJSXSLastSeasonRank.selfInfo == null)
+                    if (mJSXSLastSeasonRank == null || mJSXSLastSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
                     else
                     {
@@ -684,7 +683,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 3)
                 {
                     this.mRankData = RankData.JSOCTHIS;
-                    if (mJSOCThisSeasonRank == null || mJSOCThisSeasonRank.Count == 0 || this.MyDataJSOCThisSeasonRank.selfInfo == null)
+                    if (mJSOCThisSeasonRank == null || mJSOCThisSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
                     else
                     {
@@ -695,7 +694,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 4)
                 {
                     this.mRankData = RankData.JSOCLAST;
-                    if (mJSOCLastSeasonRank == null || mJSOCLastSeasonRank.Count == 0 || this.MyDataJSOCLastSeasonRank.selfInfo == null)
+                    if (mJSOCLastSeasonRank == null || mJSOCLastSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
                     else
                     {
@@ -774,7 +773,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 3)
             {
                 this.mRankData = RankData.OCEANTHIS;
-                if (mOceanThisSeasonRank == null || mOceanThisSeasonRank.Count == 0 || this.MyDataOceanThisSeasonRank.selfInfo == null)
+                if (mOceanThisSeasonRank == null || mOceanThisSeasonRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
                 else
                 {
@@ -785,7 +784,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 4)
             {
                 this.mRankData = RankData.OCEANLAST;
-                if (mOceanLastSeasonRank == null || mOceanLastSeasonRank.Count == 0 || this.MyDataOceanLastSeasonRank.selfInfo == null)
+                if (mOceanLastSeasonRank == null || mOceanLastSeasonRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
                 else
                 {
@@ -870,7 +869,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 3)
                 {
                     this.mRankData = RankData.POPULARYTHIS;
-                    if (mPOPULARYThisSeasonRank == null || mPOPULARYThisSeasonRank.Count == 0 || this.MyDataPOPULARYThisSeasonRank.selfInfo == null)
+                    if (mPOPULARYThisSeasonRank == null || mPOPULARYThisSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
                     else
                     {
@@ -881,7 +880,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 4)
                 {
                     this.mRankData = RankData.POPULARYLAST;
-                    if (mPOPULARYLastSeasonRank == null || mPOPULARYLastSeasonRank.Count == 0 || this.MyDataPOPULARYLastSeasonRank.selfInfo == null)
+                    if (mPOPULARYLastSeasonRank == null || mPOPULARYLastSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
                     else
                     {
@@ -926,7 +925,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 3)
                 {
                     this.mRankData = RankData.GIVEFLOWERTHIS;
-                    if (mGiveFlowerThisSeasonRank == null || mGiveFlowerThisSeasonRank.Count == 0 || this.MyDataGiveFlowerThisSeasonRank.selfInfo == null)
+                    if (mGiveFlowerThisSeasonRank == null || mGiveFlowerThisSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
                     else
                     {
@@ -937,7 +936,7 @@ public class RankPanelProxy : BaseViewProxy
                 else if (nindex == 4)
                 {
                     this.mRankData = RankData.GIVEFLOWERLAST;
-                    if (mGiveFlowerLastSeasonRank == null || mGiveFlowerLastSeasonRank.Count == 0 || this.MyDataGiveFlowerLastSeasonRank.selfInfo == null)
+                    if (mGiveFlowerLastSeasonRank == null || mGiveFlowerLastSeasonRank.Count == 0)
                         Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
                     else
                     {
@@ -1059,7 +1058,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 3)
             {
                 this.mRankData = RankData.lENGTHTHIS;
-                if (mlENGTHThisSeasonRank == null || mlENGTHThisSeasonRank.Count == 0 || this.MyDatalENGTHThisSeasonRank.selfInfo == null)
+                if (mlENGTHThisSeasonRank == null || mlENGTHThisSeasonRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
                 else
                 {
@@ -1070,7 +1069,7 @@ public class RankPanelProxy : BaseViewProxy
             else if (nindex == 4)
             {
                 this.mRankData = RankData.lENGTHLAST;
-                if (mlENGTHLastSeasonRank == null || mlENGTHLastSeasonRank.Count == 0 || this.MyDatalENGTHLastSeasonRank.selfInfo == null)
+                if (mlENGTHLastSeasonRank == null || mlENGTHLastSeasonRank.Count == 0)
                     Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
                 else
                 {
@@ -1299,8 +1298,7 @@ public class RankPanelProxy : BaseViewProxy
         switch (this.mRankData)
         {
             case RankData.DWNOW:
-                // The own row is stored before the rows are appended. This makes the season cache
-                // checks in SetOne see a complete entry on later visits.
+                // The own row is stored with the rows, so a later visit shows both from the cache.
                 this.MyDataDWNowRank.selfInfo = RankMessage.selfInfo;
                 this.MyDataDWNowRank.rank = RankMessage.selfRank;
                 this.mransv.SetSelftData(MyDataDWNowRank.selfInfo, MyDataDWNowRank.rank, this.mRankData);

@@ -23,7 +23,8 @@ namespace Game.Tests
                 "click ExitBtn", "wait 2", "click PlayerInfoBtn", "wait 3", "show",
                 "click Picture0", "wait 1", "click del", "click D", "wait 1", "click ChangeHeadBtn", "wait 2",
                 "click Camera/Center/ChangeHead/faceGrid/1/spr", "click sure", "wait 2", "click ExitBtn", "wait 2",
-                "click RankBtn", "wait 2", "click item0", "wait 2", "show", "click sendflower", "wait 1", "click send", "wait 2"]);
+                "click RankBtn", "wait 2", "click item0", "wait 2", "show", "click sendflower", "wait 1", "click send", "wait 2",
+                "click FlowerBtn", "wait 2", "click ThisBtn", "wait 2", "click NowBtn", "wait 2", "click ThisBtn", "wait 2", "show"]);
             Role b = server.Host.State.Roles.Values.Single(r => r.UserId == "infob");
             string[] shows = output.Split("\nCamera\n").Skip(1).ToArray();
             Assert.Contains("BasicInfoBG/NameLab text=\"" + b.Name + "\"", shows[0]);
@@ -33,6 +34,8 @@ namespace Game.Tests
             Assert.Contains("Center/Info/body/name text=\"" + a.Name + "\"", shows[1]);
             Assert.All(b.Photos, p => Assert.Null(p));
             Assert.Equal(1, a.FlowersFrom[b.RoleId]);
+            Assert.Contains("RankPanel/body/scroll/grid/item0/name text=\"" + a.Name + "\"", shows[2]); // this season's flowers, seen again
+            Assert.DoesNotContain("RankPanel/body/scroll/grid/item1", shows[2]); // from the cache, not asked and added again
             Assert.Equal(2, b.Love);
         }
     }
