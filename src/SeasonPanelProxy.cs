@@ -165,6 +165,10 @@ public class SeasonPanelProxy : FrameBase.BaseViewProxy
     /// </summary>
     private void SetCurrentSV()
     {
+        if (AwardGrade == null)
+        {
+            return;
+        }
         int currengradeid = Singleton<BeltManager>.Instance.GetGradeID(Singleton<PlayerInfoManager>.Instance.PlayerGradeScore);
         // Near the start (rank 3 or lower) the list stays at its origin.
         if (AwardGrade.Count - currengradeid >= 3 && currengradeid > 3)
@@ -240,10 +244,14 @@ public class SeasonPanelProxy : FrameBase.BaseViewProxy
             InitSeasonID = SeasonID;
             AwardGrade = Singleton<SeasonManager>.Instance.ByIDGetReward(InitSeasonID);
             mSeasonPanelView._seasonday.text = Singleton<SeasonManager>.Instance.GetSeasonDay(InitSeasonID);
-            // The featured goods string must hold at least two ';' entries, one per icon.
+            // The featured goods string holds one ';' entry per icon; a missing entry leaves that icon empty.
             string[] cgoods = Singleton<SeasonManager>.Instance.ByIDGetCurrenGood(InitSeasonID).Split(';');
             IconID1 = cgoods[0].Split('|')[0];
-            IconID2 = cgoods[1].Split('|')[0];
+            IconID2 = string.Empty;
+            if (cgoods.Length > 1)
+            {
+                IconID2 = cgoods[1].Split('|')[0];
+            }
             ChectUpAltas.Intance.GetGoodTypeAltas(IconID1, mSeasonPanelView._icon1);
             ChectUpAltas.Intance.GetGoodTypeAltas(IconID2, mSeasonPanelView._icon2);
 
