@@ -703,6 +703,8 @@ public class SiLiaoChatPreProxy : BaseViewProxy
 
     public override void OnDestroy()
     {
+        TimeEventManger.Instance.RemoveTimeEvent(UpDataSpr);
+        ISUpData = false;
         base.OnDestroy();
         mSiLiaoChatPreView = null;
     }
