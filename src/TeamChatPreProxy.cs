@@ -72,7 +72,7 @@ public class TeamChatPreProxy : BaseViewProxy
 			Vector3 zero = CommonUtil.V3Zero;
 			zero.x = this.x1 + this.x2;
 			zero.y = this.y1;
-			this.mTeamChatPreView._content.transform.localPosition = zero;
+			this.mTeamChatPreView._face.transform.localPosition = zero;
 		}
 		else
 		{
