@@ -25,6 +25,7 @@ public class Tower : IAttribute {
     bool isDestory = false;
     List<PsAttributeInfo> mAttributeInfoList;
     float mAnimTime;
+    int mGuideHp;
 
     GcNoticeInfo info = new GcNoticeInfo();
     /// <summary>
@@ -71,6 +72,7 @@ public class Tower : IAttribute {
         }
         NamePanelProxy.Instance.AddGuideTowerNameUI(curhp, maxhp, this.LoadGuideHpUIOver);
         mTowerType = camp;
+        mGuideHp = (int)curhp;
         mAnimator = obj.GetComponent<Animator>();
         Transform t = tran.Find("Destory");
         mRenderArr = t.transform.GetComponentsInChildren<MeshRenderer>();
@@ -152,10 +154,14 @@ public class Tower : IAttribute {
     }
 
     /// <summary>
-    /// Before the UI has loaded this returns the HP from the initial map data.
+    /// Before the UI has loaded this returns the HP from the initial map data, or the initial HP
+    /// passed in for guide towers.
     /// </summary>
     public int GetHp() {
         if (mUIProxy == null) {
+            if (mData == null) {
+                return mGuideHp;
+            }
             return mData.hp;
         }
 
@@ -277,9 +283,8 @@ public class Tower : IAttribute {
             }
 
             mUIProxy.SetHp(data.value);
-            // Zero or negative HP triggers destruction, and PlayDestory runs again on every such
-            // update because isDestory is not checked here.
-            if (data.value <= 0) {
+            // Zero or negative HP triggers destruction, once only, since isDestory is checked here.
+            if (data.value <= 0 && !isDestory) {
                 PlayDestory();
             }
 
