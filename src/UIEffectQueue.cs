@@ -72,7 +72,7 @@ public class UIEffectQueue : MonoBehaviour {
             this.enabled = false;
         }
 
-        if (panel != null)
+        if ((panel != null) && (render != null))
         {
             UpdateClip(panel);
         }
