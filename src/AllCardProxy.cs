@@ -954,7 +954,7 @@ public class AllCardProxy : BaseViewProxy
         long lTime = long.Parse(time + "0000");
         TimeSpan toNow = new TimeSpan(lTime);
         DateTime targetDt = dtStart.Add(toNow);
-        string YMD = targetDt.ToShortDateString() + "".ToString();//得到  2013-5-28
+        string YMD = targetDt.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "".ToString();//得到  5/28/2013
 
         string HMS = targetDt.ToLongTimeString() + "".ToString();//得到 18:29:01
 
