@@ -214,8 +214,11 @@ public class GuideScene : BaseScene
         Singleton<SceneEffectManager>.Instance.Clear();
       
         // Switching the listener back to the UI root keeps exactly one active AudioListener once
-        // the snake is destroyed; mSelf must exist here or this throws.
-        mSelf.GetComponentInChildren<AudioListener>().enabled = false;
+        // the snake is destroyed; a tutorial skipped before its snake loaded has none to switch off.
+        if (mSelf != null)
+        {
+            mSelf.GetComponentInChildren<AudioListener>().enabled = false;
+        }
         SingletonExtendMono<UIManager>.Instance.GetUIRoot().gameObject.GetComponent<AudioListener>().enabled = true;
         
         Singleton<SceneData>.Instance.Clear();
