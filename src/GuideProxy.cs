@@ -106,7 +106,7 @@ public class GuideProxy : BaseViewProxy
         GuideDefine.SetGuideRecode(mType, GuideDefine.LastStep(mType) + 1);
         mType = GuideType.None;
         OnClose();
-        if (SingletonExtendMono<GameSceneManager>.Instance.GetCurScene().SceneName != "MainScene")
+        if (SingletonExtendMono<GameSceneManager>.Instance.getNextSceneName() != "MainScene")
         {
             SingletonExtendMono<GameSceneManager>.Instance.EnterScene<MainScene>("MainScene");
         }

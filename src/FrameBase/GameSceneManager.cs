@@ -11,6 +11,7 @@ namespace FrameBase
     {
         private BaseScene mCurScene;
         private string mNextSceneName = string.Empty;
+        private Coroutine mLoading;
 
         public BaseScene GetCurScene()
         {
@@ -25,7 +26,12 @@ namespace FrameBase
         public void EnterScene<T>(string sceneName, object info = null, bool isAsync = false, LoadSceneMode mode = LoadSceneMode.Single) where T : BaseScene, new()
         {
             mNextSceneName = sceneName;
-            StartCoroutine(LoadScene<T>(sceneName, info, isAsync, mode));
+            // A scene still loading is given up for the one asked for last.
+            if (mLoading != null)
+            {
+                StopCoroutine(mLoading);
+            }
+            mLoading = StartCoroutine(LoadScene<T>(sceneName, info, isAsync, mode));
         }
 
         private IEnumerator LoadScene<T>(string sceneName, object info, bool isAsync, LoadSceneMode mode) where T : BaseScene, new()

@@ -25,5 +25,17 @@ namespace Game.Tests
             Assert.Contains("Camera/Center/MenuView", again);
             Assert.DoesNotContain("Guide(Clone)", again);
         }
+
+        [Fact]
+        public void TutorialSkippedTheFrameItShowsLeavesForTheMenu()
+        {
+            using var server = new Server();
+            string[] tapEachFrame = Enumerable.Repeat(new[] { "click _skip", "wait 0.034" }, 150).SelectMany(x => x).ToArray();
+            string output = server.Play("sdk", "skipuser", "until 60 RandomNameBtn", "click RandomNameBtn", "wait 1", "click SureChangeNameBtn",
+                tapEachFrame, "until 60 MenuView/TweenTopLeft/NameLab", "show");
+            Assert.Contains("Camera/Center/MenuView", output); // the guide's scene, still loading, is given up
+            Assert.DoesNotContain("Exception", output);
+            Assert.Equal("1:7", server.Host.State.Roles.Values.Single(r => r.UserId == "skipuser").Guide);
+        }
     }
 }
