@@ -163,13 +163,12 @@ public class InfoProxy : BaseViewProxy
         mInfoView._head.spriteName = Singleton<FaceManager>.Instance.GetIcon(arr[0]);
         mInfoView._headframe.spriteName = Singleton<FaceManager>.Instance.GetIcon(arr[1]);
         mInfoView._black.SetActive(false);
-        // The sex icon comes from the local player's PlayerInfoManager, not from mData; other
-        // values leave the sprite unchanged.
-        if (Singleton<PlayerInfoManager>.Instance.Sex == 0)
+        // The sex icon comes from the shown role's mData; other values leave the sprite unchanged.
+        if (mData.sex == 0)
         {
             mInfoView._sex.spriteName = TextData.GirlSpr;
         }
-        else if (Singleton<PlayerInfoManager>.Instance.Sex == 1)
+        else if (mData.sex == 1)
         {
             mInfoView._sex.spriteName = TextData.BoySpr;
         }

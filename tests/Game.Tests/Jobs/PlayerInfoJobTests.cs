@@ -13,7 +13,8 @@ namespace Game.Tests
             server.Host.Take("--gift", "LOVE/202007|3");
             server.Host.State.FightSeconds = 5;
             string[] data = { "click PlayerInfoBtn", "wait 3", "click MyInfoBtn", "wait 2", "show" };
-            string won = server.Play("sdk", "infoa", Server.Login, "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 4", data);
+            string won = server.Play("sdk", "infoa", "until 60 RandomNameBtn", "click GirlBtn", Server.Login, // a girl
+                "click HappyBtn", "until 30 okBtn", "click okBtn", "wait 3", "click back", "wait 4", data);
             Role a = server.Host.State.Roles.Values.Single(r => r.UserId == "infoa");
             Assert.Contains("MyInfoBG/NumberBG/FiveLab text=\"1\"", won); // the item room won against the AI snakes
             Assert.Contains("MyInfoBG/NumberBG/FiveLab text=\"1\"", server.Play("sdk", "infoa", "wait 6", data));
@@ -32,6 +33,7 @@ namespace Game.Tests
             Assert.Contains("pictures/Picture0/texture", shows[0]);
             Assert.Contains("MenuView/TweenTopLeft/PlayerInfoBtn sprite=tx_1", shows[1]);
             Assert.Contains("Center/Info/body/name text=\"" + a.Name + "\"", shows[1]);
+            Assert.Contains("Center/Info/body/sex sprite=gr_nv", shows[1]); // A's sex, not B's
             Assert.All(b.Photos, p => Assert.Null(p));
             Assert.Equal(1, a.FlowersFrom[b.RoleId]);
             Assert.Contains("RankPanel/body/scroll/grid/item0/name text=\"" + a.Name + "\"", shows[2]); // this season's flowers, seen again
