@@ -6,7 +6,7 @@ using FrameBase;
 /// <summary>
 /// Controller for the leaderboard panel. It keeps one cached list and one own-rank record per
 /// category and period, asks the server only when the selected cache is empty, and files each reply
-/// under whatever category is selected when the reply arrives.
+/// under the category it was asked for, while that category is still the one selected.
 /// </summary>
 public class RankPanelProxy : BaseViewProxy
 {
@@ -14,6 +14,8 @@ public class RankPanelProxy : BaseViewProxy
     private RankPanelView mRankPanelView;
     private RankPanelViewData mRankPanelViewData;
     private RankData mRankData;
+    // The lists of the requests still unanswered, in the order asked; the replies come in that order.
+    private Queue<RankData> mAskedRankData = new Queue<RankData>();
 
     //All Data NONE 表示还没有拿到数据
     List<PsRoleRankInfo> mDWNowRank = new List<PsRoleRankInfo>();
@@ -383,7 +385,7 @@ public class RankPanelProxy : BaseViewProxy
                 this.mRankData = RankData.DWNOW;
                 // Each list is reused whenever it is non-empty.
                 if (mDWNowRank == null || mDWNowRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mDWNowRank, this.mRankData, true);
@@ -394,7 +396,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.DWHISTORY;
                 if (mDWHistoryRank == null || mDWHistoryRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mDWHistoryRank, this.mRankData, true);
@@ -405,7 +407,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.DWTHIS;
                 if (mDWThisSeasonRank == null || mDWThisSeasonRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mDWThisSeasonRank, this.mRankData, true);
@@ -416,7 +418,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.DWLAST;
                 if (mDWLastSeasonRank == null || mDWLastSeasonRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LADDER, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mDWLastSeasonRank, this.mRankData, true);
@@ -485,7 +487,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSPWNOW;
                     if (mJSPWNowRank == null || mJSPWNowRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSPWNowRank, this.mRankData, true);
@@ -496,7 +498,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSPWHISTORY;
                     if (mJSPWHistoryRank == null || mJSPWHistoryRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSPWHistoryRank, this.mRankData, true);
@@ -507,7 +509,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSPWTHIS;
                     if (mJSPWThisSeasonRank == null || mJSPWThisSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSPWThisSeasonRank, this.mRankData, true);
@@ -518,7 +520,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSPWLAST;
                     if (mJSPWLastSeasonRank == null || mJSPWLastSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_BATTLE55_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSPWLastSeasonRank, this.mRankData, true);
@@ -544,7 +546,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSDZNOW;
                     if (mJSDZNowRank == null || mJSDZNowRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSDZNowRank, this.mRankData, true);
@@ -555,7 +557,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSDZHISTORY;
                     if (mJSDZHistoryRank == null || mJSDZHistoryRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSDZHistoryRank, this.mRankData, true);
@@ -566,7 +568,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSDZTHIS;
                     if (mJSDZThisSeasonRank == null || mJSDZThisSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSDZThisSeasonRank, this.mRankData, true);
@@ -577,7 +579,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSDZLAST;
                     if (mJSDZLastSeasonRank == null || mJSDZLastSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST,Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_LAST,Protocol.PsRankType.RANK_BATTLE33_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSDZLastSeasonRank, this.mRankData, true);
@@ -603,7 +605,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSXSNOW;
                     if (mJSXSNowRank == null || mJSXSNowRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSXSNowRank, this.mRankData, true);
@@ -614,7 +616,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSXSHISTORY;
                     if (mJSXSHistoryRank == null || mJSXSHistoryRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSXSHistoryRank, this.mRankData, true);
@@ -625,7 +627,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSXSTHIS;
                     if (mJSXSThisSeasonRank == null || mJSXSThisSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSXSThisSeasonRank, this.mRankData, true);
@@ -636,7 +638,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSXSLAST;
                     if (mJSXSLastSeasonRank == null || mJSXSLastSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LIMITED_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSXSLastSeasonRank, this.mRankData, true);
@@ -662,7 +664,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSOCNOW;
                     if (mJSOCNowRank == null || mJSOCNowRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSOCNowRank, this.mRankData, true);
@@ -673,7 +675,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSOCHISTORY;
                     if (mJSOCHistoryRank == null || mJSOCHistoryRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSOCHistoryRank, this.mRankData, true);
@@ -684,7 +686,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSOCTHIS;
                     if (mJSOCThisSeasonRank == null || mJSOCThisSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSOCThisSeasonRank, this.mRankData, true);
@@ -695,7 +697,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.JSOCLAST;
                     if (mJSOCLastSeasonRank == null || mJSOCLastSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_PUBG_WIN, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mJSOCLastSeasonRank, this.mRankData, true);
@@ -752,7 +754,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.OCEANNOW;
                 if (mOceanNowRank == null || mOceanNowRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mOceanNowRank, this.mRankData, true);
@@ -763,7 +765,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.OCEANHISTORY;
                 if (mOceanHistoryRank == null || mOceanHistoryRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mOceanHistoryRank, this.mRankData, true);
@@ -774,7 +776,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.OCEANTHIS;
                 if (mOceanThisSeasonRank == null || mOceanThisSeasonRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mOceanThisSeasonRank, this.mRankData, true);
@@ -785,7 +787,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.OCEANLAST;
                 if (mOceanLastSeasonRank == null || mOceanLastSeasonRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_PUBG_COUNT, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mOceanLastSeasonRank, this.mRankData, true);
@@ -848,7 +850,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.POPULARYNOW;
                     if (mPOPULARYNowRank == null || mPOPULARYNowRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mPOPULARYNowRank, this.mRankData, true);
@@ -859,7 +861,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.POPULARYHISTORY;
                     if (mPOPULARYHistoryRank == null || mPOPULARYHistoryRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mPOPULARYHistoryRank, this.mRankData, true);
@@ -870,7 +872,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.POPULARYTHIS;
                     if (mPOPULARYThisSeasonRank == null || mPOPULARYThisSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mPOPULARYThisSeasonRank, this.mRankData, true);
@@ -881,7 +883,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.POPULARYLAST;
                     if (mPOPULARYLastSeasonRank == null || mPOPULARYLastSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_FLOWER, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mPOPULARYLastSeasonRank, this.mRankData, true);
@@ -904,7 +906,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.GIVEGLOWERNOW;
                     if (mGiveFlowerNowRank == null || mGiveFlowerNowRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mGiveFlowerNowRank, this.mRankData, true);
@@ -915,7 +917,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.GIVEFLOWERHISTORY;
                     if (mGiveFlowerHistoryRank == null || mGiveFlowerHistoryRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mGiveFlowerHistoryRank, this.mRankData, true);
@@ -926,7 +928,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.GIVEFLOWERTHIS;
                     if (mGiveFlowerThisSeasonRank == null || mGiveFlowerThisSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mGiveFlowerThisSeasonRank, this.mRankData, true);
@@ -937,7 +939,7 @@ public class RankPanelProxy : BaseViewProxy
                 {
                     this.mRankData = RankData.GIVEFLOWERLAST;
                     if (mGiveFlowerLastSeasonRank == null || mGiveFlowerLastSeasonRank.Count == 0)
-                        Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
+                        this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_SEND_GIFT, 0, 0, 19);
                     else
                     {
                         this.mransv.SetData(this.mGiveFlowerLastSeasonRank, this.mRankData, true);
@@ -986,7 +988,7 @@ public class RankPanelProxy : BaseViewProxy
             mRankPanelView._DataLab.text = TextData.RankRuneDes;
             this.mRankData = RankData.RUNEHISTORY;
             if (mRUNEHistoryRank == null || mRUNEHistoryRank.Count == 0)
-                Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_RUNE_LEVEL, 0, 0, 19);
+                this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_RUNE_LEVEL, 0, 0, 19);
             else
             {
                 this.mransv.SetData(this.mRUNEHistoryRank, this.mRankData, true);
@@ -1036,7 +1038,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.lENGTHNOW;
                 if (mlENGTHNowRank == null || mlENGTHNowRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_DAY, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mlENGTHNowRank, this.mRankData, true);
@@ -1048,7 +1050,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.lENGTHHISTORY;
                 if (mlENGTHHistoryRank == null || mlENGTHHistoryRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_ALL, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mlENGTHHistoryRank, this.mRankData, true);
@@ -1059,7 +1061,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.lENGTHTHIS;
                 if (mlENGTHThisSeasonRank == null || mlENGTHThisSeasonRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_CURRENT, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mlENGTHThisSeasonRank, this.mRankData, true);
@@ -1070,7 +1072,7 @@ public class RankPanelProxy : BaseViewProxy
             {
                 this.mRankData = RankData.lENGTHLAST;
                 if (mlENGTHLastSeasonRank == null || mlENGTHLastSeasonRank.Count == 0)
-                    Singleton<NetMessageSendManager>.Instance.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
+                    this.SendRankList(Protocol.PsRankGroup.RANK_LAST, Protocol.PsRankType.RANK_LIMITED_LENGTH, 0, 0, 19);
                 else
                 {
                     this.mransv.SetData(this.mlENGTHLastSeasonRank, this.mRankData, true);
@@ -1269,14 +1271,32 @@ public class RankPanelProxy : BaseViewProxy
     }
 
     /// <summary>
+    /// Asks for a list and keeps mRankData, the list it is asked for, until its reply comes.
+    /// </summary>
+    void SendRankList(PsRankGroup group, PsRankType type, int param, int start, int end)
+    {
+        this.mAskedRankData.Enqueue(this.mRankData);
+        Singleton<NetMessageSendManager>.Instance.SendRankList(group, type, param, start, end);
+    }
+
+    /// <summary>
     /// Handles a rank-list reply. The reply carries no category, so it is stored under the current
-    /// mRankData. If the user switches while a request is still pending, the reply lands in the
-    /// newly selected list.
+    /// mRankData only when that is the list it was asked for and not asked for again since; else
+    /// it is dropped, and that list, still empty, is asked for on its next visit.
     /// </summary>
     void RankTakeInMas(object obj)
     {
         GcRankGet RankMessage;
         RankMessage = obj as GcRankGet;
+        if (this.mAskedRankData.Count == 0)
+        {
+            return;
+        }
+        RankData asked = this.mAskedRankData.Dequeue();
+        if (asked != this.mRankData || this.mAskedRankData.Contains(asked))
+        {
+            return;
+        }
         // A missing member list is ignored completely: no cache is filled and the own row is not
         // changed.
         if (RankMessage.members == null)
@@ -1579,6 +1599,8 @@ public class RankPanelProxy : BaseViewProxy
         this.mDWHistoryRank.Clear();
         this.mDWThisSeasonRank.Clear();
         this.mDWLastSeasonRank.Clear();
+        // Replies still due are not handled once closed.
+        this.mAskedRankData.Clear();
 
         this.mJSPWNowRank.Clear();
         this.mJSPWHistoryRank.Clear();
