@@ -116,8 +116,6 @@ public class SelectRuneProxy : FrameBase.BaseViewProxy
                 {
                     DataLab[i].gameObject.SetActive(false);
                 }
-                //四个一列 Lv列和占用列
-                mSelectRuneView._desbg.height = 2 * Labheight + (count / 2) * Labheight;
                 // A page with no bonuses shows a prompt in the first label instead of an empty
                 // popup.
                 if (count == 0)
@@ -126,6 +124,8 @@ public class SelectRuneProxy : FrameBase.BaseViewProxy
                     DataLab[0].text = "请装配符文";
                 }
             }
+            //四个一列 Lv列和占用列
+            mSelectRuneView._desbg.height = 2 * Labheight + (count / 2) * Labheight;
 
             Debug.Log("几次");
             mSelectRuneView._desPanel.gameObject.SetActive(true);
