@@ -20,16 +20,16 @@ public class TeamRankItemProxy:BaseViewProxy
     }
 
     /// <summary>
-    /// Zero counts leave the label as it was, so a row keeps its old kill or death text when a
-    /// count drops back to zero.
+    /// For the row's own player, zero counts leave the label as it was; a row given another player
+    /// shows that player's counts, zeros too.
     /// </summary>
     public void SetRankData(PsFightCountMember data)
     {
-        if (data.deathCount != 0)
+        if (data.deathCount != 0 || Myname != data.roleInfo.name)
         {
             mTeamRankItemView._death.text = data.deathCount.ToString();
         }
-        if (data.koCount != 0)
+        if (data.koCount != 0 || Myname != data.roleInfo.name)
         {
             mTeamRankItemView._kill.text = data.koCount.ToString();
         }
