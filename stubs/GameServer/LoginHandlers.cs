@@ -18,7 +18,7 @@ namespace GameServer
         public static void Register(GameTcpServer server, ServerState state)
         {
             server.On<CgRoleCreate>((s, m) => RoleLogin(state, s, m));
-            server.On<CgRoleNameRandom>((s, m) => s.Send(new GcRoleNameRandom { name = state.RandomName(m.sex) }));
+            server.On<CgRoleNameRandom>((s, m) => s.Send(new GcRoleNameRandom { name = state.RandomName(m.sex, s.Role) }));
             server.On<CgRoleNameChange>((s, m) => NameChange(state, s, m));
             server.On<CgHeart>((s, m) => s.Send(HeartReplyId, null));
             server.On<CgSyncTime>(MessFBId.EMSG_C2S_SYNC_TIME, (s, m) => s.Send(new GcSyncTime { now = ServerState.NowMs() }));

@@ -27,6 +27,8 @@ namespace GameServer
         public long CreateTime;
         /// <summary>True until the role is named: each login until then offers the name screen.</summary>
         public bool New = true;
+        /// <summary>The random name last offered to the role while it is new: held for it, given to no other role.</summary>
+        public string Offered;
         public int Gold = 1000, Diamond = 100, Crystal, Rune, Love;
         /// <summary>The bag: goods (id is the row's own id) and dresses, sent as GcItemList.</summary>
         public readonly List<PsGoodsInfo> Goods = new List<PsGoodsInfo>();
@@ -59,7 +61,7 @@ namespace GameServer
         public bool NameTaken(string name, Role except)
         {
             foreach (Role r in Roles.Values)
-                if (r != except && r.Name == name) return true;
+                if (r != except && (r.Name == name || r.New && r.Offered == name)) return true;
             return false;
         }
 
@@ -67,15 +69,17 @@ namespace GameServer
         static readonly string[] Boy = { "小龙", "大力", "子轩", "浩然", "一鸣", "天佑" };
         static readonly string[] Girl = { "小美", "婉儿", "诗涵", "梦琪", "雨桐", "欣怡" };
 
-        /// <summary>A free random name for the sex given (1 boy, else girl).</summary>
-        public string RandomName(int sex)
+        /// <summary>A free random name for the sex given (1 boy, else girl), held for the role that asks.</summary>
+        public string RandomName(int sex, Role asking)
         {
             string[] given = sex == 1 ? Boy : Girl;
             for (int i = 0; ; i++)
             {
                 string name = Family[_random.Next(Family.Length)] + given[_random.Next(given.Length)];
                 if (i > 50) name += _random.Next(100);
-                if (!NameTaken(name, null)) return name;
+                if (NameTaken(name, asking)) continue;
+                if (asking != null) asking.Offered = name;
+                return name;
             }
         }
 
