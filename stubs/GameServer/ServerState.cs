@@ -77,7 +77,7 @@ namespace GameServer
             {
                 string name = Family[_random.Next(Family.Length)] + given[_random.Next(given.Length)];
                 if (i > 50) name += _random.Next(100);
-                if (NameTaken(name, asking)) continue;
+                if (NameTaken(name, null)) continue;
                 if (asking != null) asking.Offered = name;
                 return name;
             }
